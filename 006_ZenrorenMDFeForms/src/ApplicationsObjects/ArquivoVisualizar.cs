@@ -1,0 +1,16 @@
+using System.Diagnostics;
+using Zenroren.MDFe.Domain.Models;
+
+namespace Zenroren.MDFe.Forms.ApplicationsObjects
+{
+    public class ArquivoVisualizar
+    {
+        public static void Visualizar(string caminho)
+        {
+            Process.Start(new ProcessStartInfo
+            {
+                FileName = caminho
+            });
+        }
+    }
+}

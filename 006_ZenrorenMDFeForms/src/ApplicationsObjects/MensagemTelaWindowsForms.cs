@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+
+namespace Zenroren.MDFe.Forms.ApplicationsObjects
+{
+    public class MensagemTelaWindowsForms
+    {
+        public static bool Confirmacao(string mensagem)
+        {
+            if (MessageBox.Show(mensagem, "CONFIRMAÇÃO", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                return true;
+
+            return false;
+        }
+
+        public static void Erro(string mensagem)
+        {
+            if (mensagem == "")
+                mensagem = "texto padrão";
+
+            MessageBox.Show(mensagem, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static void Alerta(string mensagem)
+        {
+            MessageBox.Show(mensagem, "ATENÇÃO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static void Informacao(string mensagem)
+        {
+            MessageBox.Show(mensagem, "INFORMAÇÃO", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+    }
+}

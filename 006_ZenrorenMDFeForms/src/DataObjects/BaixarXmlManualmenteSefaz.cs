@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using Microsoft.Playwright;
+
+namespace Zenroren.MDFe.Forms.DataObjects
+{
+    public class BaixarXmlManualmenteSefaz
+    {
+        public BaixarXmlManualmenteSefaz(Form form, string chave, bool primeiraVez)
+        {
+            Rotina(chave, primeiraVez);
+        }
+
+        public async void Rotina(string chave, bool primeiraVez)
+        {
+            var cabecario = await Playwright.CreateAsync();
+            var browser = await cabecario.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false });
+            var page = await browser.NewPageAsync();
+
+            await page.GotoAsync("https://www.nfe.fazenda.gov.br/portal/consultaRecaptcha.aspx?tipoConsulta=resumo&tipoConteudo=7PhJ+gAVw2g=");
+            await page.ScreenshotAsync(new PageScreenshotOptions { Path = "screenshot.png" });
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zenroren.MDFe.Forms.DataObjects
+{
+    public enum ETipoToast
+    {
+        Success, Info, Warning, Danger
+    }
+}
