@@ -3,9 +3,7 @@ using Flunt.Validations;
 using Zenroren.MDFe.Domain.DataObjects;
 using Zenroren.MDFe.Domain.Enums;
 using Zenroren.MDFe.Domain.Interfaces;
-using Zenroren.MDFe.Domain.Tools;
 using Zenroren.MDFe.Domain.ValueObjects.Documentos;
-using Zenroren.MDFe.Domain.ValueObjects.Identificacoes;
 using System;
 
 namespace Zenroren.MDFe.Domain.Models

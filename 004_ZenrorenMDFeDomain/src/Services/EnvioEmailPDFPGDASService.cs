@@ -1,6 +1,5 @@
 using Zenroren.MDFe.Domain.DTOs;
 using Zenroren.MDFe.Domain.Enums;
-using Zenroren.MDFe.Domain.Extensions;
 using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Domain.ReturnObjects;

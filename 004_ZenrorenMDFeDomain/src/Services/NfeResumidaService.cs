@@ -201,7 +201,7 @@ namespace Zenroren.MDFe.Domain.Services
 
             // Only EldeVex and Terceiro change who manifested the document; any other value leaves
             // the stored one as it is.
-            if (nfeResumida.ManifestadaPor != EManifestadaPor.Nenhum)
+            if (nfeResumida.ManifestadaPor != EManifestadaPor.SemManifesto)
             {
                 if (nfeResumida.ManifestadaPor == EManifestadaPor.EldeVex)
                     nfe.FoiManifestadoPeloEldeVex();
@@ -229,7 +229,7 @@ namespace Zenroren.MDFe.Domain.Services
             // Acknowledgement always sets CienciaOk, whatever status the argument carries.
             nfe.AlterarStatusNFe(EStatusNfe.CienciaOk);
 
-            if (nfeResumida.ManifestadaPor != EManifestadaPor.Nenhum)
+            if (nfeResumida.ManifestadaPor != EManifestadaPor.SemManifesto)
             {
                 if (nfeResumida.ManifestadaPor == EManifestadaPor.EldeVex)
                     nfe.FoiManifestadoPeloEldeVex();
@@ -255,7 +255,7 @@ namespace Zenroren.MDFe.Domain.Services
 
             nfe.AlterarStatusNFe(EStatusNfe.ConfirmacaoOk);
 
-            if (nfeResumida.ManifestadaPor != EManifestadaPor.Nenhum)
+            if (nfeResumida.ManifestadaPor != EManifestadaPor.SemManifesto)
             {
                 if (nfeResumida.ManifestadaPor == EManifestadaPor.EldeVex)
                     nfe.FoiManifestadoPeloEldeVex();
@@ -281,7 +281,7 @@ namespace Zenroren.MDFe.Domain.Services
 
             nfe.AlterarStatusNFe(EStatusNfe.DesconhecimentoOk);
 
-            if (nfeResumida.ManifestadaPor != EManifestadaPor.Nenhum)
+            if (nfeResumida.ManifestadaPor != EManifestadaPor.SemManifesto)
             {
                 if (nfeResumida.ManifestadaPor == EManifestadaPor.EldeVex)
                     nfe.FoiManifestadoPeloEldeVex();
@@ -307,7 +307,7 @@ namespace Zenroren.MDFe.Domain.Services
 
             nfe.AlterarStatusNFe(EStatusNfe.NaoRealizadaOk);
 
-            if (nfeResumida.ManifestadaPor != EManifestadaPor.Nenhum)
+            if (nfeResumida.ManifestadaPor != EManifestadaPor.SemManifesto)
             {
                 if (nfeResumida.ManifestadaPor == EManifestadaPor.EldeVex)
                     nfe.FoiManifestadoPeloEldeVex();
