@@ -28,7 +28,8 @@ done
 mkdir -p "$CERTS" "$RUN"
 restart=0
 if [ ! -f "$CERTS/ca.crt" ]; then
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=Zenroren stubs local CA" \
+  # A name of its own each time: Mono's store finds an issuer by name and keeps the CAs made before.
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=Zenroren stubs local CA $(openssl rand -hex 6)" \
     -keyout "$CERTS/ca.key" -out "$CERTS/ca.crt" 2>/dev/null
   rm -f "$CERTS/hosts"
 fi
