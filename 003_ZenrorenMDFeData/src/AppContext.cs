@@ -46,7 +46,7 @@ namespace Zenroren.MDFe.Data
             // Every string property of every mapped entity becomes varchar(100); this runs before
             // the assembly configurations, so a mapping there can still set its own column type.
             foreach (var property in builder.Model.GetEntityTypes().SelectMany(e => e.GetProperties().Where(p => p.ClrType == typeof(string))))
-                property.Relational().ColumnType = "varchar(100)";
+                property.SetColumnType("varchar(100)");
 
             // Flunt notifications live on the domain models but are not data, so they are kept out
             // of the model.

@@ -67,8 +67,8 @@ namespace Zenroren.MDFe.Data.Repositories
                 .Empresas
                 .AsNoTracking()
                 .Where(x => (int)x.CertificadoDigital.TipoCertificado == (int)ETipoCertificado.A1 ||
-                            (int)x.CertificadoDigital.TipoCertificado == (int)ETipoCertificado.A1Multi ||
-                            (int)x.CertificadoDigital.TipoCertificado == (int)ETipoCertificado.A1NFe)
+                            (int)x.CertificadoDigital.TipoCertificado == (int)ETipoCertificado.A1Arquivo ||
+                            (int)x.CertificadoDigital.TipoCertificado == (int)ETipoCertificado.A1ByteArray)
                 .ToListAsync();
         }
 

@@ -116,7 +116,7 @@ namespace Zenroren.MDFe.Data.Repositories
                  .AsNoTracking()
                  .Include(x => x.Empresa)
                  .Include(x => x.EtiquetaDfe)
-                 .Where(x => x.Empresa.Id == empresaId && ((int)x.Status == (int)statusNfe) && (int)x.Situacao == (int)ESituacaoNfeResumida.Ativa)
+                 .Where(x => x.Empresa.Id == empresaId && ((int)x.Status == (int)statusNfe) && (int)x.Situacao == (int)ESituacaoNFe.Autorizado)
                  .ToListAsync();
         }
 
@@ -130,7 +130,7 @@ namespace Zenroren.MDFe.Data.Repositories
                  .AsNoTracking()
                  .Include(x => x.Empresa)
                  .Include(x => x.EtiquetaDfe)
-                 .Where(x => x.Empresa.Id == empresaId && string.IsNullOrEmpty(x.CaminhoXml) && (int)x.Situacao == (int)ESituacaoNfeResumida.Ativa)
+                 .Where(x => x.Empresa.Id == empresaId && string.IsNullOrEmpty(x.CaminhoXml) && (int)x.Situacao == (int)ESituacaoNFe.Autorizado)
                  .ToListAsync();
         }
 
