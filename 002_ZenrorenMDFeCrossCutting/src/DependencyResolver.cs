@@ -25,7 +25,7 @@ namespace Zenroren.MDFe.CrossCutting
             container.RegisterSingleton<Data.AppContext, Data.AppContext>();
 
             #region Repositories
-            container.RegisterType<IControleSistemaRetornoRepository, IControleSistemaRetornoRepository>(new HierarchicalLifetimeManager());
+            container.RegisterType<IControleSistemaRetornoRepository, ControleSistemaRetornoRepository>(new HierarchicalLifetimeManager());
             // HierarchicalLifetimeManager keeps one instance per container. A child container
             // created for a unit of work gets its own repository, and that repository is disposed
             // together with the child. Resolving twice from the same container returns the same
