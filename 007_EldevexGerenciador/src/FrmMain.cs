@@ -98,7 +98,7 @@ public class FrmMain : Form
             // Id are run. FirstAsync throws when the table has no row.
             var versaoBd = await _cx.VersoesBancoDados.FirstAsync();
             scriptBds = await _cxVersao.Versoes
-                .AsNoTrackingWithIdentityResolution()
+                .AsNoTracking()
                 .Where(x => x.Id > versaoBd.Versao)
                 .ToListAsync();
 
@@ -156,7 +156,7 @@ public class FrmMain : Form
         // LocalizarArquivos scans only this cached list. A folder added or deactivated takes
         // effect only after this refill.
         locais = _cx.ArquivosLocais
-            .AsNoTrackingWithIdentityResolution()
+            .AsNoTracking()
             .Where(x => x.Ativo)
             .ToList();
 
@@ -177,7 +177,7 @@ public class FrmMain : Form
         // The date part is compared against the picker values, whose defaults are at midnight.
         // This keeps the whole final day in range.
         var arquivos = _cx.ArquivosLocalizados
-            .AsNoTrackingWithIdentityResolution()
+            .AsNoTracking()
             .Where(x => x.Ativo && x.DataCadastro.Date >= dtpInicial.Value && x.DataCadastro.Date <= dtpFinal.Value)
             .OrderByDescending(o => o.Id)
             .ToList();
@@ -229,7 +229,7 @@ public class FrmMain : Form
     public async void VerificarEFazerUpload()
     {
         var arquivos = LocalizarArquivos();
-        var arquivosLocalizados = await _cx.ArquivosLocalizados.AsNoTrackingWithIdentityResolution().Where(x => x.Ativo).ToListAsync();
+        var arquivosLocalizados = await _cx.ArquivosLocalizados.AsNoTracking().Where(x => x.Ativo).ToListAsync();
 
         foreach (var arquivo in arquivos)
         {
@@ -262,7 +262,7 @@ public class FrmMain : Form
 
     public async void VisualiarVersaoApp()
     {
-        var versao = await _cx.VersoesApp.AsNoTrackingWithIdentityResolution().FirstAsync();
+        var versao = await _cx.VersoesApp.AsNoTracking().FirstAsync();
         Text += " vs " + versao.ObterVersaoFormatada();
     }
 
@@ -297,7 +297,7 @@ public class FrmMain : Form
         {
             var respTxt = client.GetStringAsync("https://files-api.example/api/v1/recepcao-arquivos/baixar-por-chave/00000000000000000000000000000000000000000000");
             respTxt.Wait();
-            if (!respTxt.IsCompletedSuccessfully)
+            if (respTxt.Status != TaskStatus.RanToCompletion)
                 return;
 
             var textista = respTxt.Result;
