@@ -161,7 +161,7 @@ namespace Zenroren.MDFe.Forms
 
             // This mapping must mirror the one in Salvar. Any type other than the two A1 kinds
             // shows as A3.
-            if (empresa != null && empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1Repositorio)
+            if (empresa != null && empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1)
                 rdbA1.Checked = true;
             else if (empresa != null && empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1Arquivo)
                 rdbA1Arquivo.Checked = true;
@@ -365,7 +365,7 @@ namespace Zenroren.MDFe.Forms
 
             ETipoCertificado tipoCertificado;
             if (rdbA1.Checked)
-                tipoCertificado = ETipoCertificado.A1Repositorio;
+                tipoCertificado = ETipoCertificado.A1;
             else if (rdbA1Arquivo.Checked)
                 tipoCertificado = ETipoCertificado.A1Arquivo;
             else

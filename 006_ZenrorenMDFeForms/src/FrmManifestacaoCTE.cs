@@ -157,12 +157,12 @@ namespace Zenroren.MDFe.Forms
 
             // A1 stored in the database and A3 are both looked up by serial number in the
             // certificate store. Any other type leaves the default certificate type.
-            if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1_NoBanco || empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A3)
+            if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1ByteArray || empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A3)
             {
                 configuracao.TipoCertificado = DFe.Utils.TipoCertificado.A1Repositorio;
                 configuracao.Serial = empresa.CertificadoDigital.NumeroSerie;
             }
-            else if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1_EmArquivo)
+            else if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A1Arquivo)
             {
                 configuracao.TipoCertificado = DFe.Utils.TipoCertificado.A1Arquivo;
                 configuracao.Arquivo = empresa.CertificadoDigital.CaminhoArquivo;
@@ -226,7 +226,7 @@ namespace Zenroren.MDFe.Forms
         /// Automatic mode walks every A1 company and clears the title suffix after the loop. Manual
         /// mode syncs only the company selected in the combo.
         /// </summary>
-        public async void Iniciar(ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatica)
+        public async void Iniciar(ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
         {
             if (FrmMain.SISTEMA_EXPIRADO)
             {
@@ -234,7 +234,7 @@ namespace Zenroren.MDFe.Forms
                 return;
             }
 
-            if (tipoVerificacao == ETipoVerificacao.Automatica)
+            if (tipoVerificacao == ETipoVerificacao.Automatico)
             {
                 if (!VerificarSeTemInternet(false))
                     return;
@@ -470,21 +470,21 @@ namespace Zenroren.MDFe.Forms
             // number, not by name.
             Enum.TryParse<ETipoAmbiente>(ctePro.CTe.infCte.ide.tpAmb.GetHashCode().ToString(), out var tipoAmbiente);
 
-            var cte = CteResumido.Factory.Create(nsu: nsu,
+            var cte = CteResumido.Factory.Create(nSU: nsu,
                                                 empresaId: empresaId,
-                                                 versaoDocumento: 3.0m,
+                                                 versao: 3.0m,
                                                  chaveCte: new ChaveNFe(ExtCTe.Chave(ctePro.CTe)),
-                                                 cnpj: new CNPJ(ctePro.CTe.infCte.emit.CNPJ),
-                                                 cpf: new CPF(""),
-                                                 nomeFantasiaEmitente: ctePro.CTe.infCte.emit.xNome,
-                                                 inscricaoEstadualEmitente: ctePro.CTe.infCte.emit.IE,
+                                                 cNPJ: new CNPJ(ctePro.CTe.infCte.emit.CNPJ),
+                                                 cPF: new CPF(""),
+                                                 nome: ctePro.CTe.infCte.emit.xNome,
+                                                 iE: ctePro.CTe.infCte.emit.IE,
                                                  dataHoraEmissao: new DateTime(ctePro.CTe.infCte.ide.dhEmi.Year, ctePro.CTe.infCte.ide.dhEmi.Month, ctePro.CTe.infCte.ide.dhEmi.Day, ctePro.CTe.infCte.ide.dhEmi.Hour, ctePro.CTe.infCte.ide.dhEmi.Minute, ctePro.CTe.infCte.ide.dhEmi.Second),
-                                                 operacao: tipoOperacao,
+                                                 tipoOperacaoNF: tipoOperacao,
                                                  valorCte: ctePro.CTe.infCte.vPrest.vTPrest,
-                                                 dataHoraRecebimento: ctePro.protCTe.infProt.dhRecbto.DateTime,
-                                                 protocoloAutorizacao: long.Parse(ctePro.protCTe.infProt.nProt),
-                                                 ESituacaoNFe.Autorizada,
-                                                 ambienteoperacao: tipoAmbiente,
+                                                 dataHoraRecibo: ctePro.protCTe.infProt.dhRecbto.DateTime,
+                                                 numeroProtocolo: long.Parse(ctePro.protCTe.infProt.nProt),
+                                                 ESituacaoNFe.Autorizado,
+                                                 tipoAmbiente: tipoAmbiente,
                                                  caminhoXml: caminhoXml,
                                                  xml: ExtCteProc.ObterXmlString(ctePro));
             return cte;

@@ -14,17 +14,13 @@ using NFe.Utils;
 using Zenroren.MDFe.Domain.Conversoes;
 using Zenroren.MDFe.Domain.DataObjects;
 using Zenroren.MDFe.Domain.Enums;
-using Zenroren.MDFe.Domain.Events;
 using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Forms.ApplicationsObjects;
-using Zenroren.MDFe.Forms.DoNotMondifyApplication;
 using Zenroren.MDFe.Forms.Properties;
-using Zenroren.Utils;
 using MiteZa;
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -164,12 +160,11 @@ namespace Zenroren.MDFe.Forms
             var status = new Dictionary<int, string>()
                     {
                         { -1, "Todos" },
-                        { EStatusNfe.NaoBaixado.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.NaoBaixado.GetHashCode()) },
-                        { EStatusNfe.Desacordo.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.Desacordo.GetHashCode()) },
-                        { EStatusNfe.Cancelado.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.Cancelado.GetHashCode()) },
-                        { EStatusNfe.ConfirmacaoOperacao.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.ConfirmacaoOperacao.GetHashCode()) },
-                        { EStatusNfe.OperacaoNaoRealizada.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.OperacaoNaoRealizada.GetHashCode()) },
-                        { EStatusNfe.NaoReconhecida.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.NaoReconhecida.GetHashCode()) },
+                        { EStatusNfe.Verificada.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.Verificada.GetHashCode()) },
+                        { EStatusNfe.TeNfeCancelamentoOk.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.TeNfeCancelamentoOk.GetHashCode()) },
+                        { EStatusNfe.ConfirmacaoOk.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.ConfirmacaoOk.GetHashCode()) },
+                        { EStatusNfe.NaoRealizadaOk.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.NaoRealizadaOk.GetHashCode()) },
+                        { EStatusNfe.DesconhecimentoOk.GetHashCode(), StatusNfeConversao.ObterDescricao(EStatusNfe.DesconhecimentoOk.GetHashCode()) },
                         { 100, "Sem XML" },
                     };
 
@@ -189,10 +184,9 @@ namespace Zenroren.MDFe.Forms
             // turns caching back on, since its file and password are fixed per company.
             NFe.Utils.ConfiguracaoServico.Instancia.Certificado.ManterDadosEmCache = false;
 
-            // NaoDefinido is treated as A3DentroDoSistema, so a company with no certificate type
-            // still gets a serial-based lookup. Any other type leaves the previous company's
+            // A3 gets a serial-based lookup. Any other type leaves the previous company's
             // certificate settings in the shared instance.
-            if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.NaoDefinido || empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A3DentroDoSistema)
+            if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A3)
             {
                 NFe.Utils.ConfiguracaoServico.Instancia.Certificado.TipoCertificado = DFe.Utils.TipoCertificado.A3DentroDoSistema;
                 NFe.Utils.ConfiguracaoServico.Instancia.Certificado.Serial = empresa.CertificadoDigital.NumeroSerie;
@@ -203,12 +197,6 @@ namespace Zenroren.MDFe.Forms
                 NFe.Utils.ConfiguracaoServico.Instancia.Certificado.Arquivo = empresa.CertificadoDigital.CaminhoArquivo;
                 NFe.Utils.ConfiguracaoServico.Instancia.Certificado.Senha = empresa.CertificadoDigital.Senha.Decriptografada;
                 NFe.Utils.ConfiguracaoServico.Instancia.Certificado.ManterDadosEmCache = true;
-            }
-            else if (empresa.CertificadoDigital.TipoCertificado == ETipoCertificado.A3Smartcard)
-            {
-                NFe.Utils.ConfiguracaoServico.Instancia.Certificado.TipoCertificado = DFe.Utils.TipoCertificado.A3Smartcard;
-                NFe.Utils.ConfiguracaoServico.Instancia.Certificado.Serial = empresa.CertificadoDigital.NumeroSerie;
-                NFe.Utils.ConfiguracaoServico.Instancia.Certificado.Senha = empresa.CertificadoDigital.Senha.Decriptografada;
             }
 
             NFe.Utils.ConfiguracaoServico.Instancia.RemoverAcentos = true;

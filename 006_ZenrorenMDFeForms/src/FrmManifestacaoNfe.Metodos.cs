@@ -1,5 +1,6 @@
 using Zenroren.Contabil.Integracao.Forms.Shared;
 using Zenroren.Contabil.Integracao.Forms.Shared.ExtNfeProc;
+using Zenroren.MDFe.Domain.Conversoes;
 using Zenroren.MDFe.Domain.DataObjects;
 using Zenroren.MDFe.Domain.Enums;
 using Zenroren.MDFe.Domain.Interfaces;
@@ -37,7 +38,7 @@ namespace Zenroren.MDFe.Forms
             {
                 IEnumerable<NfeResumida> nfes = (await _nfeResumidaService
                     .ObterPorEmpresaESemXml(empresa.Id))
-                    .Where(x => x.Status == EStatusNfe.Ciencia || x.Status == EStatusNfe.Manifestada);
+                    .Where(x => x.Status == EStatusNfe.CienciaOk || x.Status == EStatusNfe.ConfirmacaoOk);
 
                 if (nfes.Count() > 0)
                 {
@@ -47,7 +48,7 @@ namespace Zenroren.MDFe.Forms
                         // another.
                         await Task.Run(() =>
                         {
-                            return FazerDownloadXml(empresa, nfe, ETipoVerificacao.Automatica);
+                            return FazerDownloadXml(empresa, nfe, ETipoVerificacao.Automatico);
                         });
                     }
                 }
@@ -57,7 +58,7 @@ namespace Zenroren.MDFe.Forms
 
                 if (nfesVerificadas.Count() > 0)
                 {
-                    EnviarManifestacaoDeCiencia(empresa, nfesVerificadas.ToList(), ETipoVerificacao.Automatica);
+                    EnviarManifestacaoDeCiencia(empresa, nfesVerificadas.ToList(), ETipoVerificacao.Automatico);
                 }
             }
         }
@@ -223,9 +224,9 @@ namespace Zenroren.MDFe.Forms
                         {
                             nfe.FoiManifestadoPorTerceiro();
                         }
-                        // Only NaoVerificada moves to Ammin; every other status is kept.
-                        if (nfe.Status == EStatusNfe.NaoVerificada)
-                            nfe.AlterarStatusNFe(EStatusNfe.Ammin);
+                        // Only Verificada moves to Localizado; every other status is kept.
+                        if (nfe.Status == EStatusNfe.Verificada)
+                            nfe.AlterarStatusNFe(EStatusNfe.Localizado);
                         nfe.DefinirXml(ExtNfeProc.ObterXmlString(dfe.NfeProc));
                         nfe.DefinirCaminhoXml(caminhoArquivoDestino);
                         await _nfeResumidaService.Alterar(nfe);
@@ -277,7 +278,7 @@ namespace Zenroren.MDFe.Forms
                         // Events whose invoice is not stored for this company are skipped.
                         if (nfeDoEvento == null)
                             continue;
-                        NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeDoEvento.Id, (long)dfe.ProcEventoNFe.retEvento.infEvento.tpEvento, dfe.ProcEventoNFe.retEvento.infEvento.xEvento, dfe.ProcEventoNFe.retEvento.infEvento.dhRegEvento, dfe.ProcEventoNFe.retEvento.infEvento.nProt, dfe.ProcEventoNFe.retEvento.infEvento.cStat, "");
+                        NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeDoEvento.Id, (long)dfe.ProcEventoNFe.retEvento.infEvento.tpEvento, dfe.ProcEventoNFe.retEvento.infEvento.xEvento, dfe.ProcEventoNFe.retEvento.infEvento.dhRegEvento.DateTime, dfe.ProcEventoNFe.retEvento.infEvento.nProt, dfe.ProcEventoNFe.retEvento.infEvento.cStat, "");
                         // The event type is matched to NFeTipoEvento through its text. Types with
                         // no case below get no handler.
                         Enum.TryParse(dfe.ProcEventoNFe.retEvento.infEvento.tpEvento.ToString(), out NFeTipoEvento tipoEvento);
@@ -317,7 +318,7 @@ namespace Zenroren.MDFe.Forms
                         {
                             // A tpEvento that is not a number is stored as 0.
                             int.TryParse(dfe.ResEvento.tpEvento, out int tipoEvento);
-                            NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeDoEvento.Id, tipoEvento, dfe.ResEvento.xEvento, dfe.ResEvento.dhEvento, dfe.ResEvento.nProt.ToString(), 0, "");
+                            NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeDoEvento.Id, tipoEvento, dfe.ResEvento.xEvento, dfe.ResEvento.dhEvento.DateTime, dfe.ResEvento.nProt.ToString(), 0, "");
                             await _nfeResumidaService.OutrosEventos(nfeDoEvento, evento);
                         }
                     }
@@ -354,7 +355,7 @@ namespace Zenroren.MDFe.Forms
                 empresa.IntegracaoContabil.ContabilEmpresaId,
                 nfe.ChaveNfe,
                 nfe.Situacao,
-                EStatusNfe.Ciencia,
+                EStatusNfe.CienciaOk,
                 tipoOperacaoNfe,
                 nfe.ChaveNfe.Documento,
                 nfe.Emitente.Nome,
@@ -458,7 +459,7 @@ namespace Zenroren.MDFe.Forms
         /// Sends ciência one key at a time, with a 300 ms pause between keys. The same collection
         /// is returned, with its items updated in place.
         /// </summary>
-        public ICollection<NfeResumida> EnviarManifestacaoDeCiencia(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatica)
+        public ICollection<NfeResumida> EnviarManifestacaoDeCiencia(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
         {
             try
             {
@@ -480,8 +481,8 @@ namespace Zenroren.MDFe.Forms
                         // for them.
                         if (nfeComChave.Id != 0)
                         {
-                            NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeComChave.Id, ((int)NFeTipoEvento.TeMdCienciaDaOperacao), retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
-                            nfeComChave.AlterarStatusNFe(EStatusNfe.Ciencia);
+                            NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeComChave.Id, ((int)NFeTipoEvento.TeMdCienciaDaOperacao), retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento.DateTime, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
+                            nfeComChave.AlterarStatusNFe(EStatusNfe.CienciaOk);
                             nfeComChave.FoiManifestadoPeloEldeVex();
                             _nfeResumidaService.EventoCienciaDaOperacao(nfeComChave, evento);
                         }
@@ -515,7 +516,7 @@ namespace Zenroren.MDFe.Forms
         /// <summary>
         /// Same flow as ciência, but sends confirmation and moves the invoice to Manifestada.
         /// </summary>
-        public ICollection<NfeResumida> EnviarManifestacaoDeConfirmacao(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatica)
+        public ICollection<NfeResumida> EnviarManifestacaoDeConfirmacao(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
         {
             try
             {
@@ -532,8 +533,8 @@ namespace Zenroren.MDFe.Forms
                         NfeResumida nfeComChave = nfes.FirstOrDefault(x => x.ChaveNfe.Chave == retEvento.infEvento.chNFe);
                         if (nfeComChave.Id != 0)
                         {
-                            NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeComChave.Id, ((int)NFeTipoEvento.TeMdConfirmacaoDaOperacao), retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
-                            nfeComChave.AlterarStatusNFe(EStatusNfe.Manifestada);
+                            NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeComChave.Id, ((int)NFeTipoEvento.TeMdConfirmacaoDaOperacao), retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento.DateTime, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
+                            nfeComChave.AlterarStatusNFe(EStatusNfe.ConfirmacaoOk);
                             nfeComChave.FoiManifestadoPeloEldeVex();
                             _nfeResumidaService.EventoConfirmacaoDaOperacao(nfeComChave, evento);
                         }
@@ -550,6 +551,197 @@ namespace Zenroren.MDFe.Forms
                     MensagemTelaWindowsForms.Erro(ex.Message);
                 }
                 return nfes;
+            }
+
+            return nfes;
+        }
+    
+
+        /// <summary>
+        /// Shows the last page of the company's invoices, 50 per page, as the CT-e page does.
+        /// </summary>
+        public async void PreecherGridPadrao()
+        {
+            dgv.Rows.Clear();
+
+            if (cmbEmpresa.DataSource == null)
+                return;
+
+            var empresa = ObterEmpresaSelecionada();
+
+            var count = await _nfeResumidaService.QtdeNfePorEmpresa(empresa.Id);
+            var page = (int)(count / 50);
+            var grids = await _nfeResumidaService.ObterPorPaginacao(empresa.Id, page, 50);
+
+            IniciarConfigGrid();
+            PreencherGrid(grids.ToList());
+        }
+
+        /// <summary>
+        /// Turning on the new-row placeholder lets PreencherGrid find each added row at RowCount -
+        /// 2. PreencherGrid turns it off at the end.
+        /// </summary>
+        public void IniciarConfigGrid()
+        {
+            dgv.Rows.Clear();
+            dgv.AllowUserToAddRows = true;
+            dgv.ReadOnly = false;
+        }
+
+        public void IniciarProgressProcesso(int maximo)
+        {
+            progressProcesso.Value = 0;
+            progressProcesso.Maximum = maximo;
+            progressProcesso.Visible = true;
+        }
+
+        public void FinalizarProgressProcesso()
+        {
+            progressProcesso.Value = 0;
+            progressProcesso.Maximum = 0;
+            progressProcesso.Visible = false;
+        }
+
+        /// <summary>
+        /// Values follow the designer's column order, ending in col_objeto, which holds the
+        /// NfeResumida.
+        /// </summary>
+        public void PreencherGrid(IEnumerable<NfeResumida> nfeResumidas)
+        {
+            foreach (var nf in nfeResumidas)
+            {
+                dgv.Rows.Add(false,
+                             false,
+                             nf.Situacao.ToString(),
+                             StatusNfeConversao.ObterDescricao(nf.Status.GetHashCode()),
+                             nf.ManifestadaPor.ToString(),
+                             nf.Emitente.Nome,
+                             (nf.Empresa == null ? ObterEmpresaSelecionada() : nf.Empresa).Documento.NumeroFormatado,
+                             nf.EhAutXml,
+                             nf.EtiquetaDfe != null,
+                             nf.ChaveNfe.Numero,
+                             nf.DataHoraEmissao,
+                             nf.Valor,
+                             nf.NSU,
+                             nf.ChaveNfe.Chave,
+                             "",
+                             string.IsNullOrEmpty(nf.CaminhoXml) ? "" : "Visualizar",
+                             nf);
+
+                if (nf.EtiquetaDfe != null)
+                {
+                    dgv.Rows[dgv.RowCount - 2].Cells[col_etiqueta.Index].Style.BackColor = ColorConvert.ConvertStringToColor(nf.EtiquetaDfe.CorFundo);
+                    dgv.Rows[dgv.RowCount - 2].Cells[col_etiqueta.Index].Style.ForeColor = ColorConvert.ConvertStringToColor(nf.EtiquetaDfe.CorLetra);
+                }
+            }
+
+            dgv.AllowUserToAddRows = false;
+        }
+
+        /// <summary>
+        /// Asks the distribution service for the key's nfeProc and stores it as the sync does.
+        /// Errors are shown in a manual run and recorded as a notification otherwise.
+        /// </summary>
+        public async Task<NfeResumida> FazerDownloadXml(Empresa empresa, NfeResumida nfe, ETipoVerificacao tipoVerificacao)
+        {
+            try
+            {
+                ServicosNFe servicoNFe = new ServicosNFe(ObterConfiguracao(empresa), null);
+                var result = servicoNFe.NfeDistDFeInteresse(empresa.UF.ToString(), empresa.Documento.Numero, "0", "0", nfe.ChaveNfe.Chave);
+                var dfe = result.Retorno.loteDistDFeInt?.FirstOrDefault(x => x.NfeProc != null);
+
+                if (dfe == null)
+                {
+                    if (tipoVerificacao == ETipoVerificacao.Manual)
+                        MensagemTelaWindowsForms.Alerta(result.Retorno.xMotivo);
+                    return nfe;
+                }
+
+                string caminhoArquivoDestino = MontarCaminhoParaSalvarXml(empresa, dfe);
+                ExtNfeProc.SalvarArquivoXml(dfe.NfeProc, caminhoArquivoDestino);
+                nfe.DefinirXml(ExtNfeProc.ObterXmlString(dfe.NfeProc));
+                nfe.DefinirCaminhoXml(caminhoArquivoDestino);
+                await _nfeResumidaService.Alterar(nfe);
+            }
+            catch (Exception ex)
+            {
+                if (tipoVerificacao == ETipoVerificacao.Manual)
+                    MensagemTelaWindowsForms.Erro(ex.Message);
+                else
+                    _notificacaoSistemaService.Adicionar(NotificacaoSistema.Factory.Create(
+                        ENotificacaoSistemaTipo.Erro,
+                        empresa.Id,
+                        "Não foi possível baixar o XML automáticamente",
+                        $"{empresa}, ocorreu um problema ao tentar baixar o XML da chave {nfe.ChaveNfe.Chave} erro: {ex.Message}"));
+            }
+
+            return nfe;
+        }
+
+        /// <summary>
+        /// Builds the summary from a full nfeProc; its XML is already located.
+        /// </summary>
+        public NfeResumida ConverterParaNfeResumidaComManifestacao(NFe.Classes.Servicos.DistribuicaoDFe.loteDistDFeInt dfe, bool ehAutXml, bool ehTransp, int empresaId)
+        {
+            var infNFe = dfe.NfeProc.NFe.infNFe;
+            Enum.TryParse<ETipoAmbiente>(infNFe.ide.tpAmb.GetHashCode().ToString(), out var tipoAmbiente);
+
+            var nfe = NfeResumida.Factory.Create(dfe.NSU,
+                                                 empresaId,
+                                                 dfe.NfeProc.protNFe.infProt.chNFe,
+                                                 EmitenteNfe.Factory.Create(infNFe.emit.xNome, infNFe.emit.IE),
+                                                 DestinatarioNfe.Factory.Create(string.IsNullOrEmpty(infNFe.dest.CNPJ) ? infNFe.dest.CPF : infNFe.dest.CNPJ, infNFe.dest.xNome),
+                                                 infNFe.ide.dhEmi.DateTime,
+                                                 infNFe.total.ICMSTot.vNF,
+                                                 ESituacaoNFe.Autorizado,
+                                                 tipoAmbiente,
+                                                 ehAutXml,
+                                                 ehTransp);
+            nfe.AlterarStatusNFe(EStatusNfe.Localizado);
+            return nfe;
+        }
+
+        /// <summary>
+        /// Builds the summary from a resNFe, which carries no recipient.
+        /// </summary>
+        public NfeResumida ConverterParaNfeResumidaSemManifestacao(NFe.Classes.Servicos.DistribuicaoDFe.loteDistDFeInt dfe, int empresaId, int tipoAmbiente)
+        {
+            Enum.TryParse<ESituacaoNFe>(dfe.ResNFe.cSitNFe.GetHashCode().ToString(), out var situacao);
+
+            return NfeResumida.Factory.Create(dfe.NSU,
+                                              empresaId,
+                                              dfe.ResNFe.chNFe,
+                                              EmitenteNfe.Factory.Create(dfe.ResNFe.xNome, dfe.ResNFe.IE),
+                                              dfe.ResNFe.dhEmi.DateTime,
+                                              dfe.ResNFe.vNF,
+                                              situacao,
+                                              (ETipoAmbiente)tipoAmbiente);
+        }
+
+        /// <summary>
+        /// With true, uses only the current row. With false, collects every ticked row.
+        /// </summary>
+        public ICollection<NfeResumida> ObterNfesSelecionadasDoGrid(bool utilizarLinhaCorrenteSelecionada)
+        {
+            ICollection<NfeResumida> nfes = new Collection<NfeResumida>();
+
+            if (utilizarLinhaCorrenteSelecionada)
+            {
+                if (dgv.CurrentRow == null)
+                {
+                    MensagemTelaWindowsForms.Alerta("Nenhuma linha foi selecionada");
+                    return nfes;
+                }
+
+                nfes.Add((NfeResumida)dgv.CurrentRow.Cells[col_objeto.Index].Value);
+            }
+            else
+            {
+                foreach (DataGridViewRow linha in dgv.Rows)
+                {
+                    if ((bool)linha.Cells[col_selecao.Index].Value)
+                        nfes.Add((NfeResumida)linha.Cells[col_objeto.Index].Value);
+                }
             }
 
             return nfes;

@@ -1,35 +1,12 @@
-using DFe.Utils;
-using FastReport.DevComponents.DotNetBar.Rendering;
-using Flunt.Validations;
-using NFe.Classes;
-using NFe.Danfe.Base;
-using NFe.Danfe.Fast;
-using NFe.Servicos.Retorno;
-using NFe.Servicos.WebService;
 using Newtonsoft.Json;
-using Zenroren.Contabil.Integracao;
-using Zenroren.MDFe.CrossCutting;
-using Zenroren.MDFe.Domain.DataObjects;
 using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Domain.Services;
-using Zenroren.MDFe.Domain.Services.LogTerceirizada.Manifestação;
-using Zenroren.MDFe.Domain.Services.LogTerceirizada.Manifestação.DataObjects;
-using Zenroren.MDFe.Domain.Services.Servicos;
-using Zenroren.MDFe.Domain.Settings;
-using Zenroren.MDFe.Forms.Modal;
-using Zenroren.MDFe.Presentations;
 using MiteZa;
 using System;
-using System.IO.Compression;
 using System.Linq;
-using System.Net.Http;
-using System.Runtime.CompilerServices;
-using System.Security;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Unity;
-using static Zenroren.MDFe.Forms.FrmConfigImpressao;
 
 namespace Zenroren.MDFe.Forms
 {
