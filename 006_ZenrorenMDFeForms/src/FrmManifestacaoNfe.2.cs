@@ -1,24 +1,13 @@
-using CTe.Classes;
-using DFe.Classes;
 using DFe.Classes.Entidades;
 using DFe.Classes.Flags;
-using DFe.Utils;
 using Newtonsoft.Json;
 using NFe.Classes.Informacoes.Identificacao.Tipos;
-using NFe.Classes.Informacoes.Total;
-using NFe.Classes.Servicos.ConsultaProtocolo;
-using NFe.Classes.Servicos.DistribuicaoDFe;
 using NFe.Classes.Servicos.Tipos;
-using NFe.Servicos;
-using NFe.Utils;
 using Zenroren.MDFe.Domain.Conversoes;
-using Zenroren.MDFe.Domain.DataObjects;
 using Zenroren.MDFe.Domain.Enums;
-using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Forms.ApplicationsObjects;
 using Zenroren.MDFe.Forms.Properties;
-using MiteZa;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,7 +15,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using CTe.Dacte.Fast;
 
 namespace Zenroren.MDFe.Forms
 {

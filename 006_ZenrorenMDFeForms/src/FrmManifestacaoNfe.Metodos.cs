@@ -1,14 +1,10 @@
 using Zenroren.Contabil.Integracao.Forms.Shared;
 using Zenroren.Contabil.Integracao.Forms.Shared.ExtNfeProc;
 using Zenroren.MDFe.Domain.Conversoes;
-using Zenroren.MDFe.Domain.DataObjects;
 using Zenroren.MDFe.Domain.Enums;
-using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Forms.ApplicationsObjects;
 using Zenroren.MDFe.Forms.DataObjects;
-using Zenroren.MDFe.Forms.Services;
-using NFe.Classes;
 using NFe.Classes.Servicos.DistribuicaoDFe;
 using NFe.Classes.Servicos.Evento;
 using NFe.Classes.Servicos.Tipos;

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using Zenroren.MDFe.Domain.Models;
 
 namespace Zenroren.MDFe.Forms.ApplicationsObjects
 {
