@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace MiteZa.Example
@@ -11,6 +13,8 @@ namespace MiteZa.Example
         [STAThread]
         private static void Main()
         {
+            // Os controles são feitos para pt-BR (vírgula decimal, data dd/MM/yyyy).
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FrmExemplo());
