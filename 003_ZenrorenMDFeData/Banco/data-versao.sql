@@ -1,4 +1,4 @@
--- Schema of Banco\data-versao.db (VersaoContext): the upgrade scripts, each run once by VersaoBancoDadosService.ExecutarScripts.
+-- Schema of Banco\\data-versao.db (VersaoContext): the upgrade scripts, each run once by VersaoBancoDadosService.ExecutarScripts.
 CREATE TABLE "Versoes" (
     "Id" INTEGER NOT NULL CONSTRAINT "PK_Versoes" PRIMARY KEY AUTOINCREMENT,
     "DataCadastro" TEXT NOT NULL,

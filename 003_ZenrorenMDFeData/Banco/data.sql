@@ -1,4 +1,4 @@
--- Schema of Banco\data.db (AppContext) as the mappings in src/Mappings make it (EF Core's
+-- Schema of Banco\\data.db (AppContext) as the mappings in src/Mappings make it (EF Core's
 -- GenerateCreateScript), followed by the rows the program expects to find. The build runs it
 -- through sqlite3 (Zenroren.MDFe.Data.targets).
 CREATE TABLE "ConfiguracaoGeral" (
