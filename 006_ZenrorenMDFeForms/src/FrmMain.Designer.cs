@@ -59,14 +59,13 @@ namespace Zenroren.MDFe.Forms
             this.pnlMenu.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnlMenu.Location = new System.Drawing.Point(0, 50);
             this.pnlMenu.Name = "pnlMenu";
-            this.pnlMenu.Size = new System.Drawing.Size(200, 650);
+            this.pnlMenu.Size = new System.Drawing.Size(200, 570);
             this.pnlMenu.TabIndex = 1;
             // 
             // btnNfe
             // 
             this.btnNfe.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnNfe.FlatAppearance.BorderSize = 0;
-            this.btnNfe.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnNfe.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnNfe.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnNfe.ForeColor = System.Drawing.Color.Gainsboro;
@@ -83,7 +82,6 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnCte.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnCte.FlatAppearance.BorderSize = 0;
-            this.btnCte.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnCte.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCte.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnCte.ForeColor = System.Drawing.Color.Gainsboro;
@@ -100,11 +98,10 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnEmpresaNova.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnEmpresaNova.FlatAppearance.BorderSize = 0;
-            this.btnEmpresaNova.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnEmpresaNova.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnEmpresaNova.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnEmpresaNova.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnEmpresaNova.Location = new System.Drawing.Point(0, 260);
+            this.btnEmpresaNova.Location = new System.Drawing.Point(0, 225);
             this.btnEmpresaNova.Name = "btnEmpresaNova";
             this.btnEmpresaNova.Size = new System.Drawing.Size(200, 35);
             this.btnEmpresaNova.TabIndex = 4;
@@ -117,11 +114,10 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnEmpresaAlterar.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnEmpresaAlterar.FlatAppearance.BorderSize = 0;
-            this.btnEmpresaAlterar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnEmpresaAlterar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnEmpresaAlterar.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnEmpresaAlterar.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnEmpresaAlterar.Location = new System.Drawing.Point(0, 300);
+            this.btnEmpresaAlterar.Location = new System.Drawing.Point(0, 260);
             this.btnEmpresaAlterar.Name = "btnEmpresaAlterar";
             this.btnEmpresaAlterar.Size = new System.Drawing.Size(200, 35);
             this.btnEmpresaAlterar.TabIndex = 5;
@@ -134,11 +130,10 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnConfiguracao.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnConfiguracao.FlatAppearance.BorderSize = 0;
-            this.btnConfiguracao.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnConfiguracao.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnConfiguracao.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnConfiguracao.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnConfiguracao.Location = new System.Drawing.Point(0, 360);
+            this.btnConfiguracao.Location = new System.Drawing.Point(0, 305);
             this.btnConfiguracao.Name = "btnConfiguracao";
             this.btnConfiguracao.Size = new System.Drawing.Size(200, 35);
             this.btnConfiguracao.TabIndex = 6;
@@ -151,11 +146,10 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnEtiquetaNova.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnEtiquetaNova.FlatAppearance.BorderSize = 0;
-            this.btnEtiquetaNova.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnEtiquetaNova.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnEtiquetaNova.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnEtiquetaNova.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnEtiquetaNova.Location = new System.Drawing.Point(0, 400);
+            this.btnEtiquetaNova.Location = new System.Drawing.Point(0, 340);
             this.btnEtiquetaNova.Name = "btnEtiquetaNova";
             this.btnEtiquetaNova.Size = new System.Drawing.Size(200, 35);
             this.btnEtiquetaNova.TabIndex = 7;
@@ -168,11 +162,10 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnEtiquetaAlterar.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnEtiquetaAlterar.FlatAppearance.BorderSize = 0;
-            this.btnEtiquetaAlterar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnEtiquetaAlterar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnEtiquetaAlterar.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnEtiquetaAlterar.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnEtiquetaAlterar.Location = new System.Drawing.Point(0, 440);
+            this.btnEtiquetaAlterar.Location = new System.Drawing.Point(0, 375);
             this.btnEtiquetaAlterar.Name = "btnEtiquetaAlterar";
             this.btnEtiquetaAlterar.Size = new System.Drawing.Size(200, 35);
             this.btnEtiquetaAlterar.TabIndex = 8;
@@ -185,11 +178,10 @@ namespace Zenroren.MDFe.Forms
             // 
             this.btnRegistro.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnRegistro.FlatAppearance.BorderSize = 0;
-            this.btnRegistro.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Goldenrod;
             this.btnRegistro.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnRegistro.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
             this.btnRegistro.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnRegistro.Location = new System.Drawing.Point(0, 500);
+            this.btnRegistro.Location = new System.Drawing.Point(0, 420);
             this.btnRegistro.Name = "btnRegistro";
             this.btnRegistro.Size = new System.Drawing.Size(200, 35);
             this.btnRegistro.TabIndex = 9;
@@ -203,7 +195,7 @@ namespace Zenroren.MDFe.Forms
             this.label1.AutoSize = true;
             this.label1.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Bold);
             this.label1.ForeColor = System.Drawing.Color.Gainsboro;
-            this.label1.Location = new System.Drawing.Point(8, 165);
+            this.label1.Location = new System.Drawing.Point(8, 150);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(65, 19);
             this.label1.TabIndex = 10;
@@ -214,7 +206,7 @@ namespace Zenroren.MDFe.Forms
             this.cmbEmpresa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbEmpresa.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.cmbEmpresa.FormattingEnabled = true;
-            this.cmbEmpresa.Location = new System.Drawing.Point(8, 188);
+            this.cmbEmpresa.Location = new System.Drawing.Point(8, 173);
             this.cmbEmpresa.Name = "cmbEmpresa";
             this.cmbEmpresa.Size = new System.Drawing.Size(184, 23);
             this.cmbEmpresa.TabIndex = 11;
@@ -224,7 +216,7 @@ namespace Zenroren.MDFe.Forms
             this.lblQtdNfe.AutoSize = true;
             this.lblQtdNfe.Font = new System.Drawing.Font("Segoe UI", 10F);
             this.lblQtdNfe.ForeColor = System.Drawing.Color.Gainsboro;
-            this.lblQtdNfe.Location = new System.Drawing.Point(8, 580);
+            this.lblQtdNfe.Location = new System.Drawing.Point(8, 480);
             this.lblQtdNfe.Name = "lblQtdNfe";
             this.lblQtdNfe.Size = new System.Drawing.Size(45, 19);
             this.lblQtdNfe.TabIndex = 12;
@@ -235,7 +227,7 @@ namespace Zenroren.MDFe.Forms
             this.lblQtdCte.AutoSize = true;
             this.lblQtdCte.Font = new System.Drawing.Font("Segoe UI", 10F);
             this.lblQtdCte.ForeColor = System.Drawing.Color.Gainsboro;
-            this.lblQtdCte.Location = new System.Drawing.Point(8, 605);
+            this.lblQtdCte.Location = new System.Drawing.Point(8, 505);
             this.lblQtdCte.Name = "lblQtdCte";
             this.lblQtdCte.Size = new System.Drawing.Size(45, 19);
             this.lblQtdCte.TabIndex = 13;
@@ -247,7 +239,7 @@ namespace Zenroren.MDFe.Forms
             this.pnlTopo.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTopo.Location = new System.Drawing.Point(0, 0);
             this.pnlTopo.Name = "pnlTopo";
-            this.pnlTopo.Size = new System.Drawing.Size(1200, 50);
+            this.pnlTopo.Size = new System.Drawing.Size(1100, 50);
             this.pnlTopo.TabIndex = 0;
             // 
             // lblTituloForm
@@ -258,7 +250,7 @@ namespace Zenroren.MDFe.Forms
             this.lblTituloForm.ForeColor = System.Drawing.SystemColors.Window;
             this.lblTituloForm.Location = new System.Drawing.Point(0, 0);
             this.lblTituloForm.Name = "lblTituloForm";
-            this.lblTituloForm.Size = new System.Drawing.Size(1200, 50);
+            this.lblTituloForm.Size = new System.Drawing.Size(1100, 50);
             this.lblTituloForm.TabIndex = 0;
             this.lblTituloForm.Text = " EldeVex - Documentos Fiscais Destinados";
             this.lblTituloForm.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -268,7 +260,7 @@ namespace Zenroren.MDFe.Forms
             this.pnlConteudo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlConteudo.Location = new System.Drawing.Point(200, 50);
             this.pnlConteudo.Name = "pnlConteudo";
-            this.pnlConteudo.Size = new System.Drawing.Size(1000, 650);
+            this.pnlConteudo.Size = new System.Drawing.Size(900, 570);
             this.pnlConteudo.TabIndex = 2;
             // 
             // timerNfe
@@ -291,7 +283,7 @@ namespace Zenroren.MDFe.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Window;
-            this.ClientSize = new System.Drawing.Size(1200, 700);
+            this.ClientSize = new System.Drawing.Size(1100, 620);
             this.Controls.Add(this.pnlConteudo);
             this.Controls.Add(this.pnlMenu);
             this.Controls.Add(this.pnlTopo);
