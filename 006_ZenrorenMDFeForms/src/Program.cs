@@ -7,7 +7,7 @@ using Unity;
 
 namespace Zenroren.MDFe.Forms
 {
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main()

@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Unity;
+using Xunit;
+using Zenroren.MDFe.Domain.Interfaces;
+using Zenroren.MDFe.Forms;
+
+namespace Zenroren.Tests
+{
+    /// <summary>
+    /// The main program (006): Program's start on the SQLite files of the test output folder, FrmMain and
+    /// its licence and log rules.
+    /// </summary>
+    [CollectionDefinition("Programa", DisableParallelization = true)]
+    public class ProgramaCollection { }
+
+    [Collection("Programa")]
+    public class ProgramTests
+    {
+        [Fact]
+        public async Task Inicio_AbreFrmMainComAsPaginasNfeECteDoBanco()
+        {
+            var contextoAnterior = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Program.Iniciar();
+
+                using (var frm = new FrmMain())
+                {
+                    frm.Show();
+                    Application.DoEvents();
+
+                    var conteudo = frm.Controls.Find("pnlConteudo", true).Single();
+                    Assert.IsType<FrmManifestacaoNfe>(conteudo.Controls[0]);
+                    Assert.Single(conteudo.Controls.OfType<FrmManifestacaoCte>());
+                    Assert.False(FrmMain.SISTEMA_EXPIRADO);
+
+                    var qtdeNfe = await StartUnity.container.Resolve<INfeResumidaService>().QtdeNfe();
+                    Assert.Equal($"NF-e: {qtdeNfe}", frm.Controls.Find("lblQtdNfe", true).Single().Text);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(contextoAnterior);
+            }
+        }
+
+        [Fact]
+        public async Task Licenca_DemonstracaoExpiraAo15oDia_RegistroIlegivelExpira()
+        {
+            var container = Dados.Container();
+            var conta = (await container.Resolve<IContaUsuarioRepository>().ObterTodos()).First();
+            var registro = await container.Resolve<IRegistroRepository>().ObterRegistro();
+            FrmMain.dataAtual = DateTime.Now;
+
+            conta.DataCadastro = DateTime.Now.AddDays(-14);
+            Assert.False(FrmMain.EstaExpirado(conta, registro));
+            conta.DataCadastro = DateTime.Now.AddDays(-15);
+            Assert.True(FrmMain.EstaExpirado(conta, registro));
+            conta.DataCadastro = DateTime.Now.AddDays(-16);
+            Assert.True(FrmMain.EstaExpirado(conta, registro));
+
+            conta.DataCadastro = DateTime.Now;
+            conta.Registrar(23, 5, 0, 0, "Cliente Teste");
+            registro.NumeroRegistro = "codigo-ilegivel";
+            Assert.True(FrmMain.EstaExpirado(conta, registro));
+            Assert.True(FrmMain.EstaExpirado(conta, null));
+        }
+
+        [Fact]
+        public void ArquivoLog_EscreveUmaLinhaPorChamadaEFechaAExecucao()
+        {
+            var arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log.txt");
+            var texto = "INICIO " + Guid.NewGuid();
+
+            FrmMain.ArquivoLog("NF-e", texto);
+            FrmMain.ArquivoLog("", "", true);
+
+            var linhas = File.ReadAllLines(arquivo);
+            var linha = linhas[linhas.Length - 2];
+            Assert.EndsWith("NF-e " + texto, linha);
+            Assert.Matches(@"^\d{2}/\d{2}/\d{4} \d{2}:\d{2}:\d{2} ", linha);
+            Assert.Matches("^-+$", linhas[linhas.Length - 1]);
+        }
+    }
+}
