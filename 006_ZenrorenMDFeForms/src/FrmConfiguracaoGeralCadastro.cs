@@ -71,7 +71,7 @@ namespace Zenroren.MDFe.Forms
         }
 
         /// <summary>
-        /// Reports true only when the current user's Run key has a value named "EldeVex". Any
+        /// Reports true only when the current user's Run key has the value the checkbox writes. Any
         /// failure, including a missing key, gives false.
         /// </summary>
         public bool AbrirJuntoComWindows()
@@ -81,7 +81,7 @@ namespace Zenroren.MDFe.Forms
             {
                 using(RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true))
                 {
-                    abrirJuntoWindows = rk.GetValueNames().Contains("EldeVex");
+                    abrirJuntoWindows = rk.GetValueNames().Contains(Path.GetFileNameWithoutExtension(Application.ExecutablePath));
                 }
             }
             catch
@@ -122,19 +122,18 @@ namespace Zenroren.MDFe.Forms
             // created.
             if (_configuracaoGeral == null || _configuracaoGeral.Id == 0)
             {
-                // The last four arguments are fixed values, not the e-mail and download
-                // checkboxes, so those choices are only stored by a later save.
+                // The side menu starts open; this screen does not edit it.
                 _configuracaoGeral = ConfiguracaoGeral.Factory.Create(
                     txtCaminhoSalvarXml.Text,
                     txtCaminhoSchemas.Text,
                     txtCaminhoDas.Text,
                     (int)cmbTimeOut.SelectedValue,
                     tipoProtocolo,
+                    true,
                     ckbSempreVisualizarNaBarraTarefas.Checked,
-                    false,
-                    false,
-                    "",
-                    false);
+                    ckbEmailAutomatico.Checked,
+                    txtEmails.Text,
+                    ckbForcarVisualizarZenrorenId.Checked);
                     _configuracaoGeralServico.Adicionar(_configuracaoGeral);
             }
             else

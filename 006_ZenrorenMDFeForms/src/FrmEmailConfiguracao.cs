@@ -1,5 +1,6 @@
 using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
+using Zenroren.MDFe.Domain.Seguranca;
 using Zenroren.MDFe.Forms.ApplicationsObjects;
 using System;
 using System.Drawing;
@@ -9,7 +10,8 @@ using Unity;
 namespace Zenroren.MDFe.Forms
 {
     /// <summary>
-    /// Edits the SMTP account the e-mails go out through (EmailConfiguracao Id 1).
+    /// Edits the SMTP account the e-mails go out through (EmailConfiguracao Id 1); the password is
+    /// stored encrypted, as EmailService reads it.
     /// </summary>
     public class FrmEmailConfiguracao : Form
     {
@@ -43,7 +45,7 @@ namespace Zenroren.MDFe.Forms
                 return;
 
             txtEmail.Text = _emailConfiguracao.Email;
-            txtSenha.Text = _emailConfiguracao.Senha;
+            txtSenha.Text = string.IsNullOrEmpty(_emailConfiguracao.Senha) ? "" : Cripitrografia.Descriptografar(_emailConfiguracao.Senha);
             txtSmtp.Text = _emailConfiguracao.Smtp;
             txtPorta.Text = _emailConfiguracao.Porta;
             ckbSsl.Checked = _emailConfiguracao.Ssl;
@@ -54,13 +56,13 @@ namespace Zenroren.MDFe.Forms
         {
             if (_emailConfiguracao == null)
             {
-                _emailConfiguracao = new EmailConfiguracao(txtEmail.Text, txtSenha.Text, txtSmtp.Text, txtPorta.Text, ckbSsl.Checked, ckbTls.Checked) { Id = 1 };
+                _emailConfiguracao = new EmailConfiguracao(txtEmail.Text, Cripitrografia.Criptografar(txtSenha.Text), txtSmtp.Text, txtPorta.Text, ckbSsl.Checked, ckbTls.Checked) { Id = 1 };
                 _emailConfiguracaoRepository.Adicionar(_emailConfiguracao);
             }
             else
             {
                 _emailConfiguracao.Alterar(txtEmail.Text, txtSmtp.Text, txtPorta.Text, ckbSsl.Checked, ckbTls.Checked);
-                _emailConfiguracao.RedefinirSenha(txtSenha.Text);
+                _emailConfiguracao.RedefinirSenha(Cripitrografia.Criptografar(txtSenha.Text));
                 _emailConfiguracaoRepository.Alterar(_emailConfiguracao);
             }
 

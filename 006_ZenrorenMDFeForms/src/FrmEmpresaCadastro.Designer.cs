@@ -1256,6 +1256,7 @@ namespace Zenroren.MDFe.Forms
             this.label17.Size = new System.Drawing.Size(53, 20);
             this.label17.TabIndex = 133;
             this.label17.Text = "E-mail";
+            this.label17.Click += new System.EventHandler(this.InfoEmails_Click);
             // 
             // txtEmail
             // 

@@ -134,6 +134,7 @@ namespace Zenroren.MDFe.Forms
             dtpCertValidade.Value = empresa.CertificadoDigital.DataValidade;
             ckbSincronizarNFeAutomaticamente.Checked = empresa.Configuracao.SincronizaNFeAutomaticamente;
             ckbManifestarCienciaAutomaticamente.Checked = empresa.Configuracao.ManifestaCienciaAutomaticamente;
+            ckbSincronizarCTeAutomaticamente.Checked = empresa.Configuracao.SincronizaCTeAutomaticamente;
             ckbNfeBaixarXmlComAutorizacaoAutXML.Checked = empresa.Configuracao.BaixarXmlComAutorizacaoAutXML;
             ckbNfeBaixarXmlComAutorizacaoAutTransp.Checked = empresa.Configuracao.BaixarXmlComAutorizacaoTransp;
             txtCaminhoNfeSaida.Text = empresa.Configuracao.CaminhoNfeSaida;

@@ -4,6 +4,7 @@ using Zenroren.MDFe.Forms.ApplicationsObjects;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Unity;
 
@@ -48,7 +49,7 @@ public class FrmEtiquetaDfeCadastro : Form
         lblCor.ForeColor = ColorConvert.ConvertStringToColor(_etiquetaDfe.CorLetra);
     }
 
-    public async void Incluir()
+    public async Task Incluir()
     {
         // Colours are stored as Color.ToString() text, such as "Color [CornflowerBlue]" for a
         // named colour or "Color [A=255, R=.., G=.., B=..]" otherwise, and matching compares that
@@ -71,7 +72,7 @@ public class FrmEtiquetaDfeCadastro : Form
         await _etiquetaDfeRepository.UnitOfWork.Commit();
     }
 
-    public async void Alterar()
+    public async Task Alterar()
     {
         // Reloads the tag by Id so the edit is applied to the stored instance.
         _etiquetaDfe = await _etiquetaDfeRepository.ObterPorId(_etiquetaDfe.Id);
@@ -91,14 +92,14 @@ public class FrmEtiquetaDfeCadastro : Form
             lblCor.BackColor = colorDialog.Color;
     }
 
-    private void BtnSalvar_Click(object sender, EventArgs e)
+    private async void BtnSalvar_Click(object sender, EventArgs e)
     {
         // A null tag means the form was opened to create one; otherwise it edits the tag it was
-        // given.
+        // given. The save is awaited so the form closes after it has been written.
         if (_etiquetaDfe == null)
-            Incluir();
+            await Incluir();
         else
-            Alterar();
+            await Alterar();
 
         Close();
     }
