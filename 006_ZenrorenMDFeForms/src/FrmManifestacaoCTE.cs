@@ -315,9 +315,8 @@ namespace Zenroren.MDFe.Forms
                     if (result.Retorno.ultNSU > result.Retorno.maxNSU)
                         comparacaoContador = 6;
 
-                    // Stops before touching the grid or the saved NSU when there is nothing new or
-                    // no batch came back.
-                    if (result.Retorno.ultNSU == result.Retorno.maxNSU || result.Retorno.loteDistDFeInt == null)
+                    // Stops before touching the grid or the saved NSU when no batch came back.
+                    if (result.Retorno.loteDistDFeInt == null)
                         break;
 
                     // Progress is sized from maxNSU of the first response only.
@@ -653,7 +652,7 @@ namespace Zenroren.MDFe.Forms
 
             danfe.ExportarPdf(caminhoPdf);
 
-            System.Diagnostics.Process.Start(caminhoPdf);
+            ArquivoVisualizar.Visualizar(caminhoPdf);
         }
 
         /// <summary>

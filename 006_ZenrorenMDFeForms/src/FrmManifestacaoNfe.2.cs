@@ -2,10 +2,15 @@ using DFe.Classes.Entidades;
 using DFe.Classes.Flags;
 using Newtonsoft.Json;
 using NFe.Classes.Informacoes.Identificacao.Tipos;
+using NFe.Classes.Servicos.Evento;
 using NFe.Classes.Servicos.Tipos;
+using NFe.Danfe.Base;
+using NFe.Danfe.Fast;
+using NFe.Servicos;
 using Zenroren.MDFe.Domain.Conversoes;
 using Zenroren.MDFe.Domain.Enums;
 using Zenroren.MDFe.Domain.Models;
+using Zenroren.MDFe.Domain.ValueObjects.Documentos;
 using Zenroren.MDFe.Forms.ApplicationsObjects;
 using Zenroren.MDFe.Forms.Properties;
 using System;
@@ -340,5 +345,338 @@ namespace Zenroren.MDFe.Forms
             await ManifestarCienciaEDownloadAutomaticamente(empresaSelecionada);
 
         }
+            /// <summary>
+        /// Desconhecimento and operação não realizada: the same call as ciência with their event
+        /// types, each recorded by the service's handler of its type.
+        /// </summary>
+        public async Task<ICollection<NfeResumida>> EnviarManifestacao(Empresa empresa, ICollection<NfeResumida> nfes, NFeTipoEvento tipoEvento, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Manual)
+        {
+            try
+            {
+                if (!VerificarSeTemInternet(tipoVerificacao == ETipoVerificacao.Manual))
+                    return nfes;
+
+                ServicosNFe servicoNFe = new ServicosNFe(ObterConfiguracao(empresa), null);
+                foreach (var nfe in nfes.Where(x => x.Id != 0))
+                {
+                    foreach (retEvento retEvento in servicoNFe.RecepcaoEventoManifestacaoDestinatario(1, 1, nfe.ChaveNfe.Chave, tipoEvento, empresa.Documento.Numero, null, null).Retorno.retEvento)
+                    {
+                        NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfe.Id, (int)tipoEvento, retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento.DateTime, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
+                        nfe.FoiManifestadoPeloEldeVex();
+                        if (tipoEvento == NFeTipoEvento.TeMdDesconhecimentoDaOperacao)
+                            await _nfeResumidaService.EventoDesconhecimentoDaOperacao(nfe, evento);
+                        else
+                            await _nfeResumidaService.EventoOperacaoNaoRealizada(nfe, evento);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                if (tipoVerificacao == ETipoVerificacao.Manual)
+                    MensagemTelaWindowsForms.Erro(ex.Message);
+            }
+
+            return nfes;
+        }
+
+        /// <summary>
+        /// A valid access key takes priority over the period; the status filter then applies
+        /// (-1 all, 100 those without XML).
+        /// </summary>
+        public async void Pesquisar()
+        {
+            var empresa = ObterEmpresaSelecionada();
+            if (empresa == null)
+                return;
+
+            var chaveNFe = new ChaveNFe(txtPorChave.Text);
+            var nfes = new List<NfeResumida>();
+
+            if (chaveNFe.Valid)
+            {
+                var nfe = await _nfeResumidaService.ObterPorChaveEmpresaId(chaveNFe.Chave, empresa.Id);
+                if (nfe != null)
+                    nfes.Add(nfe);
+            }
+            else
+                nfes.AddRange(await _nfeResumidaService.ObterPorEmpresaEPeriodo(empresa.Id, dtEmissaoInicial.Value.Date, dtEmissaoFinal.Value.Date));
+
+            var status = cmbPorStatus.SelectedValue is int valor ? valor : -1;
+            if (status == 100)
+                nfes = nfes.Where(x => string.IsNullOrEmpty(x.CaminhoXml)).ToList();
+            else if (status != -1)
+                nfes = nfes.Where(x => x.Status.GetHashCode() == status).ToList();
+
+            IniciarConfigGrid();
+            PreencherGrid(nfes);
+        }
+
+        /// <summary>
+        /// Asks the distribution service for each key (or NSU) and stores what it returns as the
+        /// sync does.
+        /// </summary>
+        public void BaixarPorChavesENSUs(Empresa empresa, IEnumerable<ChaveNFe> chaves, IEnumerable<string> nsus)
+        {
+            ServicosNFe servicoNFe = new ServicosNFe(ObterConfiguracao(empresa), null);
+            IniciarConfigGrid();
+            var retornos = chaves.Select(x => servicoNFe.NfeDistDFeInteresse(empresa.UF.ToString(), empresa.Documento.Numero, "0", "0", x.Chave))
+                .Concat(nsus.Select(x => servicoNFe.NfeDistDFeInteresse(empresa.UF.ToString(), empresa.Documento.Numero, "0", x)));
+
+            foreach (var result in retornos)
+            {
+                if (result.Retorno.loteDistDFeInt == null)
+                    MensagemTelaWindowsForms.Alerta(result.Retorno.xMotivo);
+                else
+                    DestinarNfeCorretamente(empresa, ETipoVerificacao.Manual, result.Retorno);
+            }
+            dgv.AllowUserToAddRows = false;
+        }
+
+        /// <summary>
+        /// The PDF is written next to the stored XML with the same name, then opened.
+        /// </summary>
+        private void GerarPDFDanfe(NfeResumida nfeResumida)
+        {
+            if (nfeResumida.Xml == null)
+            {
+                MensagemTelaWindowsForms.Alerta("Xml não localizado:\n\n" + nfeResumida.ChaveNfe.Chave);
+                return;
+            }
+
+            var nfeProc = DFe.Utils.FuncoesXml.XmlStringParaClasse<NFe.Classes.nfeProc>(nfeResumida.Xml.Xml);
+            var configuracao = new ConfiguracaoDanfeNfe()
+            {
+                Logomarca = null,
+                DocumentoCancelado = false,
+                Desenvolvedor = "ZenrorenPrime",
+                QuebrarLinhasObservacao = false
+            };
+
+            var caminhoPdf = Path.Combine(Path.GetDirectoryName(nfeResumida.CaminhoXml), Path.GetFileNameWithoutExtension(nfeResumida.CaminhoXml) + ".pdf");
+
+            if (File.Exists(caminhoPdf))
+                File.Delete(caminhoPdf);
+
+            if (!Directory.Exists(Path.GetDirectoryName(caminhoPdf)))
+                Directory.CreateDirectory(Path.GetDirectoryName(caminhoPdf));
+
+            new DanfeFrNfe(nfeProc, configuracao, "").ExportarPdf(caminhoPdf);
+
+            ArquivoVisualizar.Visualizar(caminhoPdf);
+        }
+
+        /// <summary>
+        /// Exports every document with XML of the selected company between the earliest and latest
+        /// emission dates of the selection, as the CT-e page does.
+        /// </summary>
+        public void ExportarXml(ICollection<NfeResumida> nfesSelecionadas, string pasta)
+        {
+            var menorData = nfesSelecionadas.Select(x => x.DataHoraEmissao).Min();
+            var maiorData = nfesSelecionadas.Select(x => x.DataHoraEmissao).Max();
+
+            var nfesComXml = _nfeResumidaService.ObterPorEmpresaEPeriodoComXmls(ObterEmpresaSelecionada().Id, menorData.Date, maiorData.Date);
+
+            XmlEportacao.ExportarXml(nfesComXml.Result, pasta, string.Format("{0:dd.MM.yyyy}_a_{1:dd.MM.yyyy}", menorData, maiorData));
+        }
+
+        /// <summary>
+        /// Reloads the given documents into their rows after a manifestation or download.
+        /// </summary>
+        private async Task AtualizarLinhas(IEnumerable<NfeResumida> nfes)
+        {
+            foreach (DataGridViewRow linha in dgv.Rows)
+            {
+                var nfe = (NfeResumida)linha.Cells[col_objeto.Index].Value;
+                if (!nfes.Any(x => x.Id == nfe.Id))
+                    continue;
+
+                nfe = await _nfeResumidaService.ObterPorId(nfe.Id);
+                linha.Cells[col_status_nfe.Index].Value = StatusNfeConversao.ObterDescricao(nfe.Status.GetHashCode());
+                linha.Cells[col_eldevexManifesstou.Index].Value = nfe.ManifestadaPor.ToString();
+                linha.Cells[col_visualizar_xml.Index].Value = string.IsNullOrEmpty(nfe.CaminhoXml) ? "" : "Visualizar";
+                linha.Cells[col_objeto.Index].Value = nfe;
+            }
+        }
+
+        /// <summary>
+        /// Toggles its own flag, as the CT-e page does.
+        /// </summary>
+        private void MarcarDesmarcarTodos()
+        {
+            todosMarcados = !todosMarcados;
+            foreach (DataGridViewRow linha in dgv.Rows)
+                linha.Cells[col_selecao.Index].Value = todosMarcados;
+        }
+
+        /// <summary>
+        /// The ticked rows, or the current row when none is ticked.
+        /// </summary>
+        private ICollection<NfeResumida> ObterNfesMarcadasOuCorrente()
+        {
+            var nfes = ObterNfesSelecionadasDoGrid(false);
+            return nfes.Count > 0 ? nfes : ObterNfesSelecionadasDoGrid(true);
+        }
+
+        #region eventos da view
+
+        private async void BtnSincronizar_Click(object sender, EventArgs e)
+        {
+            await Iniciar(ETipoVerificacao.Manual);
+        }
+
+        private void BtnPesquisa_Click(object sender, EventArgs e)
+        {
+            Pesquisar();
+        }
+
+        private void BtnFilter_Click(object sender, EventArgs e)
+        {
+            _maisFiltros = !_maisFiltros;
+            ConfigurarMenuPesquisa();
+        }
+
+        private void CmbEmpresa_SelectedValueChanged(object sender, EventArgs e)
+        {
+            PreecherGridPadrao();
+        }
+
+        private void CmbQtdPorPagina_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            PreecherGridPadrao();
+        }
+
+        private void RdbEmpFiltro_CheckedChanged(object sender, EventArgs e)
+        {
+            PreencherEmpresas();
+        }
+
+        private void CkbTodos_CheckedChanged(object sender, EventArgs e)
+        {
+            MarcarDesmarcarTodos();
+        }
+
+        private async void BtnDanfe_Click(object sender, EventArgs e)
+        {
+            foreach (var nfe in ObterNfesSelecionadasDoGrid(false))
+                GerarPDFDanfe(await _nfeResumidaService.ObterPorId(nfe.Id));
+        }
+
+        private async void Dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            var nfe = ObterNfesSelecionadasDoGrid(true).FirstOrDefault();
+            if (nfe != null)
+                GerarPDFDanfe(await _nfeResumidaService.ObterPorId(nfe.Id));
+        }
+
+        private void BtnExportarXml_Click(object sender, EventArgs e)
+        {
+            var nfesSelecionadas = ObterNfesSelecionadasDoGrid(false);
+
+            if (nfesSelecionadas.Count() == 0)
+            {
+                MensagemTelaWindowsForms.Alerta("Nenhuma NF-e foi selecionada");
+                return;
+            }
+
+            if (folderBrowserDialog1.ShowDialog() != DialogResult.OK || !Directory.Exists(folderBrowserDialog1.SelectedPath))
+                return;
+
+            ExportarXml(nfesSelecionadas, folderBrowserDialog1.SelectedPath);
+        }
+
+        private async void ExportarXMLToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var nfe = ObterNfesSelecionadasDoGrid(true).FirstOrDefault();
+            if (nfe == null || folderBrowserDialog1.ShowDialog() != DialogResult.OK)
+                return;
+
+            XmlEportacao.ExportarXml(new List<NfeResumida> { await _nfeResumidaService.ObterPorId(nfe.Id) }, folderBrowserDialog1.SelectedPath, "");
+        }
+
+        private void BtnXmlPorChave_Click(object sender, EventArgs e)
+        {
+            var empresa = ObterEmpresaSelecionada();
+            if (empresa == null)
+                return;
+
+            var frmXmlPorChave = new FrmXmlPorChave(empresa);
+            frmXmlPorChave.ShowDialog(this);
+
+            if (frmXmlPorChave.ObterChaves().Count + frmXmlPorChave.ObterNSUs().Count > 0)
+                BaixarPorChavesENSUs(empresa, frmXmlPorChave.ObterChaves(), frmXmlPorChave.ObterNSUs());
+        }
+
+        private async void ManifestacaoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var empresa = ObterEmpresaSelecionada();
+            if (empresa == null)
+                return;
+
+            var nfes = ObterNfesMarcadasOuCorrente();
+            if (sender == ciênciaDaEmissãoToolStripMenuItem)
+                EnviarManifestacaoDeCiencia(empresa, nfes, ETipoVerificacao.Manual);
+            else if (sender == confirmaçãoDaEmissãoToolStripMenuItem)
+                EnviarManifestacaoDeConfirmacao(empresa, nfes, ETipoVerificacao.Manual);
+            else if (sender == desconhecimentoDaOperaçãoToolStripMenuItem)
+                await EnviarManifestacao(empresa, nfes, NFeTipoEvento.TeMdDesconhecimentoDaOperacao);
+            else
+                await EnviarManifestacao(empresa, nfes, NFeTipoEvento.TeMdOperacaoNaoRealizada);
+
+            await AtualizarLinhas(nfes);
+        }
+
+        private async void BaixaXMLToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var empresa = ObterEmpresaSelecionada();
+            if (empresa == null)
+                return;
+
+            var nfes = ObterNfesMarcadasOuCorrente();
+            foreach (var nfe in nfes)
+                await FazerDownloadXml(empresa, nfe, ETipoVerificacao.Manual);
+
+            await AtualizarLinhas(nfes);
+        }
+
+        private async void Dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
+                return;
+
+            var nfeResumida = (NfeResumida)dgv.Rows[e.RowIndex].Cells[col_objeto.Index].Value;
+
+            if (e.ColumnIndex == col_visualizar_xml.Index)
+            {
+                nfeResumida = await _nfeResumidaService.ObterPorId(nfeResumida.Id);
+
+                if (nfeResumida.Xml != null)
+                    new FrmVisualizarXml(nfeResumida.Xml.Xml, nfeResumida.ChaveNfe.Chave).ShowDialog(this);
+                else
+                    MensagemTelaWindowsForms.Informacao("Não existe xml vinculado a este documento");
+            }
+            else if (e.ColumnIndex == col_eventos.Index)
+            {
+                nfeResumida = await _nfeResumidaService.ObterPorId(nfeResumida.Id);
+                MensagemTelaWindowsForms.Informacao(nfeResumida.Eventos.Count == 0 ? "Nenhum evento registrado" :
+                    string.Join("\n", nfeResumida.Eventos.Select(x => $"{x.DataHoraRegistroEvento:dd/MM/yyyy HH:mm} {x.TipoEvento} {x.Descricao} {x.NumeroProtocolo}")));
+            }
+            else if (e.ColumnIndex == col_etiqueta.Index)
+            {
+                var frmEtiquetaDfeSelecionar = new FrmEtiquetaDfeSelecionar();
+                frmEtiquetaDfeSelecionar.ShowDialog(this);
+
+                if (frmEtiquetaDfeSelecionar.etiquetaDfe == null)
+                    return;
+
+                nfeResumida.DefinirEtiqueta(frmEtiquetaDfeSelecionar.etiquetaDfe.Id);
+                await _nfeResumidaService.DefinirEtiquetaDfe(nfeResumida);
+
+                dgv.Rows[e.RowIndex].Cells[col_etiqueta.Index].Value = true;
+                dgv.Rows[e.RowIndex].Cells[col_etiqueta.Index].Style.BackColor = ColorConvert.ConvertStringToColor(frmEtiquetaDfeSelecionar.etiquetaDfe.CorFundo);
+                dgv.Rows[e.RowIndex].Cells[col_etiqueta.Index].Style.ForeColor = ColorConvert.ConvertStringToColor(frmEtiquetaDfeSelecionar.etiquetaDfe.CorLetra);
+            }
+        }
+
+        #endregion
     }
 }

@@ -286,6 +286,7 @@ namespace Zenroren.MDFe.Forms
             this.rdbEmpFiltroA3.TabIndex = 5;
             this.rdbEmpFiltroA3.Text = "A3";
             this.rdbEmpFiltroA3.UseVisualStyleBackColor = false;
+            this.rdbEmpFiltroA3.CheckedChanged += new System.EventHandler(this.RdbEmpFiltro_CheckedChanged);
             // 
             // rdbEmpFiltroA1
             // 
@@ -300,6 +301,7 @@ namespace Zenroren.MDFe.Forms
             this.rdbEmpFiltroA1.TabIndex = 4;
             this.rdbEmpFiltroA1.Text = "A1";
             this.rdbEmpFiltroA1.UseVisualStyleBackColor = false;
+            this.rdbEmpFiltroA1.CheckedChanged += new System.EventHandler(this.RdbEmpFiltro_CheckedChanged);
             // 
             // rdbEmpFiltroTodos
             // 
@@ -316,6 +318,7 @@ namespace Zenroren.MDFe.Forms
             this.rdbEmpFiltroTodos.TabStop = true;
             this.rdbEmpFiltroTodos.Text = "Todos";
             this.rdbEmpFiltroTodos.UseVisualStyleBackColor = false;
+            this.rdbEmpFiltroTodos.CheckedChanged += new System.EventHandler(this.RdbEmpFiltro_CheckedChanged);
             // 
             // btnXmlPorChave
             // 
@@ -328,6 +331,7 @@ namespace Zenroren.MDFe.Forms
             this.btnXmlPorChave.TabIndex = 128;
             this.btnXmlPorChave.TabStop = false;
             this.btnXmlPorChave.Tag = "Importar por chaves";
+            this.btnXmlPorChave.Click += new System.EventHandler(this.BtnXmlPorChave_Click);
             // 
             // btnFilter
             // 
@@ -340,6 +344,7 @@ namespace Zenroren.MDFe.Forms
             this.btnFilter.TabIndex = 127;
             this.btnFilter.TabStop = false;
             this.btnFilter.Tag = "Mais Filtros";
+            this.btnFilter.Click += new System.EventHandler(this.BtnFilter_Click);
             // 
             // btnPesquisa
             // 
@@ -352,6 +357,7 @@ namespace Zenroren.MDFe.Forms
             this.btnPesquisa.TabIndex = 126;
             this.btnPesquisa.TabStop = false;
             this.btnPesquisa.Tag = "Pesquisar";
+            this.btnPesquisa.Click += new System.EventHandler(this.BtnPesquisa_Click);
             // 
             // btnConfigTela
             // 
@@ -456,6 +462,7 @@ namespace Zenroren.MDFe.Forms
             this.cmbEmpresa.Sorted = true;
             this.cmbEmpresa.TabIndex = 110;
             this.cmbEmpresa.TrocaBackColorRecebendoFoco = false;
+            this.cmbEmpresa.SelectedValueChanged += new System.EventHandler(this.CmbEmpresa_SelectedValueChanged);
             // 
             // label10
             // 
@@ -504,6 +511,7 @@ namespace Zenroren.MDFe.Forms
             this.btnExportarXml.Text = "Exportar XML";
             this.btnExportarXml.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnExportarXml.UseVisualStyleBackColor = false;
+            this.btnExportarXml.Click += new System.EventHandler(this.BtnExportarXml_Click);
             // 
             // btnDanfe
             // 
@@ -526,6 +534,7 @@ namespace Zenroren.MDFe.Forms
             this.btnDanfe.Text = "DANFE";
             this.btnDanfe.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnDanfe.UseVisualStyleBackColor = false;
+            this.btnDanfe.Click += new System.EventHandler(this.BtnDanfe_Click);
             // 
             // BtnRelatorioDocumentos01
             // 
@@ -572,7 +581,8 @@ namespace Zenroren.MDFe.Forms
             this.cmbQtdPorPagina.Name = "cmbQtdPorPagina";
             this.cmbQtdPorPagina.Size = new System.Drawing.Size(87, 29);
             this.cmbQtdPorPagina.TabIndex = 70;
-            this.cmbQtdPorPagina.Visible = false;
+            this.cmbQtdPorPagina.Text = "50";
+            this.cmbQtdPorPagina.SelectedIndexChanged += new System.EventHandler(this.CmbQtdPorPagina_SelectedIndexChanged);
             // 
             // BtnSincronizar
             // 
@@ -595,6 +605,7 @@ namespace Zenroren.MDFe.Forms
             this.BtnSincronizar.Text = "Sincronizar novas notas";
             this.BtnSincronizar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.BtnSincronizar.UseVisualStyleBackColor = false;
+            this.BtnSincronizar.Click += new System.EventHandler(this.BtnSincronizar_Click);
             // 
             // panel3
             // 
@@ -750,6 +761,8 @@ namespace Zenroren.MDFe.Forms
             this.dgv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv.Size = new System.Drawing.Size(901, 328);
             this.dgv.TabIndex = 109;
+            this.dgv.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.Dgv_CellContentClick);
+            this.dgv.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.Dgv_CellDoubleClick);
             // 
             // ckbTodos
             // 
@@ -760,6 +773,7 @@ namespace Zenroren.MDFe.Forms
             this.ckbTodos.Size = new System.Drawing.Size(15, 14);
             this.ckbTodos.TabIndex = 110;
             this.ckbTodos.UseVisualStyleBackColor = false;
+            this.ckbTodos.CheckedChanged += new System.EventHandler(this.CkbTodos_CheckedChanged);
             // 
             // cmsDgv
             // 
@@ -779,36 +793,42 @@ namespace Zenroren.MDFe.Forms
             this.ciênciaDaEmissãoToolStripMenuItem.Name = "ciênciaDaEmissãoToolStripMenuItem";
             this.ciênciaDaEmissãoToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.ciênciaDaEmissãoToolStripMenuItem.Text = "1 - Ciência da Emissão";
+            this.ciênciaDaEmissãoToolStripMenuItem.Click += new System.EventHandler(this.ManifestacaoToolStripMenuItem_Click);
             // 
             // confirmaçãoDaEmissãoToolStripMenuItem
             // 
             this.confirmaçãoDaEmissãoToolStripMenuItem.Name = "confirmaçãoDaEmissãoToolStripMenuItem";
             this.confirmaçãoDaEmissãoToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.confirmaçãoDaEmissãoToolStripMenuItem.Text = "2 - Confirmação da Emissão";
+            this.confirmaçãoDaEmissãoToolStripMenuItem.Click += new System.EventHandler(this.ManifestacaoToolStripMenuItem_Click);
             // 
             // desconhecimentoDaOperaçãoToolStripMenuItem
             // 
             this.desconhecimentoDaOperaçãoToolStripMenuItem.Name = "desconhecimentoDaOperaçãoToolStripMenuItem";
             this.desconhecimentoDaOperaçãoToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.desconhecimentoDaOperaçãoToolStripMenuItem.Text = "3 - Desconhecimento da Operação";
+            this.desconhecimentoDaOperaçãoToolStripMenuItem.Click += new System.EventHandler(this.ManifestacaoToolStripMenuItem_Click);
             // 
             // operaçãoNãoRealizadaToolStripMenuItem
             // 
             this.operaçãoNãoRealizadaToolStripMenuItem.Name = "operaçãoNãoRealizadaToolStripMenuItem";
             this.operaçãoNãoRealizadaToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.operaçãoNãoRealizadaToolStripMenuItem.Text = "4 - Operação não Realizada";
+            this.operaçãoNãoRealizadaToolStripMenuItem.Click += new System.EventHandler(this.ManifestacaoToolStripMenuItem_Click);
             // 
             // baixaXMLToolStripMenuItem
             // 
             this.baixaXMLToolStripMenuItem.Name = "baixaXMLToolStripMenuItem";
             this.baixaXMLToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.baixaXMLToolStripMenuItem.Text = "5 - Baixar XML";
+            this.baixaXMLToolStripMenuItem.Click += new System.EventHandler(this.BaixaXMLToolStripMenuItem_Click);
             // 
             // exportarXMLToolStripMenuItem
             // 
             this.exportarXMLToolStripMenuItem.Name = "exportarXMLToolStripMenuItem";
             this.exportarXMLToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
             this.exportarXMLToolStripMenuItem.Text = "6 - Exportar XML";
+            this.exportarXMLToolStripMenuItem.Click += new System.EventHandler(this.ExportarXMLToolStripMenuItem_Click);
             // 
             // coiarChaveToolStripMenuItem
             // 
@@ -831,7 +851,7 @@ namespace Zenroren.MDFe.Forms
             this.col_selecao.FillWeight = 30F;
             this.col_selecao.HeaderText = "";
             this.col_selecao.Name = "col_selecao";
-            this.col_selecao.ReadOnly = true;
+            this.col_selecao.ReadOnly = false;
             this.col_selecao.Width = 30;
             // 
             // col_situacao

@@ -161,6 +161,8 @@ namespace Zenroren.MDFe.Forms
                 BtnSincronizar.Enabled = true;
                 ptbSinc.Visible = false;
                 FinalizarProgressProcesso();
+                // Drops the placeholder row IniciarConfigGrid opened, also when no batch filled the grid.
+                dgv.AllowUserToAddRows = false;
                 // The success message appears only for a manual run that reached the end of the
                 // try block.
                 if (tipoVerificacao == ETipoVerificacao.Manual & sincronizouComSucesso)
@@ -554,7 +556,8 @@ namespace Zenroren.MDFe.Forms
     
 
         /// <summary>
-        /// Shows the last page of the company's invoices, 50 per page, as the CT-e page does.
+        /// Shows the last page of the company's invoices, as many per page as the page-size combo
+        /// says (50 by default), as the CT-e page does.
         /// </summary>
         public async void PreecherGridPadrao()
         {
@@ -565,9 +568,10 @@ namespace Zenroren.MDFe.Forms
 
             var empresa = ObterEmpresaSelecionada();
 
+            var qtdePorPagina = int.TryParse(cmbQtdPorPagina.Text, out var qtde) ? qtde : 50;
             var count = await _nfeResumidaService.QtdeNfePorEmpresa(empresa.Id);
-            var page = (int)(count / 50);
-            var grids = await _nfeResumidaService.ObterPorPaginacao(empresa.Id, page, 50);
+            var page = (int)(count / qtdePorPagina);
+            var grids = await _nfeResumidaService.ObterPorPaginacao(empresa.Id, page, qtdePorPagina);
 
             IniciarConfigGrid();
             PreencherGrid(grids.ToList());
@@ -632,6 +636,7 @@ namespace Zenroren.MDFe.Forms
             }
 
             dgv.AllowUserToAddRows = false;
+            lblQtdRegistros.Text = $"{dgv.RowCount} registro(s)";
         }
 
         /// <summary>

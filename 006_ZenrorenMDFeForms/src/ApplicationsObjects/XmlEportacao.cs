@@ -24,7 +24,7 @@ namespace Zenroren.MDFe.Forms.ApplicationsObjects
                     SalvarFisicamenteArquivo(Path.Combine(diretorioDesteCaminho, nomeArquivo), nfeResumida.Xml.Xml);
                 }
 
-                Process.Start(diretorioDesteCaminho);
+                ArquivoVisualizar.Visualizar(diretorioDesteCaminho);
             }
             else if (objetos is IEnumerable<CteResumido>)
             {
@@ -40,7 +40,7 @@ namespace Zenroren.MDFe.Forms.ApplicationsObjects
                     SalvarFisicamenteArquivo(Path.Combine(diretorioDesteCaminho, nomeArquivo), cteResumido.Xml.Xml);
                 }
 
-                Process.Start(diretorioDesteCaminho);
+                ArquivoVisualizar.Visualizar(diretorioDesteCaminho);
             }
         }
         
