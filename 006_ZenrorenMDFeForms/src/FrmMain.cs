@@ -130,8 +130,12 @@ namespace Zenroren.MDFe.Forms
             await VerificarLicenca();
             VisualizarInfo();
 
+            // The message can open the registration screen: the state is read again after it.
             if (SISTEMA_EXPIRADO)
+            {
                 new FrmMensagemExpirando().ShowDialog(this);
+                await VerificarLicenca();
+            }
 
             timerNfe.Start();
             timerCte.Start();

@@ -64,10 +64,43 @@ namespace Zenroren.MDFe.Forms
             // With no registro, both date labels keep their designer text.
             if (registro != null)
             {
-                registro.EstaExplirado(null);
                 lblDataSistema.Text = $"Data Sistema: {DateTime.Now.ToString("dd/MM/yyyy")}";
-                lblDataExpiracao.Text = $"DataExpiração: {registro.DataVencimento:dd/MM/yyyy}";
+
+                // A demonstration account expires 15 days after its DataCadastro (FrmMain.EstaExpirado);
+                // a registered one at the end of its code's month, and a code that cannot be read has none.
+                var conta = contas.FirstOrDefault();
+                if (conta != null && (conta.RevendaId == 0 || conta.ClienteId == 0))
+                {
+                    lblDataExpiracao.Text = $"DataExpiração: {conta.DataCadastro.AddDays(15):dd/MM/yyyy}";
+                    return;
+                }
+
+                try
+                {
+                    registro.EstaExplirado(null);
+                    lblDataExpiracao.Text = $"DataExpiração: {registro.DataVencimento:dd/MM/yyyy}";
+                }
+                catch (Exception)
+                {
+                    lblDataExpiracao.Text = "DataExpiração: registro inválido";
+                }
             }
+        }
+
+        private void BtnRegistroManual_Click(object sender, EventArgs e)
+        {
+            new FrmReistroManual().ShowDialog(this);
+        }
+
+        /// <summary>
+        /// F2 and F3, as the buttons' texts say.
+        /// </summary>
+        private void FrmMensagemExpirando_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F2)
+                BtnRegistroManual_Click(sender, e);
+            else if (e.KeyCode == Keys.F3)
+                BtnConfirmar_Click(sender, e);
         }
 
         /// <summary>
@@ -144,7 +177,7 @@ namespace Zenroren.MDFe.Forms
             this.btnRegistroManual.TabIndex = 62;
             this.btnRegistroManual.Text = "Registrar Manualmente F2";
             this.btnRegistroManual.UseVisualStyleBackColor = false;
-            this.btnRegistroManual.Visible = false;
+            this.btnRegistroManual.Click += new EventHandler(this.BtnRegistroManual_Click);
             // 
             // lblQtdRegistros
             // 
@@ -258,10 +291,12 @@ namespace Zenroren.MDFe.Forms
             this.Controls.Add(this.lblMensagem1);
             this.Controls.Add(this.pnlTopo);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmMensagemExpirando";
             this.StartPosition = FormStartPosition.CenterScreen;
+            this.KeyDown += new KeyEventHandler(this.FrmMensagemExpirando_KeyDown);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             this.pnlTopo.ResumeLayout(false);

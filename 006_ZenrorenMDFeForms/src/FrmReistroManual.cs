@@ -97,8 +97,17 @@ namespace Zenroren.MDFe.Forms
                 return;
             }
 
-            lblDataExpiracao.Text = ObterDataVencimento(registro.NumeroRegistro).ToString("MM/yyyy");
             txtRegistro.Text = registro.NumeroRegistro;
+
+            // A stored code that cannot be read has no expiry; the screen still opens to replace it.
+            try
+            {
+                lblDataExpiracao.Text = ObterDataVencimento(registro.NumeroRegistro).ToString("MM/yyyy");
+            }
+            catch (Exception)
+            {
+                lblDataExpiracao.Text = "Inválido";
+            }
 
         }
 
@@ -165,12 +174,20 @@ namespace Zenroren.MDFe.Forms
             if (contaUsuario is null)
                 return false;
 
-            var registroDescriptografado = Protecao.decriptaZenroren(txtRegistro.Text);
+            // A code that cannot be read belongs to no account.
+            try
+            {
+                var registroDescriptografado = Protecao.decriptaZenroren(txtRegistro.Text);
 
-            if (Protecao.geraID(contaUsuario.RevendaId, contaUsuario.ClienteId, txtNomeRegistro.Text, txtAplicacao.Text) == int.Parse(registroDescriptografado.Substring(6)))
-                return true;
-            else
+                if (Protecao.geraID(contaUsuario.RevendaId, contaUsuario.ClienteId, txtNomeRegistro.Text, txtAplicacao.Text) == int.Parse(registroDescriptografado.Substring(6)))
+                    return true;
+                else
+                    return false;
+            }
+            catch (Exception)
+            {
                 return false;
+            }
         }
 
         public RegistroOnline BuscarRegistroOnline(bool visualizarMensagem = true)
@@ -206,7 +223,8 @@ namespace Zenroren.MDFe.Forms
 
         private void BtnSalvar_Click(object sender, EventArgs e)
         {
-            Salvar();
+            if (ValidarDados())
+                Salvar();
         }
 
         private void BtnFechar_Click(object sender, EventArgs e)
