@@ -317,8 +317,8 @@ namespace Zenroren.MDFe.Forms
         }
         private void LblConfigEmail_Click(object sender, System.EventArgs e)
         {
-            FrmEmailConfiguracao frm = new FrmEmailConfiguracao();
-            frm.ShowDialog();
+            using (FrmEmailConfiguracao frm = new FrmEmailConfiguracao())
+                frm.ShowDialog();
         }
         
         private void PbxForcarVisuzZenrorenId_Click(object sender, EventArgs e)

@@ -423,10 +423,13 @@ namespace Zenroren.MDFe.Forms
                 // ',' is the mask's thousands-separator placeholder, so the character shown
                 // follows the current culture.
                 txtCpfCnpj.Mask = "000,000,000-00";
+                txtCpfCnpj.Text = documento.Numero;
                 return;
             }
 
             txtCpfCnpj.Mask = "00,000,000/0000-00";
+            // Mono's MaskedTextBox empties its text when the mask is set, so the number is put back.
+            txtCpfCnpj.Text = documento.Numero;
         }
 
         public bool TestarSeConexaoComBDFirebirdFiscalEstaOk(bool visualizarMensagem)
@@ -722,8 +725,8 @@ namespace Zenroren.MDFe.Forms
             ConfiguracaoGeral configuracao = await _configuracaoGeralServico.ObterPorId(1);
             if (string.IsNullOrEmpty(configuracao.CaminhoDownloadDAS) && MensagemTelaWindowsForms.Confirmacao("O caminho downloads arquivos PGDAS, não foi configurado, deseja, fazer isso agora !"))
             {
-                FrmConfiguracaoGeralCadastro frm = new FrmConfiguracaoGeralCadastro();
-                frm.ShowDialog();
+                using (FrmConfiguracaoGeralCadastro frm = new FrmConfiguracaoGeralCadastro())
+                    frm.ShowDialog();
             }
         }
     }

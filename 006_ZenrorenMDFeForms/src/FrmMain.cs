@@ -154,7 +154,10 @@ namespace Zenroren.MDFe.Forms
 
         private void BtnEmpresaNova_Click(object sender, EventArgs e)
         {
-            new FrmEmpresaCadastro(null).ShowDialog(this);
+            // The dialogs are disposed at once: under Mono a form left to the finalizer can crash the
+            // program while it detaches the message boxes it owned.
+            using (var frm = new FrmEmpresaCadastro(null))
+                frm.ShowDialog(this);
             AtualizarEmpresas();
         }
 
@@ -166,18 +169,21 @@ namespace Zenroren.MDFe.Forms
                 return;
             }
 
-            new FrmEmpresaCadastro((Empresa)cmbEmpresa.SelectedItem).ShowDialog(this);
+            using (var frm = new FrmEmpresaCadastro((Empresa)cmbEmpresa.SelectedItem))
+                frm.ShowDialog(this);
             AtualizarEmpresas();
         }
 
         private void BtnConfiguracao_Click(object sender, EventArgs e)
         {
-            new FrmConfiguracaoGeralCadastro().ShowDialog(this);
+            using (var frm = new FrmConfiguracaoGeralCadastro())
+                frm.ShowDialog(this);
         }
 
         private void BtnEtiquetaNova_Click(object sender, EventArgs e)
         {
-            new FrmEtiquetaDfeCadastro(null).ShowDialog(this);
+            using (var frm = new FrmEtiquetaDfeCadastro(null))
+                frm.ShowDialog(this);
         }
 
         private void BtnEtiquetaAlterar_Click(object sender, EventArgs e)
@@ -186,7 +192,8 @@ namespace Zenroren.MDFe.Forms
             frmEtiquetaDfeSelecionar.ShowDialog(this);
 
             if (frmEtiquetaDfeSelecionar.etiquetaDfe != null)
-                new FrmEtiquetaDfeCadastro(frmEtiquetaDfeSelecionar.etiquetaDfe).ShowDialog(this);
+                using (var frm = new FrmEtiquetaDfeCadastro(frmEtiquetaDfeSelecionar.etiquetaDfe))
+                    frm.ShowDialog(this);
         }
 
         private async void BtnRegistro_Click(object sender, EventArgs e)
