@@ -431,9 +431,10 @@ namespace Zenroren.MDFe.Forms
         }
         public bool EhAutorizacaoTransporta(Empresa empresa, NFe.Classes.Servicos.DistribuicaoDFe.loteDistDFeInt dfe)
         {
-            // True when the carrier's CNPJ or CPF equals the company document.
-            return (dfe.NfeProc.NFe.infNFe.transp.transporta.CNPJ == empresa.Documento.Numero) ||
-                   (dfe.NfeProc.NFe.infNFe.transp.transporta.CPF == empresa.Documento.Numero);
+            // True when the carrier's CNPJ or CPF equals the company document; an NF-e may name no
+            // carrier.
+            return (dfe.NfeProc.NFe.infNFe.transp?.transporta?.CNPJ == empresa.Documento.Numero) ||
+                   (dfe.NfeProc.NFe.infNFe.transp?.transporta?.CPF == empresa.Documento.Numero);
         }
 
         /// <summary>
