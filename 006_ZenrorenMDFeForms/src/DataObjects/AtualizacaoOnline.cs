@@ -57,7 +57,7 @@ namespace Zenroren.MDFe.Forms.DataObjects
             var html = stream.ReadToEnd();
 
             int index = html.IndexOf("EldeVex-Atualizacao-");
-            int lenth = 38;
+            int lenth = 39;
 
             return new Versao(index == -1 ? "" : html.Substring(index, lenth));
         }
@@ -139,7 +139,7 @@ namespace Zenroren.MDFe.Forms.DataObjects
 
             private void PreencherVersoes()
             {
-                VersaoTexto = NomeArquivo.Substring(19, 15);
+                VersaoTexto = NomeArquivo.Substring(20, 15);
 
                 VersaoNumerica = long.Parse(VersaoTexto.Replace(".", ""));
             }
