@@ -140,6 +140,8 @@ namespace Zenroren.MDFe.Forms
             timerNfe.Start();
             timerCte.Start();
             timerEmail.Start();
+            // The monthly e-mail is checked at start too, not only when the first hour is over.
+            TimerEmail_Tick(timerEmail, EventArgs.Empty);
         }
 
         private void BtnNfe_Click(object sender, EventArgs e)
