@@ -1,0 +1,399 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Unity;
+using Xunit;
+using Zenroren.Contabil.Integracao.Datas.Repositories;
+using Zenroren.MDFe.Domain.Enums;
+using Zenroren.MDFe.Domain.Interfaces;
+using Zenroren.MDFe.Domain.Models;
+using Zenroren.MDFe.Domain.ValueObjects.Documentos;
+using Zenroren.MDFe.Forms;
+
+namespace Zenroren.Tests
+{
+    /// <summary>
+    /// The NF-e and CT-e pages' jobs as FrmMain hosts them, on the test output folder's database as Program's
+    /// start joins it, against the tax-authority stand-in: each test has a company of its own and writes that
+    /// company's documents into the stand-in's folder (SefazLocal beside the tests). The CT-e sync is driven
+    /// past the page's clock gate, which no test may depend on.
+    /// </summary>
+    [Collection("Programa")]
+    public class NfeCteTests : IDisposable
+    {
+        private const string NsNfe = "http://www.portalfiscal.inf.br/nfe", NsCte = "http://www.portalfiscal.inf.br/cte";
+        private readonly SynchronizationContext contextoAnterior = SynchronizationContext.Current;
+        private readonly IEmpresaService empresas;
+        private readonly INfeResumidaService nfes;
+        private readonly DateTime emissao = DateTime.Now.AddMinutes(-5);
+        private FrmMain frm;
+
+        public NfeCteTests()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // xdg-open opens the PDFs and folders; with no desktop here it hands them to this "browser".
+            Environment.SetEnvironmentVariable("BROWSER", "true");
+            Program.Iniciar();
+            empresas = StartUnity.container.Resolve<IEmpresaService>();
+            nfes = StartUnity.container.Resolve<INfeResumidaService>();
+        }
+
+        public void Dispose()
+        {
+            frm?.Dispose();
+            SynchronizationContext.SetSynchronizationContext(contextoAnterior);
+        }
+
+        [Fact]
+        public async Task NfeSincronizar_GuardaResumosNotaEventoXmlEUltimoNsu()
+        {
+            var (empresa, chaves) = await EmpresaComNotas();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+
+            var dialogos = Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+
+            Assert.Equal(new[] { "Sincronizado com sucesso!" }, dialogos);
+            var resumo = await nfes.ObterPorChaveEmpresaId(chaves[0], empresa.Id);
+            Assert.Equal(new object[] { EStatusNfe.Verificada, 150.75m, null }, new object[] { resumo.Status, resumo.Valor, resumo.CaminhoXml });
+            var nota = await nfes.ObterPorId((await nfes.ObterPorChaveEmpresaId(chaves[2], empresa.Id)).Id);
+            Assert.Equal(EStatusNfe.Localizado, nota.Status);
+            Assert.Contains(chaves[2], File.ReadAllText(nota.CaminhoXml));
+            Assert.Equal(110110, Assert.Single(nota.Eventos).TipoEvento);
+            Assert.Equal(4, (await empresas.ObterPorId(empresa.Id)).Configuracao.UltimoNsuNfe);
+            Assert.Equal(3, Controle<DataGridView>(nfe, "dgv").RowCount);
+        }
+
+        [Fact]
+        public async Task NfeManifestacoesDoMenu_RegistramEventoEStatus()
+        {
+            var (empresa, chaves) = await EmpresaComNotas();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+
+            Manifestar(nfe, chaves[0], "ciênciaDaEmissãoToolStripMenuItem");
+            Manifestar(nfe, chaves[1], "desconhecimentoDaOperaçãoToolStripMenuItem");
+            Manifestar(nfe, chaves[2], "operaçãoNãoRealizadaToolStripMenuItem");
+            var ciencia = (await Recarregar(empresa, chaves[0])).Status;
+            Manifestar(nfe, chaves[0], "confirmaçãoDaEmissãoToolStripMenuItem");
+
+            Assert.Equal(EStatusNfe.CienciaOk, ciencia);
+            Assert.Equal(EStatusNfe.DesconhecimentoOk, (await Recarregar(empresa, chaves[1])).Status);
+            Assert.Equal(EStatusNfe.NaoRealizadaOk, (await Recarregar(empresa, chaves[2])).Status);
+            var confirmada = await Recarregar(empresa, chaves[0]);
+            Assert.Equal(new object[] { EStatusNfe.ConfirmacaoOk, EManifestadaPor.EldeVex }, new object[] { confirmada.Status, confirmada.ManifestadaPor });
+            Assert.Equal(new long[] { 210210, 210200 }, confirmada.Eventos.Select(x => x.TipoEvento).OrderByDescending(x => x));
+            Assert.All(confirmada.Eventos, x => Assert.Equal(135, x.CodigoStatusResposta));
+        }
+
+        [Fact]
+        public async Task NfeBaixarXml_GuardaONfeProcQueOStandInDaPelaChave()
+        {
+            var (empresa, chaves) = await EmpresaComNotas();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+            Escrever(empresa, 5, NfeProc(chaves[0], empresa));
+
+            Linha(nfe, chaves[0]);
+            Rodar(() => Menu(nfe, "baixaXMLToolStripMenuItem"), () => Recarregar(empresa, chaves[0]).Result.CaminhoXml != null);
+
+            var baixada = await Recarregar(empresa, chaves[0]);
+            Assert.EndsWith(chaves[0] + "-procNFe.xml", baixada.CaminhoXml);
+            Assert.Contains("<nfeProc", File.ReadAllText(baixada.CaminhoXml));
+            Assert.Contains(chaves[0], baixada.Xml.Xml);
+        }
+
+        [Fact]
+        public async Task NfeXmlPorChave_SoAsChavesValidasSaoBaixadasEGuardadas()
+        {
+            var empresa = await NovaEmpresa();
+            var nova = Dados.Chave("55");
+            Escrever(empresa, 1, NfeProc(nova, empresa));
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+
+            var porChave = new FrmXmlPorChave(empresa);
+            porChave.Show();
+            var digitoErrado = nova.Substring(0, 43) + (nova[43] == '9' ? '0' : (char)(nova[43] + 1));
+            Controle<TextBox>(porChave, "txtChaves").Text = nova + "\n" + nova.Substring(1) + "\n" + digitoErrado;
+            Controle<Button>(porChave, "btnDownload").PerformClick();
+            var lidas = porChave.ObterChaves();
+            Rodar(() => nfe.BaixarPorChavesENSUs(empresa, lidas, porChave.ObterNSUs()));
+
+            Assert.Equal(nova, Assert.Single(lidas).Chave);
+            var guardada = await Recarregar(empresa, nova);
+            Assert.Equal(EStatusNfe.Localizado, guardada.Status);
+            Assert.Contains(nova, File.ReadAllText(guardada.CaminhoXml));
+        }
+
+        [Fact]
+        public async Task NfeDanfeExportacaoEGrade_PdfXmlsVisualizarEtiquetaEEventos()
+        {
+            var (empresa, chaves) = await EmpresaComNotas();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+            var etiquetas = StartUnity.container.Resolve<IEtiquetaDfeRepository>();
+            var etiqueta = EtiquetaDfe.Factory.Create("Conferir " + empresa.Id, "", "");
+            etiquetas.Adicionar(etiqueta);
+            await etiquetas.UnitOfWork.Commit();
+
+            Controle<CheckBox>(nfe, "ckbTodos").Checked = true;
+            var danfe = Rodar(() => Controle<Button>(nfe, "btnDanfe").PerformClick());
+            var pasta = Path.Combine(Path.GetTempPath(), "exportar-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            Rodar(() => nfe.ExportarXml(nfe.ObterNfesSelecionadasDoGrid(false), pasta));
+            var visualizar = Clicar(nfe, "col_visualizar_xml", chaves[2]);
+            var eventos = Clicar(nfe, "col_eventos", chaves[2]);
+            var etiquetar = Clicar(nfe, "col_etiqueta", chaves[1]);
+
+            var nota = await Recarregar(empresa, chaves[2]);
+            Assert.StartsWith("%PDF", File.ReadAllText(Path.ChangeExtension(nota.CaminhoXml, ".pdf")));
+            // The two summaries have no XML yet: each gets its alert, and no PDF.
+            Assert.Equal(2, danfe.Count(x => x.StartsWith("Xml não localizado")));
+            var exportado = Directory.GetFiles(pasta, "*.xml", SearchOption.AllDirectories);
+            Assert.Equal("Nfe" + chaves[2] + ".xml", Path.GetFileName(Assert.Single(exportado)));
+            Assert.Equal(nota.Xml.Xml, File.ReadAllText(exportado[0]));
+            Assert.Equal("FrmVisualizarXml " + nota.Xml.Xml, Assert.Single(visualizar));
+            Assert.Contains("Carta de Correcao", Assert.Single(eventos));
+            Assert.Equal("FrmEtiquetaDfeSelecionar", Assert.Single(etiquetar));
+            Assert.Equal(etiqueta.Id, (await Recarregar(empresa, chaves[1])).EtiquetaDfeId);
+        }
+
+        [Fact]
+        public async Task NfePesquisa_PorChavePorStatusSemXmlEPorPeriodo()
+        {
+            var (empresa, chaves) = await EmpresaComNotas();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+            var grade = Controle<DataGridView>(nfe, "dgv");
+            Func<string[]> chavesNaGrade = () => grade.Rows.Cast<DataGridViewRow>().Select(x => ((NfeResumida)x.Cells["col_objeto"].Value).ChaveNfe.Chave).OrderBy(x => x).ToArray();
+
+            Controle<TextBox>(nfe, "txtPorChave").Text = chaves[1];
+            Rodar(() => nfe.Pesquisar());
+            var porChave = chavesNaGrade();
+            Controle<TextBox>(nfe, "txtPorChave").Text = "";
+            Controle<ComboBox>(nfe, "cmbPorStatus").SelectedValue = 100;
+            Rodar(() => nfe.Pesquisar());
+            var semXml = chavesNaGrade();
+            Controle<ComboBox>(nfe, "cmbPorStatus").SelectedValue = (int)EStatusNfe.Verificada;
+            Controle<DateTimePicker>(nfe, "dtEmissaoInicial").Value = emissao.AddDays(1);
+            Controle<DateTimePicker>(nfe, "dtEmissaoFinal").Value = emissao.AddDays(2);
+            Rodar(() => nfe.Pesquisar());
+
+            Assert.Equal(new[] { chaves[1] }, porChave);
+            Assert.Equal(chaves.Take(2).OrderBy(x => x), semXml);
+            Assert.Empty(chavesNaGrade());
+        }
+
+        [Fact]
+        public async Task NfeAutomatico_SincronizaDaCienciaEIntegraAEscritaFiscalNoFirebird()
+        {
+            var contabil = new ContabilTests();
+            try
+            {
+                var (empresa, chaves) = await EmpresaComNotas(automatico: true, contabilEmpresaId: 77);
+                var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+
+                var dialogos = Rodar(() => nfe.Iniciar());
+
+                Assert.Empty(dialogos);
+                Assert.Equal(EStatusNfe.CienciaOk, (await Recarregar(empresa, chaves[0])).Status);
+                Assert.Equal(EStatusNfe.CienciaOk, (await Recarregar(empresa, chaves[1])).Status);
+                var integrada = StartUnity.container.Resolve<INfeBuscaManifestoRepository>().ObterPorChave(chaves[2]);
+                Assert.Equal(new object[] { 77, 987.65m, empresa.Documento.Numero }, new object[] { integrada.EmpresaId, integrada.ValorNf, integrada.DocumentoDestinatario.Numero });
+            }
+            finally
+            {
+                contabil.Dispose();
+            }
+        }
+
+        [Fact]
+        public async Task CteSincronizar_GuardaTodosOsLotesDacteEVisualizarXml()
+        {
+            var empresa = await NovaEmpresa();
+            var chaves = Enumerable.Range(1, 51).Select(nsu => Escrever(empresa, nsu, CteProc(Dados.Chave("57")))).ToList();
+            var cte = Abrir<FrmManifestacaoCte>(empresa);
+
+            var dialogos = Rodar(() => cte.Sincronizar(empresa, ETipoVerificacao.Manual));
+            Clicar(cte, "col_chave", chaves[7], "OnCellDoubleClick");
+            var visualizar = Clicar(cte, "col_visualizar_xml", chaves[7]);
+
+            Assert.Equal(new[] { "Sincronizado com sucesso!" }, dialogos);
+            Assert.Equal(51, (await empresas.ObterPorId(empresa.Id)).Configuracao.UltimoNsuCte);
+            var servico = StartUnity.container.Resolve<ICteResumidoService>();
+            var guardados = (await servico.ObterPorEmpresaEPeriodoComXml(empresa.Id, emissao.Date, emissao.Date)).ToList();
+            Assert.Equal(chaves.OrderBy(x => x), guardados.Select(x => x.ChaveCte.Chave).OrderBy(x => x));
+            var dacte = File.ReadAllText(Path.ChangeExtension(guardados.Single(x => x.ChaveCte.Chave == chaves[7]).CaminhoXml, ".pdf"));
+            Assert.StartsWith("%PDF", dacte);
+            Assert.Contains(chaves[7], dacte);
+            Assert.StartsWith("FrmVisualizarXml <cteProc", Assert.Single(visualizar));
+        }
+
+        [Fact]
+        public async Task Erros_LicencaExpiradaNadaAconteceSemDocumentosAvisaEIntervaloDe70Minutos()
+        {
+            var empresa = await NovaEmpresa();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            var expirado = FrmMain.SISTEMA_EXPIRADO;
+            List<string> expirada;
+            try
+            {
+                FrmMain.SISTEMA_EXPIRADO = true;
+                expirada = Rodar(() => nfe.Iniciar(ETipoVerificacao.Manual));
+            }
+            finally
+            {
+                FrmMain.SISTEMA_EXPIRADO = expirado;
+            }
+            var semDocumentos = Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+            var intervalo = new List<string>();
+            var liberado = true;
+            intervalo = Rodar(async () => liberado = await nfe.ValidarAntesDeSincronizar(empresa, ETipoVerificacao.Manual));
+
+            Assert.Equal(new[] { "Sistema Expirado, não é possível sincronizar" }, expirada);
+            Assert.Equal("Nenhum documento localizado", semDocumentos.First());
+            Assert.Equal(0, (await empresas.ObterPorId(empresa.Id)).Configuracao.UltimoNsuNfe);
+            Assert.False(liberado);
+            Assert.StartsWith("Segundo Nota Técnica 2014/002", Assert.Single(intervalo));
+        }
+
+        private async Task<Empresa> NovaEmpresa(bool automatico = false, int contabilEmpresaId = 0)
+        {
+            var configuracao = EmpresaConfiguracao.Factory.Create(automatico, automatico, false, ETipoAmbiente.Homologacao, automatico, true, true, false, 0, 0, "", false, "", "");
+            var empresa = Empresa.Factory.Create(Dados.Cnpj(), "Empresa NF-e CT-e", "SP", "1234", "", "senha", ETipoCertificado.A1, DateTime.Now.AddYears(1), configuracao);
+            if (contabilEmpresaId != 0)
+                empresa.DefinirIntegracaoContabil(contabilEmpresaId, true);
+            return await empresas.Adicionar(empresa);
+        }
+
+        /// <summary>Two summaries, the full NF-e of a third key and a correction letter on it, NSUs 1 to 4.</summary>
+        private async Task<(Empresa, string[])> EmpresaComNotas(bool automatico = false, int contabilEmpresaId = 0)
+        {
+            var empresa = await NovaEmpresa(automatico, contabilEmpresaId);
+            var chaves = new[] { Dados.Chave("55"), Dados.Chave("55"), Dados.Chave("55") };
+            Escrever(empresa, 1, $"<resNFe versao=\"1.01\" xmlns=\"{NsNfe}\"><chNFe>{chaves[0]}</chNFe><CNPJ>{chaves[0].Substring(6, 14)}</CNPJ><xNome>Fornecedor A</xNome><IE>111</IE><dhEmi>{Dh(emissao)}</dhEmi><vNF>150.75</vNF><cSitNFe>1</cSitNFe></resNFe>");
+            Escrever(empresa, 2, $"<resNFe versao=\"1.01\" xmlns=\"{NsNfe}\"><chNFe>{chaves[1]}</chNFe><CNPJ>{chaves[1].Substring(6, 14)}</CNPJ><xNome>Fornecedor B</xNome><IE>222</IE><dhEmi>{Dh(emissao)}</dhEmi><vNF>20.00</vNF><cSitNFe>1</cSitNFe></resNFe>");
+            Escrever(empresa, 3, NfeProc(chaves[2], empresa));
+            Escrever(empresa, 4, $"<procEventoNFe versao=\"1.00\" xmlns=\"{NsNfe}\"><retEvento versao=\"1.00\"><infEvento><tpAmb>2</tpAmb><cStat>135</cStat><xMotivo>Evento registrado</xMotivo><chNFe>{chaves[2]}</chNFe><tpEvento>110110</tpEvento><xEvento>Carta de Correcao</xEvento><nSeqEvento>1</nSeqEvento><dhRegEvento>{Dh(emissao)}</dhRegEvento><nProt>135000000000009</nProt></infEvento></retEvento></procEventoNFe>");
+            return (empresa, chaves);
+        }
+
+        /// <summary>An authorised NF-e to the company, naming no carrier.</summary>
+        private string NfeProc(string chave, Empresa empresa) =>
+            $"<nfeProc versao=\"4.00\" xmlns=\"{NsNfe}\"><NFe><infNFe versao=\"4.00\" Id=\"NFe{chave}\"><ide><mod>55</mod><serie>1</serie><nNF>{chave.Substring(25, 9)}</nNF><dhEmi>{Dh(emissao)}</dhEmi><tpEmis>1</tpEmis><tpAmb>2</tpAmb></ide>" +
+            $"<emit><CNPJ>{chave.Substring(6, 14)}</CNPJ><xNome>Fornecedor C</xNome><IE>333</IE></emit><dest><CNPJ>{empresa.Documento.Numero}</CNPJ><xNome>{empresa.Nome}</xNome></dest><total><ICMSTot><vNF>987.65</vNF></ICMSTot></total><transp /></infNFe></NFe>" +
+            $"<protNFe versao=\"4.00\"><infProt><tpAmb>2</tpAmb><chNFe>{chave}</chNFe><dhRecbto>{Dh(emissao)}</dhRecbto><nProt>135000000000001</nProt><cStat>100</cStat><xMotivo>Autorizado o uso da NF-e</xMotivo></infProt></protNFe></nfeProc>";
+
+        private string CteProc(string chave) =>
+            $"<cteProc versao=\"4.00\" xmlns=\"{NsCte}\"><CTe><infCte versao=\"4.00\" Id=\"CTe{chave}\"><ide><mod>57</mod><serie>1</serie><nCT>{chave.Substring(25, 9)}</nCT><dhEmi>{Dh(emissao)}</dhEmi><tpAmb>2</tpAmb><tpCTe>0</tpCTe></ide>" +
+            $"<emit><CNPJ>{chave.Substring(6, 14)}</CNPJ><IE>444</IE><xNome>Transportadora</xNome></emit><vPrest><vTPrest>120.00</vTPrest></vPrest></infCte></CTe>" +
+            $"<protCTe versao=\"4.00\"><infProt><tpAmb>2</tpAmb><chCTe>{chave}</chCTe><dhRecbto>{Dh(emissao)}</dhRecbto><nProt>135000000000100</nProt><cStat>100</cStat><xMotivo>Autorizado</xMotivo></infProt></protCTe></cteProc>";
+
+        private static string Dh(DateTime data) => data.ToString("yyyy-MM-ddTHH:mm:sszzz", System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>Puts a document in the stand-in's folder for the company, named by its NSU; returns its key.</summary>
+        private static string Escrever(Empresa empresa, int nsu, string xml)
+        {
+            var pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SefazLocal", empresa.Documento.Numero);
+            Directory.CreateDirectory(pasta);
+            File.WriteAllText(Path.Combine(pasta, nsu.ToString("D15") + ".xml"), xml);
+            var id = System.Text.RegularExpressions.Regex.Match(xml, "Id=\"(NFe|CTe)(\\d{44})\"");
+            return id.Success ? id.Groups[2].Value : null;
+        }
+
+        /// <summary>FrmMain as the program opens it, and its page of type T showing the company.</summary>
+        private T Abrir<T>(Empresa empresa) where T : Form
+        {
+            frm = new FrmMain();
+            // Load checks the licence (the seeded demonstration account is in its trial) and starts the timers.
+            Rodar(() => frm.Show(), () => frm.Controls.Find("lblQtdCte", true).Single().Text != "");
+            var pagina = frm.Controls.Find("pnlConteudo", true).Single().Controls.OfType<T>().Single();
+            var combo = Controle<ComboBox>(pagina, "cmbEmpresa");
+            Rodar(() => combo.SelectedItem = combo.Items.Cast<Empresa>().Single(x => x.Id == empresa.Id));
+            return pagina;
+        }
+
+        private async Task<NfeResumida> Recarregar(Empresa empresa, string chave) =>
+            await nfes.ObterPorId((await nfes.ObterPorChaveEmpresaId(chave, empresa.Id)).Id);
+
+        private static T Controle<T>(Control pai, string nome) where T : Control => (T)pai.Controls.Find(nome, true).Single();
+
+        private static void Linha(Form pagina, string chave)
+        {
+            var grade = Controle<DataGridView>(pagina, "dgv");
+            var linha = grade.Rows.Cast<DataGridViewRow>().First(x => x.Cells["col_chave"].Value.ToString() == chave);
+            grade.CurrentCell = linha.Cells["col_situacao"];
+        }
+
+        private static void Menu(Form pagina, string item) =>
+            Controle<DataGridView>(pagina, "dgv").ContextMenuStrip.Items.Find(item, false).Single().PerformClick();
+
+        private void Manifestar(FrmManifestacaoNfe nfe, string chave, string item)
+        {
+            Linha(nfe, chave);
+            Rodar(() => Menu(nfe, item));
+        }
+
+        /// <summary>A click (or another cell event) on the grid's cell of the key's row.</summary>
+        private List<string> Clicar(Form pagina, string coluna, string chave, string evento = "OnCellContentClick")
+        {
+            Linha(pagina, chave);
+            var grade = Controle<DataGridView>(pagina, "dgv");
+            var celula = new DataGridViewCellEventArgs(grade.Columns[coluna].Index, grade.CurrentRow.Index);
+            return Rodar(() => typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grade, new object[] { celula }));
+        }
+
+        private List<string> Rodar(Action acao, Func<bool> pronto = null) => Rodar(() => { acao(); return Task.FromResult(0); }, pronto);
+
+        /// <summary>
+        /// Runs acao on this thread with the forms' message loop pumped until it and the handlers it started
+        /// are done (or pronto says so), answering each dialog it opens: a message box by its text, the XML
+        /// viewer by its XML, the tag picker by choosing the last tag, another form by its name.
+        /// </summary>
+        private List<string> Rodar(Func<Task> acao, Func<bool> pronto = null)
+        {
+            var abertos = Application.OpenForms.Cast<Form>().ToList();
+            var dialogos = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Except(abertos).Where(f => f.Modal).ToList())
+                    {
+                        var texto = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (texto != null)
+                            dialogos.Add((string)texto.GetValue(form));
+                        else if (form is FrmVisualizarXml)
+                            dialogos.Add(form.Name + " " + Controle<TextBox>(form, "txtXml").Text);
+                        else
+                            dialogos.Add(form.Name);
+
+                        if (form is FrmEtiquetaDfeSelecionar)
+                        {
+                            var lista = Controle<ListBox>(form, "lstEtiquetas");
+                            lista.SelectedItem = lista.Items.Cast<EtiquetaDfe>().OrderBy(x => x.Id).Last();
+                            Controle<Button>(form, "btnSelecionar").PerformClick();
+                        }
+                        else
+                            form.Close();
+                    }
+                };
+                timer.Start();
+                var tarefa = acao();
+                var limite = DateTime.Now.AddSeconds(30);
+                var calmo = 0;
+                while (DateTime.Now < limite && (!tarefa.IsCompleted || (pronto != null ? !pronto() : calmo++ < 30)))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                tarefa.GetAwaiter().GetResult();
+            }
+            return dialogos;
+        }
+    }
+}
