@@ -540,6 +540,9 @@ namespace Zenroren.MDFe.Forms
             this.col_nfresumida_id.Name = "col_nfresumida_id";
             this.col_nfresumida_id.ReadOnly = true;
             this.col_nfresumida_id.Visible = false;
+            // Hidden columns stay narrow: Mono's grid leaves their width out of its scroll range, which
+            // would hide as much of the last columns.
+            this.col_nfresumida_id.Width = 5;
             // 
             // col_selecao
             // 
@@ -661,6 +664,7 @@ namespace Zenroren.MDFe.Forms
             this.col_objeto.Name = "col_objeto";
             this.col_objeto.ReadOnly = true;
             this.col_objeto.Visible = false;
+            this.col_objeto.Width = 5;
             // 
             // FrmManifestacaoCte
             // 

@@ -53,6 +53,9 @@ namespace Zenroren.MDFe.Forms
             Name = "FrmVisualizarXml";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Visualizar XML";
+            // Esc closes it, also where no window manager draws a close box.
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
             ResumeLayout(false);
             PerformLayout();
         }
