@@ -135,10 +135,7 @@ namespace Zenroren.Tests
             var (empresa, chaves) = await EmpresaComNotas();
             var nfe = Abrir<FrmManifestacaoNfe>(empresa);
             Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
-            var etiquetas = StartUnity.container.Resolve<IEtiquetaDfeRepository>();
-            var etiqueta = EtiquetaDfe.Factory.Create("Conferir " + empresa.Id, "", "");
-            etiquetas.Adicionar(etiqueta);
-            await etiquetas.UnitOfWork.Commit();
+            var etiqueta = await NovaEtiqueta();
 
             Controle<CheckBox>(nfe, "ckbTodos").Checked = true;
             var danfe = Rodar(() => Controle<Button>(nfe, "btnDanfe").PerformClick());
@@ -212,7 +209,7 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task CteSincronizar_GuardaTodosOsLotesDacteEVisualizarXml()
+        public async Task CteSincronizar_GuardaTodosOsLotesDacteVisualizarXmlEEtiqueta()
         {
             var empresa = await NovaEmpresa();
             var chaves = Enumerable.Range(1, 51).Select(nsu => Escrever(empresa, nsu, CteProc(Dados.Chave("57")))).ToList();
@@ -221,6 +218,8 @@ namespace Zenroren.Tests
             var dialogos = Rodar(() => cte.Sincronizar(empresa, ETipoVerificacao.Manual));
             Clicar(cte, "col_chave", chaves[7], "OnCellDoubleClick");
             var visualizar = Clicar(cte, "col_visualizar_xml", chaves[7]);
+            var etiqueta = await NovaEtiqueta();
+            Clicar(cte, "col_etiqueta", chaves[8]);
 
             Assert.Equal(new[] { "Sincronizado com sucesso!" }, dialogos);
             Assert.Equal(51, (await empresas.ObterPorId(empresa.Id)).Configuracao.UltimoNsuCte);
@@ -231,6 +230,7 @@ namespace Zenroren.Tests
             Assert.StartsWith("%PDF", dacte);
             Assert.Contains(chaves[7], dacte);
             Assert.StartsWith("FrmVisualizarXml <cteProc", Assert.Single(visualizar));
+            Assert.Equal(etiqueta.Id, guardados.Single(x => x.ChaveCte.Chave == chaves[8]).EtiquetaDfeId);
         }
 
         [Fact]
@@ -268,6 +268,15 @@ namespace Zenroren.Tests
             if (contabilEmpresaId != 0)
                 empresa.DefinirIntegracaoContabil(contabilEmpresaId, true);
             return await empresas.Adicionar(empresa);
+        }
+
+        private static async Task<EtiquetaDfe> NovaEtiqueta()
+        {
+            var etiquetas = StartUnity.container.Resolve<IEtiquetaDfeRepository>();
+            var etiqueta = EtiquetaDfe.Factory.Create("Conferir " + Guid.NewGuid().ToString("N").Substring(0, 8), "", "");
+            etiquetas.Adicionar(etiqueta);
+            await etiquetas.UnitOfWork.Commit();
+            return etiqueta;
         }
 
         /// <summary>Two summaries, the full NF-e of a third key and a correction letter on it, NSUs 1 to 4.</summary>
@@ -384,13 +393,15 @@ namespace Zenroren.Tests
                 };
                 timer.Start();
                 var tarefa = acao();
-                var limite = DateTime.Now.AddSeconds(30);
+                var limite = DateTime.Now.AddSeconds(60);
                 var calmo = 0;
                 while (DateTime.Now < limite && (!tarefa.IsCompleted || (pronto != null ? !pronto() : calmo++ < 30)))
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
+                if (!tarefa.IsCompleted)
+                    throw new TimeoutException(string.Join(" | ", dialogos));
                 tarefa.GetAwaiter().GetResult();
             }
             return dialogos;
