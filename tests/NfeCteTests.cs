@@ -115,13 +115,16 @@ namespace Zenroren.Tests
             Escrever(empresa, 1, NfeProc(nova, empresa));
             var nfe = Abrir<FrmManifestacaoNfe>(empresa);
 
-            var porChave = new FrmXmlPorChave(empresa);
-            porChave.Show();
             var digitoErrado = nova.Substring(0, 43) + (nova[43] == '9' ? '0' : (char)(nova[43] + 1));
-            Controle<TextBox>(porChave, "txtChaves").Text = nova + "\n" + nova.Substring(1) + "\n" + digitoErrado;
-            Controle<Button>(porChave, "btnDownload").PerformClick();
-            var lidas = porChave.ObterChaves();
-            Rodar(() => nfe.BaixarPorChavesENSUs(empresa, lidas, porChave.ObterNSUs()));
+            List<ChaveNFe> lidas;
+            using (var porChave = new FrmXmlPorChave(empresa))
+            {
+                porChave.Show();
+                Controle<TextBox>(porChave, "txtChaves").Text = nova + "\n" + nova.Substring(1) + "\n" + digitoErrado;
+                Controle<Button>(porChave, "btnDownload").PerformClick();
+                lidas = porChave.ObterChaves();
+                Rodar(() => nfe.BaixarPorChavesENSUs(empresa, lidas, porChave.ObterNSUs()));
+            }
 
             Assert.Equal(nova, Assert.Single(lidas).Chave);
             var guardada = await Recarregar(empresa, nova);

@@ -599,11 +599,14 @@ namespace Zenroren.MDFe.Forms
             if (empresa == null)
                 return;
 
-            var frmXmlPorChave = new FrmXmlPorChave(empresa);
-            frmXmlPorChave.ShowDialog(this);
+            // Disposed at once, as the other dialogs that show message boxes (Mono's finalizer).
+            using (var frmXmlPorChave = new FrmXmlPorChave(empresa))
+            {
+                frmXmlPorChave.ShowDialog(this);
 
-            if (frmXmlPorChave.ObterChaves().Count + frmXmlPorChave.ObterNSUs().Count > 0)
-                BaixarPorChavesENSUs(empresa, frmXmlPorChave.ObterChaves(), frmXmlPorChave.ObterNSUs());
+                if (frmXmlPorChave.ObterChaves().Count + frmXmlPorChave.ObterNSUs().Count > 0)
+                    BaixarPorChavesENSUs(empresa, frmXmlPorChave.ObterChaves(), frmXmlPorChave.ObterNSUs());
+            }
         }
 
         private async void ManifestacaoToolStripMenuItem_Click(object sender, EventArgs e)
