@@ -237,6 +237,22 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public async Task NfeECte_CadaSincronizacaoGuardaSeuNsuSemVoltarODaOutra()
+        {
+            var (empresa, _) = await EmpresaComNotas();
+            Escrever(empresa, 5, CteProc(Dados.Chave("57")));
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            var cte = Abrir<FrmManifestacaoCte>(empresa);
+
+            // Each page syncs the company as its own list holds it, loaded when the page opened.
+            Rodar(() => nfe.Sincronizar((Empresa)Controle<ComboBox>(nfe, "cmbEmpresa").SelectedItem, ETipoVerificacao.Manual));
+            Rodar(() => cte.Sincronizar((Empresa)Controle<ComboBox>(cte, "cmbEmpresa").SelectedItem, ETipoVerificacao.Manual));
+
+            var configuracao = (await empresas.ObterPorId(empresa.Id)).Configuracao;
+            Assert.Equal(new long[] { 4, 5 }, new[] { configuracao.UltimoNsuNfe, configuracao.UltimoNsuCte });
+        }
+
+        [Fact]
         public async Task Erros_LicencaExpiradaNadaAconteceSemDocumentosAvisaEIntervaloDe70Minutos()
         {
             var empresa = await NovaEmpresa();
@@ -317,12 +333,15 @@ namespace Zenroren.Tests
             return id.Success ? id.Groups[2].Value : null;
         }
 
-        /// <summary>FrmMain as the program opens it, and its page of type T showing the company.</summary>
+        /// <summary>FrmMain as the program opens it (once a test), and its page of type T showing the company.</summary>
         private T Abrir<T>(Empresa empresa) where T : Form
         {
-            frm = new FrmMain();
-            // Load checks the licence (the seeded demonstration account is in its trial) and starts the timers.
-            Rodar(() => frm.Show(), () => frm.Controls.Find("lblQtdCte", true).Single().Text != "");
+            if (frm == null)
+            {
+                frm = new FrmMain();
+                // Load checks the licence (the seeded demonstration account is in its trial) and starts the timers.
+                Rodar(() => frm.Show(), () => frm.Controls.Find("lblQtdCte", true).Single().Text != "");
+            }
             var pagina = frm.Controls.Find("pnlConteudo", true).Single().Controls.OfType<T>().Single();
             var combo = Controle<ComboBox>(pagina, "cmbEmpresa");
             Rodar(() => combo.SelectedItem = combo.Items.Cast<Empresa>().Single(x => x.Id == empresa.Id));

@@ -299,6 +299,9 @@ namespace Zenroren.MDFe.Forms
             var sincronizouComSucesso = false;
             try
             {
+                // The stored record, not the page's copy: that may hold the other document type's
+                // NSU from before its last sync, and Alterar saves both.
+                empresa = await _empresaService.ObterPorId(empresa.Id);
                 while (!sincronizando)
                 {
                     var nsuAtual = empresa.Configuracao.UltimoNsuCte;

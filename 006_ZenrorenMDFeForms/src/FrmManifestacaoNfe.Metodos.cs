@@ -75,6 +75,9 @@ namespace Zenroren.MDFe.Forms
             bool sincronizouComSucesso = false;
             try
             {
+                // The stored record, not the page's copy: that may hold the other document type's
+                // NSU from before its last sync, and Alterar saves both.
+                empresa = await _empresaService.ObterPorId(empresa.Id);
                 while (!sincronizar)
                 {
                     // Pumps pending UI messages so the form keeps responding between rounds.
