@@ -1,0 +1,446 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Win32;
+using Unity;
+using Xunit;
+using Zenroren.MDFe.Domain.Enums;
+using Zenroren.MDFe.Domain.Interfaces;
+using Zenroren.MDFe.Domain.Models;
+using Zenroren.MDFe.Domain.Seguranca;
+using Zenroren.MDFe.Forms;
+
+namespace Zenroren.Tests
+{
+    /// <summary>
+    /// Company register (A1 file, accounting link on the local Firebird server), general settings, tags and
+    /// the XML and DAS e-mails, through the program's screens and services on a container filled by
+    /// Program.Iniciar; the mails go to the SMTP stand-in (stubs/start.sh, localhost:2525), which saves them
+    /// as .eml files.
+    /// </summary>
+    [Collection("Programa")]
+    public class CadastroEmailTests : IDisposable
+    {
+        private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+        private static readonly string PastaEmails = Environment.GetEnvironmentVariable("STUBS_MAIL_DIR")
+            ?? Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/server/mail"));
+        private readonly SynchronizationContext contextoAnterior = SynchronizationContext.Current;
+        private readonly string pasta = Path.Combine(Path.GetTempPath(), "cadastro-" + Guid.NewGuid().ToString("N"));
+
+        public CadastroEmailTests()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Directory.CreateDirectory(pasta);
+            // A container of its own: the rows the tests change in SQL are read fresh.
+            StartUnity.container = new UnityContainer();
+            Program.Iniciar();
+        }
+
+        public void Dispose()
+        {
+            // General settings back to the shipped row, so the other tests' FrmMain sends nothing.
+            Dados.Sql("data.db", "DELETE FROM ConfiguracaoGeral WHERE Id <> 1");
+            Dados.Sql("data.db", @"INSERT OR REPLACE INTO ConfiguracaoGeral (Id, DataCadastro, Ativo, CaminhoSalvarXml, CaminhoSchemas, CaminhoDownloadDAS, TimeOut,
+                SecurityProtocolType, MenuLateralAberto, SempreVisualizarNaBarraTarefaz, EmailEnvioXmls, EmailEnvioAutomatico, SalvarTodosDfesBaixados,
+                ForcarVisualizarZenrorenId) VALUES (1, datetime('now', 'localtime'), 1, 'xmls', 'schemas/400', '', 10000, 3072, 1, 0, '', 0, 0, 0)");
+            SynchronizationContext.SetSynchronizationContext(contextoAnterior);
+        }
+
+        [Fact]
+        public async Task Empresa_NovaComCertificadoA1Arquivo_SalvaELidaDeVoltaNaEdicao()
+        {
+            var pfx = Certificado();
+            var certificado = new X509Certificate2(pfx, "1234");
+            var cnpj = Dados.Cnpj();
+            var frm = new FrmEmpresaCadastro(null);
+            frm.Show();
+            Controle<Control>(frm, "txtNome").Text = "Empresa Certificado";
+            Controle<Control>(frm, "txtCpfCnpj").Text = cnpj;
+            frm.FormatarCampoDocumento(Controle<Control>(frm, "txtCpfCnpj").Text);
+            Controle<ComboBox>(frm, "cmbUf").SelectedItem = EEstado.SP;
+            Controle<CheckBox>(frm, "ckbNfe").Checked = true;
+            Controle<CheckBox>(frm, "ckbCte").Checked = true;
+            Controle<RadioButton>(frm, "rdbA1Arquivo").Checked = true;
+            Controle<CheckBox>(frm, "ckbSincronizarCTeAutomaticamente").Checked = true;
+            Controle<Control>(frm, "txtCertificadoSenha").Text = "1234";
+            Controle<Control>(frm, "txtCertificadoCaminho").Text = pfx;
+            Controle<Control>(frm, "txtCertificadoSerie").Text = certificado.SerialNumber;
+            Controle<DateTimePicker>(frm, "dtpCertValidade").Value = certificado.NotAfter;
+            Controle<Control>(frm, "txtEmail").Text = "fiscal@empresa.example";
+
+            Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), _ => frm.IsDisposed);
+            const string colunas = "SELECT Nome || '|' || TipoCertificado || '|' || CaminhoCertificado || '|' || NumeroSerieCertificado || '|' || SincronizarCTeAutomaticamente || '|' || EmailEnvioXmls FROM Empresa WHERE Documento = $p0";
+            Assert.Equal($"Empresa Certificado|1|{pfx}|{certificado.SerialNumber}|1|fiscal@empresa.example", Dados.Sql("data.db", colunas, cnpj));
+
+            var edicao = new FrmEmpresaCadastro(await StartUnity.container.Resolve<IEmpresaService>().ObterPorDocumento(cnpj));
+            edicao.Show();
+            Assert.True(Controle<CheckBox>(edicao, "ckbSincronizarCTeAutomaticamente").Checked);
+            Assert.True(Controle<RadioButton>(edicao, "rdbA1Arquivo").Checked);
+            Assert.Equal("1234", Controle<Control>(edicao, "txtCertificadoSenha").Text);
+            Controle<Control>(edicao, "txtNome").Text = "Empresa Certificado Alterada";
+            Rodar(() => Controle<Button>(edicao, "btnSalvar").PerformClick(), _ => edicao.IsDisposed);
+            Assert.Equal($"Empresa Certificado Alterada|1|{pfx}|{certificado.SerialNumber}|1|fiscal@empresa.example", Dados.Sql("data.db", colunas, cnpj));
+        }
+
+        [Fact]
+        public void Empresa_IntegracaoContabil_ConectaCarregaLocalizaPorCodigoECnpjEVincula()
+        {
+            var banco = Path.Combine(Path.GetTempPath(), "contabil-" + Guid.NewGuid().ToString("N") + ".fdb");
+            var conexao = $"DataSource=localhost;Database={banco};User=SYSDBA;Password=masterkey;Charset=UTF8";
+            var cnpjs = new[] { Dados.Cnpj(), Dados.Cnpj() };
+            FbConnection.CreateDatabase(conexao, overwrite: true);
+            try
+            {
+                using (var fb = new FbConnection(conexao))
+                {
+                    fb.Open();
+                    new FbCommand(@"CREATE TABLE EMPRESA (ID INTEGER NOT NULL PRIMARY KEY, CODIGO INTEGER NOT NULL, CNPJ VARCHAR(14), CPF VARCHAR(11),
+                                    RAZAO_SOCIAL VARCHAR(100) NOT NULL, INATIVA SMALLINT DEFAULT 0 NOT NULL)", fb).ExecuteNonQuery();
+                    for (int i = 0; i < 2; i++)
+                        new FbCommand($"INSERT INTO EMPRESA VALUES ({i + 1}, {(i + 1) * 101}, '{cnpjs[i]}', NULL, 'Contabil {i + 1}', 0)", fb).ExecuteNonQuery();
+                }
+
+                var frm = new FrmEmpresaCadastro(null);
+                frm.Show();
+                Controle<Control>(frm, "txtNome").Text = "Empresa Integrada";
+                Controle<Control>(frm, "txtCpfCnpj").Text = cnpjs[1];
+                Controle<ComboBox>(frm, "cmbUf").SelectedItem = EEstado.PR;
+                Controle<CheckBox>(frm, "ckbIntegracaoContabil").Checked = true;
+                Controle<Control>(frm, "txtCaminhoContabilBd").Text = banco;
+                Assert.True(frm.TestarSeConexaoComBDFirebirdFiscalEstaOk(false));
+
+                frm.PreencherEmpresasContabeis();
+                var empresas = Controle<ComboBox>(frm, "cmbEmpresaContabil");
+                Assert.Equal(2, empresas.Items.Count);
+                empresas.Text = "202";
+                frm.LocalizarEmpresa();
+                Assert.Equal(2, empresas.SelectedValue);
+                empresas.Text = cnpjs[0];
+                frm.LocalizarEmpresa();
+                Assert.Equal(1, empresas.SelectedValue);
+
+                Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), _ => frm.IsDisposed);
+                Assert.Equal("1|1", Dados.Sql("data.db", "SELECT ContabilEmpresaId || '|' || IntegracaoContabilAtiva FROM Empresa WHERE Documento = $p0", cnpjs[1]));
+                Assert.Contains(banco, File.ReadAllText("Banco\\ConfigFile.json"));
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(conexao);
+            }
+        }
+
+        [Fact]
+        public void Configuracoes_PrimeiroSalvamentoGuardaCadaValorNoSeuCampo_IniciarComOSistema_EContaDeEmail()
+        {
+            Dados.Sql("data.db", "DELETE FROM ConfiguracaoGeral");
+            var frm = new FrmConfiguracaoGeralCadastro();
+            frm.Show();
+            Bombear();
+            Controle<Control>(frm, "txtCaminhoSalvarXml").Text = pasta;
+            Controle<Control>(frm, "txtCaminhoSchemas").Text = Path.Combine(pasta, "schemas");
+            Controle<ComboBox>(frm, "cmbTimeOut").SelectedValue = 25000;
+            Controle<ComboBox>(frm, "cmbSeguranca").SelectedItem = SecurityProtocolType.Tls11;
+            Controle<CheckBox>(frm, "ckbSempreVisualizarNaBarraTarefas").Checked = true;
+            Controle<Control>(frm, "txtEmails").Text = "contador@escritorio.example";
+            Controle<CheckBox>(frm, "ckbForcarVisualizarZenrorenId").Checked = true;
+
+            Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), _ => frm.IsDisposed && Convert.ToInt32(Dados.Sql("data.db", "SELECT count(*) FROM ConfiguracaoGeral")) == 1);
+            Assert.Equal($"{pasta}|{Path.Combine(pasta, "schemas")}|25000|{(int)SecurityProtocolType.Tls11}|1|1|1|contador@escritorio.example|1",
+                Dados.Sql("data.db", @"SELECT CaminhoSalvarXml || '|' || CaminhoSchemas || '|' || TimeOut || '|' || SecurityProtocolType || '|' || MenuLateralAberto || '|' ||
+                    SempreVisualizarNaBarraTarefaz || '|' || EmailEnvioAutomatico || '|' || EmailEnvioXmls || '|' || ForcarVisualizarZenrorenId FROM ConfiguracaoGeral"));
+
+            // The Run key every Windows has; Mono's registry starts without it.
+            Registry.CurrentUser.CreateSubKey(RunKey).Dispose();
+            var nome = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+            var outra = new FrmConfiguracaoGeralCadastro();
+            outra.Show();
+            Bombear();
+            Controle<CheckBox>(outra, "ckbIniciarJuntoComWindows").Checked = true;
+            using (var run = Registry.CurrentUser.OpenSubKey(RunKey))
+                Assert.Equal(Application.ExecutablePath, run.GetValue(nome));
+            Assert.True(outra.AbrirJuntoComWindows());
+
+            // The e-mail account link opens FrmEmailConfiguracao, which saves EmailConfiguracao Id 1.
+            var link = Controle<Label>(outra, "lblConfigEmail");
+            var dialogos = Rodar(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty }),
+                d => d.Contains("Salvo com sucesso!"), form => PreencherEmail(form, "2525"));
+            Assert.Equal("conta@eldevex.example|localhost|2525|1|segredo", EmailConfiguracao());
+
+            Controle<CheckBox>(outra, "ckbIniciarJuntoComWindows").Checked = false;
+            Assert.False(outra.AbrirJuntoComWindows());
+            outra.Dispose();
+        }
+
+        [Fact]
+        public async Task Etiqueta_NovaEEditadaComSuasCores_GravadaAntesDeATelaFechar()
+        {
+            var descricao = "Etiqueta " + Dados.Digitos(6);
+            string gravada = null;
+            const string consulta = "SELECT Descricao || '|' || CorFundo || '|' || CorLetra FROM EtiquetaDfe WHERE Descricao LIKE $p0";
+            var frm = new FrmEtiquetaDfeCadastro(null);
+            frm.FormClosed += (s, e) => gravada = (string)Dados.Sql("data.db", consulta, descricao + "%");
+            frm.Show();
+            Controle<Control>(frm, "txtDescricao").Text = descricao;
+            Controle<Label>(frm, "lblCor").BackColor = Color.Red;
+            Controle<Label>(frm, "lblCor").ForeColor = Color.White;
+            Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), _ => frm.IsDisposed);
+            Assert.Equal($"{descricao}|Color [Red]|Color [White]", gravada);
+
+            var edicao = new FrmEtiquetaDfeCadastro(await StartUnity.container.Resolve<IEtiquetaDfeRepository>().ObterPorDescricao(descricao));
+            edicao.FormClosed += (s, e) => gravada = (string)Dados.Sql("data.db", consulta, descricao + "%");
+            edicao.Show();
+            Assert.Equal(Color.Red.ToArgb(), Controle<Label>(edicao, "lblCor").BackColor.ToArgb());
+            Assert.Equal(Color.White.ToArgb(), Controle<Label>(edicao, "lblCor").ForeColor.ToArgb());
+            Controle<Control>(edicao, "txtDescricao").Text = descricao + " alterada";
+            Controle<Label>(edicao, "lblCor").BackColor = Color.FromArgb(10, 20, 30);
+            Rodar(() => Controle<Button>(edicao, "btnSalvar").PerformClick(), _ => edicao.IsDisposed);
+            Assert.Equal($"{descricao} alterada|Color [A=255, R=10, G=20, B=30]|Color [White]", gravada);
+        }
+
+        [Fact]
+        public async Task EmailXml_EnvioAutomaticoDoFrmMain_MandaOZipDoMesAnterior_ERegistraOControle()
+        {
+            var destinatario = $"contador{Dados.Digitos(8)}@escritorio.example";
+            EnvioAutomatico(destinatario);
+            ConfigurarSmtp("2525");
+            var empresa = await Dados.NovaEmpresa(StartUnity.container.Resolve<IEmpresaService>());
+            var chaves = await NfesDoMesAnterior(empresa, 2);
+
+            using (var frm = new FrmMain())
+                Rodar(frm.Show, _ => Convert.ToInt32(Dados.Sql("data.db", "SELECT count(*) FROM EmailControleEnvio WHERE EmpresaId = $p0", empresa.Id)) == 1);
+
+            var mes = DateTime.Now.AddMonths(-1);
+            Assert.Equal($"{destinatario}|1|{mes.Month}|{mes.Year}|2|{string.Join(";", chaves)};", Dados.Sql("data.db",
+                "SELECT EmailDestinatario || '|' || FoiEnviadoAutomaticamente || '|' || MesReferencia || '|' || AnoReferencia || '|' || QuantidadeXmlEnviados || '|' || Chaves FROM EmailControleEnvio WHERE EmpresaId = $p0", empresa.Id));
+            var eml = Email(destinatario, $"Xml's Df-e localizados {mes.Month}/{mes.Year} - {empresa.Documento.NumeroFormatado}");
+            var anexo = Anexo(eml);
+            Assert.Equal($"{mes.Month}-{mes.Year}-{empresa.Documento.Numero}.zip", anexo.Key);
+            using (var zip = new ZipArchive(new MemoryStream(anexo.Value)))
+                Assert.Equal(chaves.Select(x => x + "-procNFe.xml"), zip.Entries.Select(x => x.Name).OrderBy(x => x));
+        }
+
+        [Fact]
+        public async Task EmailDas_PdfNaoEnviadoVaiAoEmailDaEmpresa_EFicaMarcadoComoEnviado()
+        {
+            ConfigurarSmtp("2525");
+            Dados.Sql("data.db", "UPDATE PdfPGDas SET FoiEnviadoEmail = 1");
+            var destinatario = $"das{Dados.Digitos(8)}@empresa.example";
+            var configuracao = EmpresaConfiguracao.Factory.Create(false, false, false, ETipoAmbiente.Homologacao, false, false, false, true, 0, 0, destinatario, false, "", "");
+            var empresa = await StartUnity.container.Resolve<IEmpresaService>().Adicionar(
+                Empresa.Factory.Create(Dados.Cnpj(), "Empresa Simples", "SP", "", "", "", ETipoCertificado.A1, DateTime.Now.AddYears(1), configuracao));
+            var pdf = Path.Combine(pasta, "baixado.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4\n% DAS de teste\n%%EOF\n");
+            var mes = DateTime.Now.AddMonths(-1);
+            var das = PdfPGDas.Factory.Create("07202600000001", empresa.Documento.Numero, "Empresa Simples", new DateTime(mes.Year, mes.Month, 1), DateTime.Today.AddDays(5), 123.45m, pdf);
+            das.Identificar();
+            das.RenomearArquivo(Path.Combine(pasta, $"DAS-{empresa.Documento.Numero}.pdf"));
+            var pdfs = StartUnity.container.Resolve<IPdfPGDasRepository>();
+            pdfs.Adicionar(das);
+            await pdfs.UnitOfWork.Commit();
+
+            var retorno = await StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true);
+
+            Assert.True(retorno.EmailFoiEnviado);
+            var eml = Email(destinatario, $"DAS - Empresa Simples - REF {mes.Month:00}/{mes.Year}");
+            var anexo = Anexo(eml);
+            Assert.Equal($"DAS-{empresa.Documento.Numero}.pdf", anexo.Key);
+            Assert.Equal(File.ReadAllBytes(pdf), anexo.Value);
+            Assert.Equal("1|1", Dados.Sql("data.db", @"SELECT p.FoiEnviadoEmail || '|' || c.EnviadoComSucesso FROM PdfPGDas p
+                JOIN PdfPGDasControleEmail c ON c.PdfPGDasId = p.Id WHERE p.Id = $p0", das.Id));
+        }
+
+        [Fact]
+        public async Task Erros_EmpresaInvalidaOuBancoContabilInacessivelNaoSalvam_EEmailNaoEntregueViraNotificacao()
+        {
+            EnvioAutomatico("contador@escritorio.example");
+            var empresas = Convert.ToInt32(Dados.Sql("data.db", "SELECT count(*) FROM Empresa"));
+            var frm = new FrmEmpresaCadastro(null);
+            frm.Show();
+            Controle<Control>(frm, "txtNome").Text = "A";
+            Controle<Control>(frm, "txtCpfCnpj").Text = "11222333000100";
+            Controle<ComboBox>(frm, "cmbUf").SelectedItem = EEstado.SP;
+            Controle<CheckBox>(frm, "ckbNfe").Checked = true;
+            Controle<RadioButton>(frm, "rdbA1Arquivo").Checked = true;
+            Controle<Control>(frm, "txtCertificadoSenha").Text = "1234";
+            Controle<Control>(frm, "txtCertificadoCaminho").Text = Path.Combine(pasta, "nao-existe.pfx");
+            Controle<Control>(frm, "txtCertificadoSerie").Text = "01";
+            Controle<DateTimePicker>(frm, "dtpCertValidade").Value = DateTime.Today.AddYears(1);
+            var dialogos = Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), d => d.Count >= 3);
+            Assert.Equal(new[] { "Nome inválido, quantidade de caracteres deve ser entre 3 e 60", "CPF/CNPJ inválido", "Caminho do Arquivo inválido, o caminho não existe." }, dialogos);
+            Assert.False(frm.IsDisposed);
+
+            // The accounting database cannot be opened: a warning, the failure itself, and nothing saved.
+            var configFile = File.ReadAllText("Banco\\ConfigFile.json");
+            Controle<Control>(frm, "txtNome").Text = "Empresa Sem Contabil";
+            Controle<Control>(frm, "txtCpfCnpj").Text = Dados.Cnpj();
+            Controle<CheckBox>(frm, "ckbNfe").Checked = false;
+            Controle<CheckBox>(frm, "ckbIntegracaoContabil").Checked = true;
+            Controle<Control>(frm, "txtCaminhoContabilBd").Text = Path.Combine(pasta, "nao-existe.fdb");
+            dialogos = Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), d => d.Count >= 2);
+            Assert.StartsWith("Caminho do Contabil.fdb inválido", dialogos[0]);
+            Assert.StartsWith("Falha na conexão", dialogos[1]);
+            Assert.False(frm.IsDisposed);
+            Assert.Equal(empresas, Convert.ToInt32(Dados.Sql("data.db", "SELECT count(*) FROM Empresa")));
+            Assert.Equal(configFile, File.ReadAllText("Banco\\ConfigFile.json"));
+            frm.Dispose();
+
+            // No SMTP server on the configured port: not recorded as sent; an automatic run leaves a notification.
+            ConfigurarSmtp("2599");
+            var empresa = await Dados.NovaEmpresa(StartUnity.container.Resolve<IEmpresaService>());
+            await NfesDoMesAnterior(empresa, 1);
+            var retorno = await StartUnity.container.Resolve<IEnvioEmailXmlService>().Enviar(empresa, true);
+            Assert.False(retorno.EmailFoiEnviado);
+            Assert.NotEmpty(retorno.Mensagem);
+            Assert.Equal(0L, Dados.Sql("data.db", "SELECT count(*) FROM EmailControleEnvio WHERE EmpresaId = $p0", empresa.Id));
+            Assert.Equal("E-mail não enviado", Dados.Sql("data.db", "SELECT Titulo FROM NotificacaoSistema WHERE EmpresaId = $p0", empresa.Id));
+        }
+
+        /// <summary>Automatic XML e-mail on, to these addresses, with settings registered two months ago.</summary>
+        private static void EnvioAutomatico(string destinatarios) =>
+            Dados.Sql("data.db", "UPDATE ConfiguracaoGeral SET EmailEnvioAutomatico = 1, EmailEnvioXmls = $p0, DataCadastro = $p1 WHERE Id = 1",
+                destinatarios, DateTime.Now.AddMonths(-2).ToString("yyyy-MM-dd HH:mm:ss"));
+
+        private static async Task<List<string>> NfesDoMesAnterior(Empresa empresa, int quantidade)
+        {
+            var servico = StartUnity.container.Resolve<INfeResumidaService>();
+            var mes = DateTime.Now.AddMonths(-1);
+            var chaves = Enumerable.Range(0, quantidade).Select(_ => Dados.Chave("55")).OrderBy(x => x).ToList();
+            foreach (var chave in chaves)
+            {
+                var nfe = NfeResumida.Factory.Create(1, empresa.Id, chave, EmitenteNfe.Factory.Create("Emitente", "123"),
+                    new DateTime(mes.Year, mes.Month, 10), 10m, ESituacaoNFe.Autorizado, ETipoAmbiente.Homologacao);
+                nfe.DefinirXml($"<nfeProc><chNFe>{chave}</chNFe></nfeProc>");
+                await servico.Adicionar(nfe);
+            }
+            return chaves;
+        }
+
+        /// <summary>Points EmailConfiguracao Id 1 at the local SMTP stand-in through FrmEmailConfiguracao.</summary>
+        private void ConfigurarSmtp(string porta)
+        {
+            var frm = new FrmEmailConfiguracao();
+            frm.Show();
+            Rodar(() => PreencherEmail(frm, porta), _ => frm.IsDisposed);
+        }
+
+        private static void PreencherEmail(Form frm, string porta)
+        {
+            Controle<Control>(frm, "txtEmail").Text = "conta@eldevex.example";
+            Controle<Control>(frm, "txtSenha").Text = "segredo";
+            Controle<Control>(frm, "txtSmtp").Text = "localhost";
+            Controle<Control>(frm, "txtPorta").Text = porta;
+            Controle<CheckBox>(frm, "ckbSsl").Checked = true;
+            // Clicked from the message loop: a timer's tick does not run again while its handler waits.
+            frm.BeginInvoke((Action)Controle<Button>(frm, "btnSalvar").PerformClick);
+        }
+
+        private static string EmailConfiguracao()
+        {
+            var linha = ((string)Dados.Sql("data.db", "SELECT Email || '|' || Smtp || '|' || Porta || '|' || Ssl || '|' || Senha FROM EmailConfiguracao WHERE Id = 1")).Split('|');
+            linha[4] = Cripitrografia.Descriptografar(linha[4]);
+            return string.Join("|", linha);
+        }
+
+        private string Certificado()
+        {
+            string chave = Path.Combine(pasta, "chave.pem"), certificado = Path.Combine(pasta, "certificado.pem"), pfx = Path.Combine(pasta, "empresa.pfx");
+            Openssl($"req -x509 -newkey rsa:2048 -nodes -days 365 -subj /CN=EMPRESA-TESTE -keyout {chave} -out {certificado}");
+            Openssl($"pkcs12 -export -out {pfx} -inkey {chave} -in {certificado} -passout pass:1234 -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1");
+            return pfx;
+        }
+
+        private static void Openssl(string argumentos)
+        {
+            using (var processo = Process.Start(new ProcessStartInfo("openssl", argumentos) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                processo.StandardError.ReadToEnd();
+                processo.WaitForExit();
+                Assert.Equal(0, processo.ExitCode);
+            }
+        }
+
+        /// <summary>The .eml the SMTP stand-in saved for this recipient and subject.</summary>
+        private static string Email(string destinatario, string assunto)
+        {
+            var limite = DateTime.Now.AddSeconds(10);
+            string eml;
+            while ((eml = Directory.GetFiles(PastaEmails, "*.eml").Select(File.ReadAllText)
+                       .FirstOrDefault(x => x.Contains("To: " + destinatario) && x.Contains("Subject: " + assunto))) == null && DateTime.Now < limite)
+                Thread.Sleep(200);
+            Assert.NotNull(eml);
+            return eml;
+        }
+
+        private static KeyValuePair<string, byte[]> Anexo(string eml)
+        {
+            var parte = Regex.Match(eml, @"filename=""?(?<nome>[^""\r\n]+)""?\r?\n\r?\n(?<dados>[A-Za-z0-9+/=\r\n]+)");
+            return new KeyValuePair<string, byte[]>(parte.Groups["nome"].Value, Convert.FromBase64String(parte.Groups["dados"].Value));
+        }
+
+        private static T Controle<T>(Control pai, string nome) where T : Control => (T)pai.Controls.Find(nome, true).Single();
+
+        private static void Bombear()
+        {
+            for (var i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        /// <summary>
+        /// Runs acao with the message loop pumped until pronto says so (30 s at most). Each modal form it opens
+        /// is listed (a message box by its text, the notification viewer by its lines, another by its name) and
+        /// closed, or handed once to tratar when given.
+        /// </summary>
+        private static List<string> Rodar(Action acao, Func<List<string>, bool> pronto, Action<Form> tratar = null)
+        {
+            var abertos = Application.OpenForms.Cast<Form>().ToList();
+            var tratados = new HashSet<Form>();
+            var dialogos = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Except(abertos).Where(f => f.Modal && !tratados.Contains(f)).ToList())
+                    {
+                        var texto = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (texto != null)
+                            dialogos.Add((string)texto.GetValue(form));
+                        else if (form is FrmVisualizadorNotificacoesErros)
+                            dialogos.AddRange(Controle<ListBox>(form, "lstNotificacoes").Items.Cast<string>());
+                        else
+                            dialogos.Add(form.Name);
+
+                        if (texto == null && tratar != null)
+                        {
+                            tratados.Add(form);
+                            tratar(form);
+                        }
+                        else
+                            form.Close();
+                    }
+                };
+                timer.Start();
+                acao();
+                var limite = DateTime.Now.AddSeconds(30);
+                while (!pronto(dialogos) && DateTime.Now < limite)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            Assert.True(pronto(dialogos), "Não terminou; diálogos: " + string.Join(" / ", dialogos));
+            return dialogos;
+        }
+    }
+}
