@@ -236,27 +236,17 @@ namespace Zenroren.Tests
         public async Task EmailDas_PdfNaoEnviadoVaiAoEmailDaEmpresa_EFicaMarcadoComoEnviado()
         {
             ConfigurarSmtp("2525");
-            Dados.Sql("data.db", "UPDATE PdfPGDas SET FoiEnviadoEmail = 1");
             var destinatario = $"das{Dados.Digitos(8)}@empresa.example";
-            var configuracao = EmpresaConfiguracao.Factory.Create(false, false, false, ETipoAmbiente.Homologacao, false, false, false, true, 0, 0, destinatario, false, "", "");
-            var empresa = await StartUnity.container.Resolve<IEmpresaService>().Adicionar(
-                Empresa.Factory.Create(Dados.Cnpj(), "Empresa Simples", "SP", "", "", "", ETipoCertificado.A1, DateTime.Now.AddYears(1), configuracao));
+            var das = await DasNaoEnviado(destinatario);
             var pdf = Path.Combine(pasta, "baixado.pdf");
-            File.WriteAllText(pdf, "%PDF-1.4\n% DAS de teste\n%%EOF\n");
             var mes = DateTime.Now.AddMonths(-1);
-            var das = PdfPGDas.Factory.Create("07202600000001", empresa.Documento.Numero, "Empresa Simples", new DateTime(mes.Year, mes.Month, 1), DateTime.Today.AddDays(5), 123.45m, pdf);
-            das.Identificar();
-            das.RenomearArquivo(Path.Combine(pasta, $"DAS-{empresa.Documento.Numero}.pdf"));
-            var pdfs = StartUnity.container.Resolve<IPdfPGDasRepository>();
-            pdfs.Adicionar(das);
-            await pdfs.UnitOfWork.Commit();
 
             var retorno = await StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true);
 
             Assert.True(retorno.EmailFoiEnviado);
             var eml = Email(destinatario, $"DAS - Empresa Simples - REF {mes.Month:00}/{mes.Year}");
             var anexo = Anexo(eml);
-            Assert.Equal($"DAS-{empresa.Documento.Numero}.pdf", anexo.Key);
+            Assert.Equal($"DAS-{das.Documento.Numero}.pdf", anexo.Key);
             Assert.Equal(File.ReadAllBytes(pdf), anexo.Value);
             Assert.Equal("1|1", Dados.Sql("data.db", @"SELECT p.FoiEnviadoEmail || '|' || c.EnviadoComSucesso FROM PdfPGDas p
                 JOIN PdfPGDasControleEmail c ON c.PdfPGDasId = p.Id WHERE p.Id = $p0", das.Id));
@@ -306,6 +296,32 @@ namespace Zenroren.Tests
             Assert.NotEmpty(retorno.Mensagem);
             Assert.Equal(0L, Dados.Sql("data.db", "SELECT count(*) FROM EmailControleEnvio WHERE EmpresaId = $p0", empresa.Id));
             Assert.Equal("E-mail não enviado", Dados.Sql("data.db", "SELECT Titulo FROM NotificacaoSistema WHERE EmpresaId = $p0", empresa.Id));
+
+            // The same for a DAS: it stays unsent, for the next run.
+            var das = await DasNaoEnviado("das@empresa.example");
+            retorno = await StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true);
+            Assert.False(retorno.EmailFoiEnviado);
+            Assert.Equal(0L, Dados.Sql("data.db", "SELECT FoiEnviadoEmail FROM PdfPGDas WHERE Id = $p0", das.Id));
+            Assert.Equal(0L, Dados.Sql("data.db", "SELECT count(*) FROM PdfPGDasControleEmail WHERE PdfPGDasId = $p0", das.Id));
+        }
+
+        /// <summary>A company that syncs DAS only, mailed at destinatario, and its identified DAS PDF of last month, the only one unsent.</summary>
+        private async Task<PdfPGDas> DasNaoEnviado(string destinatario)
+        {
+            Dados.Sql("data.db", "UPDATE PdfPGDas SET FoiEnviadoEmail = 1");
+            var configuracao = EmpresaConfiguracao.Factory.Create(false, false, false, ETipoAmbiente.Homologacao, false, false, false, true, 0, 0, destinatario, false, "", "");
+            var empresa = await StartUnity.container.Resolve<IEmpresaService>().Adicionar(
+                Empresa.Factory.Create(Dados.Cnpj(), "Empresa Simples", "SP", "", "", "", ETipoCertificado.A1, DateTime.Now.AddYears(1), configuracao));
+            var pdf = Path.Combine(pasta, "baixado.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4\n% DAS de teste\n%%EOF\n");
+            var mes = DateTime.Now.AddMonths(-1);
+            var das = PdfPGDas.Factory.Create("07202600000001", empresa.Documento.Numero, "Empresa Simples", new DateTime(mes.Year, mes.Month, 1), DateTime.Today.AddDays(5), 123.45m, pdf);
+            das.Identificar();
+            das.RenomearArquivo(Path.Combine(pasta, $"DAS-{empresa.Documento.Numero}.pdf"));
+            var pdfs = StartUnity.container.Resolve<IPdfPGDasRepository>();
+            pdfs.Adicionar(das);
+            await pdfs.UnitOfWork.Commit();
+            return das;
         }
 
         /// <summary>Automatic XML e-mail on, to these addresses, with settings registered two months ago.</summary>

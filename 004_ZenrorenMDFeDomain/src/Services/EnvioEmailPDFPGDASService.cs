@@ -77,8 +77,11 @@ namespace Zenroren.MDFe.Domain.Services
 
                     try
                     {
-                        EmailService.Enviar(emailConfiguracao, $"DAS - {pdfPGDas.RazaoSocial} - REF {pdfPGDas.DataPeriodoApuracao.Month:00}/{pdfPGDas.DataPeriodoApuracao.Year} - Vencimento {pdfPGDas.DataVencimento.ToShortDateString()}", corpoEmailformatado, empresa.Configuracao.EmailEnvioXmls,
+                        var erroEnvio = EmailService.Enviar(emailConfiguracao, $"DAS - {pdfPGDas.RazaoSocial} - REF {pdfPGDas.DataPeriodoApuracao.Month:00}/{pdfPGDas.DataPeriodoApuracao.Year} - Vencimento {pdfPGDas.DataVencimento.ToShortDateString()}", corpoEmailformatado, empresa.Configuracao.EmailEnvioXmls,
                         new List<string>() { caminhoArquivoTemporario }, true);
+                        // EmailService reports a failed send by its message, not by throwing.
+                        if (!string.IsNullOrEmpty(erroEnvio))
+                            throw new Exception(erroEnvio);
 
                         // Marks the PDF as sent and queues a control record without error. Nothing
                         // is saved until the commit after the loop.
