@@ -32,6 +32,7 @@ namespace Zenroren.Tests
         private readonly INfeResumidaService nfes;
         private readonly DateTime emissao = DateTime.Now.AddMinutes(-5);
         private FrmMain frm;
+        private EtiquetaDfe etiquetaAEscolher;
 
         public NfeCteTests()
         {
@@ -289,13 +290,14 @@ namespace Zenroren.Tests
             return await empresas.Adicionar(empresa);
         }
 
-        private static async Task<EtiquetaDfe> NovaEtiqueta()
+        /// <summary>A new tag, the one the tag picker is answered with.</summary>
+        private async Task<EtiquetaDfe> NovaEtiqueta()
         {
             var etiquetas = StartUnity.container.Resolve<IEtiquetaDfeRepository>();
             var etiqueta = EtiquetaDfe.Factory.Create("Conferir " + Guid.NewGuid().ToString("N").Substring(0, 8), "", "");
             etiquetas.Adicionar(etiqueta);
             await etiquetas.UnitOfWork.Commit();
-            return etiqueta;
+            return etiquetaAEscolher = etiqueta;
         }
 
         /// <summary>Two summaries, the full NF-e of a third key and a correction letter on it, NSUs 1 to 4.</summary>
@@ -383,7 +385,7 @@ namespace Zenroren.Tests
         /// <summary>
         /// Runs acao on this thread with the forms' message loop pumped until it and the handlers it started
         /// are done (or pronto says so), answering each dialog it opens: a message box by its text, the XML
-        /// viewer by its XML, the tag picker by choosing the last tag, another form by its name.
+        /// viewer by its XML, the tag picker by choosing the test's tag, another form by its name.
         /// </summary>
         private List<string> Rodar(Func<Task> acao, Func<bool> pronto = null)
         {
@@ -406,7 +408,7 @@ namespace Zenroren.Tests
                         if (form is FrmEtiquetaDfeSelecionar)
                         {
                             var lista = Controle<ListBox>(form, "lstEtiquetas");
-                            lista.SelectedItem = lista.Items.Cast<EtiquetaDfe>().OrderBy(x => x.Id).Last();
+                            lista.SelectedItem = lista.Items.Cast<EtiquetaDfe>().Single(x => x.Id == etiquetaAEscolher.Id);
                             Controle<Button>(form, "btnSelecionar").PerformClick();
                         }
                         else
