@@ -146,6 +146,14 @@ namespace Zenroren.Tests
             var pasta = Path.Combine(Path.GetTempPath(), "exportar-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(pasta);
             Rodar(() => nfe.ExportarXml(nfe.ObterNfesSelecionadasDoGrid(false), pasta));
+            // The documents report reads its definition beside the program (here the test host) and writes Temps/Eldevex001.PDF there.
+            var programa = Path.GetDirectoryName(Application.ExecutablePath);
+            Directory.CreateDirectory(Path.Combine(programa, "Reports"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "Eldevex001.rdlc"), Path.Combine(programa, "Reports", "Eldevex001.rdlc"), true);
+            var pdf = Path.Combine(programa, "Temps", "Eldevex001.PDF");
+            File.Delete(pdf);
+            Rodar(() => Controle<Button>(nfe, "BtnRelatorioDocumentos01").PerformClick());
+            var relatorio = File.ReadAllText(pdf);
             var visualizar = Clicar(nfe, "col_visualizar_xml", chaves[2]);
             var eventos = Clicar(nfe, "col_eventos", chaves[2]);
             var etiquetar = Clicar(nfe, "col_etiqueta", chaves[1]);
@@ -157,6 +165,8 @@ namespace Zenroren.Tests
             var exportado = Directory.GetFiles(pasta, "*.xml", SearchOption.AllDirectories);
             Assert.Equal("Nfe" + chaves[2] + ".xml", Path.GetFileName(Assert.Single(exportado)));
             Assert.Equal(nota.Xml.Xml, File.ReadAllText(exportado[0]));
+            Assert.StartsWith("%PDF", relatorio);
+            Assert.All(chaves, chave => Assert.Contains(chave, relatorio));
             Assert.Equal("FrmVisualizarXml " + nota.Xml.Xml, Assert.Single(visualizar));
             Assert.Contains("Carta de Correcao", Assert.Single(eventos));
             Assert.Equal("FrmEtiquetaDfeSelecionar", Assert.Single(etiquetar));
