@@ -169,12 +169,11 @@ namespace CTe.Servicos.DistribuicaoDFe
         /// </summary>
         public Task<RetornoCteDistDFeInt> CTeDistDFeInteresseAsync(string ufAutor, string documento, string ultNSU = "0", string nSU = "0", ConfiguracaoServico configuracaoServico = null)
         {
-            var cfg = configuracaoServico ?? ConfiguracaoServico.Instancia;
             return Task.Run(() =>
             {
                 var lote = SefazLocal.Lote(SefazLocal.Documentos(documento, FuncoesXml.NamespaceCTe), ultNSU, nSU, out var ultimo, out var maximo);
                 var retorno = new retDistDFeInt();
-                retorno.Preencher(cfg.tpAmb, lote, ultimo, maximo, d => new loteDistDFeInt { NSU = d.NSU, XmlNfe = Compressao.Zip(d.Raiz.OuterXml) });
+                retorno.Preencher(lote, ultimo, maximo, d => new loteDistDFeInt { NSU = d.NSU, XmlNfe = Compressao.Zip(d.Raiz.OuterXml) });
                 return new RetornoCteDistDFeInt { Retorno = retorno };
             });
         }

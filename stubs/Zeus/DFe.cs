@@ -28,8 +28,7 @@ namespace DFe.Classes.Flags
     {
         [XmlEnum("55")] NFe = 55,
         [XmlEnum("57")] CTe = 57,
-        [XmlEnum("58")] MDFe = 58,
-        [XmlEnum("65")] NFCe = 65
+        [XmlEnum("58")] MDFe = 58
     }
 }
 
@@ -38,21 +37,15 @@ namespace DFe.Classes
     /// <summary>The distribution answer shared by NF-e and CT-e, filled from the local store.</summary>
     public abstract class RetornoDistribuicaoDFe<TLote>
     {
-        public TipoAmbiente tpAmb { get; set; }
-        public int cStat { get; set; }
         public string xMotivo { get; set; }
-        public DateTimeOffset dhResp { get; set; }
         public long ultNSU { get; set; }
         public long maxNSU { get; set; }
         /// <summary>Null when no document was found.</summary>
         public TLote[] loteDistDFeInt { get; set; }
 
-        internal void Preencher(TipoAmbiente ambiente, List<DocumentoSefaz> lote, long ultimo, long maximo, Func<DocumentoSefaz, TLote> item)
+        internal void Preencher(List<DocumentoSefaz> lote, long ultimo, long maximo, Func<DocumentoSefaz, TLote> item)
         {
-            tpAmb = ambiente;
-            cStat = lote.Count > 0 ? 138 : 137;
             xMotivo = lote.Count > 0 ? "Documento(s) localizado(s)" : "Nenhum documento localizado";
-            dhResp = DateTimeOffset.Now;
             ultNSU = ultimo;
             maxNSU = maximo;
             loteDistDFeInt = lote.Count == 0 ? null : lote.Select(item).ToArray();
@@ -79,8 +72,7 @@ namespace DFe.Utils
         A1,
         A1Repositorio,
         A1Arquivo,
-        A3DentroDoSistema,
-        A3Smartcard
+        A3DentroDoSistema
     }
 
     /// <summary>Which certificate signs the requests. The stand-in services use no certificate.</summary>

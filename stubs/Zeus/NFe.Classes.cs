@@ -158,7 +158,6 @@ namespace NFe.Classes.Servicos.Tipos
     public enum VersaoServico
     {
         Versao100,
-        Versao200,
         Versao300,
         Versao310,
         Versao400
@@ -170,19 +169,16 @@ namespace NFe.Classes.Servicos.Evento
     /// <summary>An event with the authority's answer, as the store distributes it.</summary>
     public class procEventoNFe
     {
-        [XmlAttribute] public string versao { get; set; }
         public retEvento retEvento { get; set; }
     }
 
     public class retEvento
     {
-        [XmlAttribute] public string versao { get; set; }
         public infEventoRet infEvento { get; set; }
     }
 
     public class infEventoRet
     {
-        public TipoAmbiente tpAmb { get; set; }
         public int cStat { get; set; }
         public string xMotivo { get; set; }
         public string chNFe { get; set; }
@@ -190,7 +186,6 @@ namespace NFe.Classes.Servicos.Evento
         [XmlIgnore] public NFeTipoEvento tpEvento { get; set; }
         [XmlElement("tpEvento")] public int ProxyTpEvento { get => (int)tpEvento; set => tpEvento = (NFeTipoEvento)value; }
         public string xEvento { get; set; }
-        public int nSeqEvento { get; set; }
         [XmlIgnore] public DateTimeOffset dhRegEvento { get; set; }
         [XmlElement("dhRegEvento")] public string ProxyDhRegEvento { get => DataHora.Escrever(dhRegEvento); set => dhRegEvento = DataHora.Ler(value); }
         public string nProt { get; set; }
@@ -199,11 +194,6 @@ namespace NFe.Classes.Servicos.Evento
     /// <summary>The answer to a batch of events: one retEvento per event sent.</summary>
     public class retEnvEvento
     {
-        [XmlAttribute] public string versao { get; set; }
-        public int idLote { get; set; }
-        public TipoAmbiente tpAmb { get; set; }
-        public int cStat { get; set; }
-        public string xMotivo { get; set; }
         [XmlElement("retEvento")] public List<retEvento> retEvento { get; set; } = new List<retEvento>();
     }
 }
@@ -213,10 +203,7 @@ namespace NFe.Classes.Servicos.DistribuicaoDFe
     /// <summary>Summary of an NF-e issued to the recipient.</summary>
     public class resNFe
     {
-        [XmlAttribute] public string versao { get; set; }
         public string chNFe { get; set; }
-        public string CNPJ { get; set; }
-        public string CPF { get; set; }
         public string xNome { get; set; }
         public string IE { get; set; }
         [XmlIgnore] public DateTimeOffset dhEmi { get; set; }
@@ -229,7 +216,6 @@ namespace NFe.Classes.Servicos.DistribuicaoDFe
     /// <summary>Summary of an event on an NF-e of the recipient.</summary>
     public class resEvento
     {
-        [XmlAttribute] public string versao { get; set; }
         public string chNFe { get; set; }
         [XmlIgnore] public DateTimeOffset dhEvento { get; set; }
         [XmlElement("dhEvento")] public string ProxyDhEvento { get => DataHora.Escrever(dhEvento); set => dhEvento = DataHora.Ler(value); }

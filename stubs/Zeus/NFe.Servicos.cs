@@ -33,11 +33,9 @@ namespace NFe.Servicos
     public class ServicosNFe
     {
         private static long _ultimoProtocolo;
-        private readonly ConfiguracaoServico _cfg;
 
         public ServicosNFe(ConfiguracaoServico cfg, X509Certificate2 certificado = null)
         {
-            _cfg = cfg ?? ConfiguracaoServico.Instancia;
         }
 
         /// <summary>
@@ -61,7 +59,7 @@ namespace NFe.Servicos
                 lote = SefazLocal.Lote(documentos, ultNSU, nSU, out ultimo, out maximo);
 
             var retorno = new retDistDFeInt();
-            retorno.Preencher(_cfg.tpAmb, lote, ultimo, maximo, d => new loteDistDFeInt
+            retorno.Preencher(lote, ultimo, maximo, d => new loteDistDFeInt
             {
                 NSU = d.NSU,
                 NfeProc = d.Raiz.LocalName == "nfeProc" ? LerClasse<nfeProc>(d) : null,
@@ -83,11 +81,9 @@ namespace NFe.Servicos
             var agora = DateTimeOffset.Now;
             var infEvento = new infEventoRet
             {
-                tpAmb = _cfg.tpAmb,
                 chNFe = chave,
                 tpEvento = nFeTipoEvento,
                 xEvento = Descricao(nFeTipoEvento),
-                nSeqEvento = sequenciaEvento,
                 cStat = motivoRecusa == null ? 135 : 236,
                 xMotivo = motivoRecusa ?? "Evento registrado e vinculado a NF-e"
             };
@@ -101,15 +97,7 @@ namespace NFe.Servicos
 
             return new RetornoRecepcaoEvento
             {
-                Retorno = new retEnvEvento
-                {
-                    versao = "1.00",
-                    idLote = idlote,
-                    tpAmb = _cfg.tpAmb,
-                    cStat = 128,
-                    xMotivo = "Lote de evento processado",
-                    retEvento = new List<retEvento> { new retEvento { versao = "1.00", infEvento = infEvento } }
-                }
+                Retorno = new retEnvEvento { retEvento = new List<retEvento> { new retEvento { infEvento = infEvento } } }
             };
         }
 
