@@ -21,6 +21,7 @@ using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Domain.Seguranca;
 using Zenroren.MDFe.Forms;
+using static Zenroren.Tests.Telas;
 
 namespace Zenroren.Tests
 {
@@ -406,8 +407,6 @@ namespace Zenroren.Tests
             return new KeyValuePair<string, byte[]>(parte.Groups["nome"].Value, Convert.FromBase64String(parte.Groups["dados"].Value));
         }
 
-        private static T Controle<T>(Control pai, string nome) where T : Control => (T)pai.Controls.Find(nome, true).Single();
-
         private static void Bombear()
         {
             for (var i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
@@ -429,9 +428,9 @@ namespace Zenroren.Tests
                 {
                     foreach (var form in Application.OpenForms.Cast<Form>().Except(abertos).Where(f => f.Modal && !tratados.Contains(f)).ToList())
                     {
-                        var texto = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        var texto = Mensagem(form);
                         if (texto != null)
-                            dialogos.Add((string)texto.GetValue(form));
+                            dialogos.Add(texto);
                         else if (form is FrmVisualizadorNotificacoesErros)
                             dialogos.AddRange(Controle<ListBox>(form, "lstNotificacoes").Items.Cast<string>());
                         else

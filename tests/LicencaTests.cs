@@ -12,6 +12,7 @@ using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Forms;
 using Zenroren.MDFe.Forms.Services;
+using static Zenroren.Tests.Telas;
 
 namespace Zenroren.Tests
 {
@@ -190,10 +191,6 @@ namespace Zenroren.Tests
                 entrada.Reload();
         }
 
-        private static T Controle<T>(Control pai, string nome) where T : Control => (T)pai.Controls.Find(nome, true).Single();
-
-        private static T Pagina<T>(FrmMain frm) where T : Form => frm.Controls.Find("pnlConteudo", true).Single().Controls.OfType<T>().Single();
-
         /// <summary>
         /// Runs acao and answers the dialogs it opens, in order: a message box by its text, another form by its
         /// name; each is closed from a watching thread, whichever thread shows it.
@@ -213,9 +210,8 @@ namespace Zenroren.Tests
                     catch (InvalidOperationException) { continue; }
                     foreach (var form in abertos.Where(f => f.Modal && vistos.Add(f)))
                     {
-                        var texto = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         lock (dialogos)
-                            dialogos.Add(texto != null ? (string)texto.GetValue(form) : form.Name);
+                            dialogos.Add(Mensagem(form) ?? form.Name);
                         form.BeginInvoke(new Action(form.Close));
                     }
                 }

@@ -14,6 +14,7 @@ using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Domain.ValueObjects.Documentos;
 using Zenroren.MDFe.Forms;
+using static Zenroren.Tests.Telas;
 
 namespace Zenroren.Tests
 {
@@ -354,7 +355,7 @@ namespace Zenroren.Tests
                 // Load checks the licence (the seeded demonstration account is in its trial) and starts the timers.
                 Rodar(() => frm.Show(), () => frm.Controls.Find("lblQtdCte", true).Single().Text != "");
             }
-            var pagina = frm.Controls.Find("pnlConteudo", true).Single().Controls.OfType<T>().Single();
+            var pagina = Pagina<T>(frm);
             var combo = Controle<ComboBox>(pagina, "cmbEmpresa");
             Rodar(() => combo.SelectedItem = combo.Items.Cast<Empresa>().Single(x => x.Id == empresa.Id));
             return pagina;
@@ -362,8 +363,6 @@ namespace Zenroren.Tests
 
         private async Task<NfeResumida> Recarregar(Empresa empresa, string chave) =>
             await nfes.ObterPorId((await nfes.ObterPorChaveEmpresaId(chave, empresa.Id)).Id);
-
-        private static T Controle<T>(Control pai, string nome) where T : Control => (T)pai.Controls.Find(nome, true).Single();
 
         private static void Linha(Form pagina, string chave)
         {
@@ -407,9 +406,9 @@ namespace Zenroren.Tests
                 {
                     foreach (var form in Application.OpenForms.Cast<Form>().Except(abertos).Where(f => f.Modal).ToList())
                     {
-                        var texto = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        var texto = Mensagem(form);
                         if (texto != null)
-                            dialogos.Add((string)texto.GetValue(form));
+                            dialogos.Add(texto);
                         else if (form is FrmVisualizarXml)
                             dialogos.Add(form.Name + " " + Controle<TextBox>(form, "txtXml").Text);
                         else
