@@ -12,9 +12,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Unity;
+using Zenroren.Contabil.Integracao.DataObjects;
 using Xunit;
 using Zenroren.MDFe.Domain.Enums;
 using Zenroren.MDFe.Domain.Interfaces;
@@ -98,20 +98,15 @@ namespace Zenroren.Tests
         [Fact]
         public void Empresa_IntegracaoContabil_ConectaCarregaLocalizaPorCodigoECnpjEVincula()
         {
-            var banco = Path.Combine(Path.GetTempPath(), "contabil-" + Guid.NewGuid().ToString("N") + ".fdb");
-            var conexao = $"DataSource=localhost;Database={banco};User=SYSDBA;Password=masterkey;Charset=UTF8";
+            var contabil = new ContabilTests();
+            var banco = contabil.banco;
             var cnpjs = new[] { Dados.Cnpj(), Dados.Cnpj() };
-            FbConnection.CreateDatabase(conexao, overwrite: true);
             try
             {
-                using (var fb = new FbConnection(conexao))
-                {
-                    fb.Open();
-                    new FbCommand(@"CREATE TABLE EMPRESA (ID INTEGER NOT NULL PRIMARY KEY, CODIGO INTEGER NOT NULL, CNPJ VARCHAR(14), CPF VARCHAR(11),
-                                    RAZAO_SOCIAL VARCHAR(100) NOT NULL, INATIVA SMALLINT DEFAULT 0 NOT NULL)", fb).ExecuteNonQuery();
-                    for (int i = 0; i < 2; i++)
-                        new FbCommand($"INSERT INTO EMPRESA VALUES ({i + 1}, {(i + 1) * 101}, '{cnpjs[i]}', NULL, 'Contabil {i + 1}', 0)", fb).ExecuteNonQuery();
-                }
+                for (int i = 0; i < 2; i++)
+                    contabil.Executar("INSERT INTO EMPRESA VALUES (@p0, @p1, @p2, NULL, @p3, 0)", i + 1, (i + 1) * 101, cnpjs[i], $"Contabil {i + 1}");
+                // The screen is to point the program at the database when it saves, not the test.
+                ConfigFile.Salvar(new Config());
 
                 var frm = new FrmEmpresaCadastro(null);
                 frm.Show();
@@ -138,8 +133,7 @@ namespace Zenroren.Tests
             }
             finally
             {
-                FbConnection.ClearAllPools();
-                FbConnection.DropDatabase(conexao);
+                contabil.Dispose();
             }
         }
 

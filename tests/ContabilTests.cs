@@ -18,7 +18,7 @@ namespace Zenroren.Tests
     /// </summary>
     public class ContabilTests : IDisposable
     {
-        private readonly string banco = Path.Combine(Path.GetTempPath(), "contabil-" + Guid.NewGuid().ToString("N") + ".fdb");
+        internal readonly string banco = Path.Combine(Path.GetTempPath(), "contabil-" + Guid.NewGuid().ToString("N") + ".fdb");
         private readonly string conexao;
         private readonly UnityContainer container = Dados.Container();
 
@@ -44,7 +44,7 @@ namespace Zenroren.Tests
             FbConnection.DropDatabase(conexao);
         }
 
-        private void Executar(string sql, params object[] valores)
+        internal void Executar(string sql, params object[] valores)
         {
             using (var fb = new FbConnection(conexao))
             using (var comando = new FbCommand(sql, fb))
