@@ -82,10 +82,12 @@ namespace Zenroren.Tests
             var outraPasta = Path.Combine(pasta, "outra");
             Directory.CreateDirectory(outraPasta);
             File.WriteAllText(Path.Combine(outraPasta, nome), "<nfeProc Id=\"NFe2\"/>");
+            // A new name beside it, so a pass that finds nothing does not pass for a skip.
+            var nova = Xml(Path.Combine("outra", $"nova-{chave}.xml"), "<nfeProc Id=\"NFe3\"/>");
             frm.VerificarEFazerUpload();
             Bombear();
 
-            Assert.Single(Localizados(pasta));
+            Assert.Equal(new[] { Path.Combine(pasta, nome), nova }, Localizados(pasta).Select(x => x.NomeCaminho).OrderBy(x => x));
         }
 
         [Fact]
