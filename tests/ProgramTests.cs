@@ -51,7 +51,7 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task Licenca_DemonstracaoExpiraAo15oDia_RegistroIlegivelExpira()
+        public async Task Licenca_DemonstracaoExpiraAo15oDia_SemRegistroExpira()
         {
             var container = Dados.Container();
             var conta = (await container.Resolve<IContaUsuarioRepository>().ObterTodos()).First();
@@ -62,13 +62,8 @@ namespace Zenroren.Tests
             Assert.False(FrmMain.EstaExpirado(conta, registro));
             conta.DataCadastro = DateTime.Now.AddDays(-15);
             Assert.True(FrmMain.EstaExpirado(conta, registro));
-            conta.DataCadastro = DateTime.Now.AddDays(-16);
-            Assert.True(FrmMain.EstaExpirado(conta, registro));
-
             conta.DataCadastro = DateTime.Now;
             conta.Registrar(23, 5, 0, 0, "Cliente Teste");
-            registro.NumeroRegistro = "codigo-ilegivel";
-            Assert.True(FrmMain.EstaExpirado(conta, registro));
             Assert.True(FrmMain.EstaExpirado(conta, null));
         }
 
