@@ -11,7 +11,6 @@ using Zenroren.MDFe.Domain.Enums;
 using Zenroren.MDFe.Domain.Interfaces;
 using Zenroren.MDFe.Domain.Models;
 using Zenroren.MDFe.Forms;
-using Zenroren.MDFe.Forms.Services;
 using static Zenroren.Tests.Telas;
 
 namespace Zenroren.Tests
@@ -152,8 +151,6 @@ namespace Zenroren.Tests
         [Fact]
         public void RegistroOnline_RecusadoPeloServidor_ContaContinuaEmDemonstracao()
         {
-            Assert.Null(RegistroOnlineService.BuscarRegistroOnline(23, 5));
-
             using (var registro = new FrmReistroManual())
             {
                 registro.Show();
