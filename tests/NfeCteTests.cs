@@ -281,9 +281,8 @@ namespace Zenroren.Tests
                 FrmMain.SISTEMA_EXPIRADO = expirado;
             }
             var semDocumentos = Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
-            var intervalo = new List<string>();
             var liberado = true;
-            intervalo = Rodar(async () => liberado = await nfe.ValidarAntesDeSincronizar(empresa, ETipoVerificacao.Manual));
+            var intervalo = Rodar(async () => liberado = await nfe.ValidarAntesDeSincronizar(empresa, ETipoVerificacao.Manual));
 
             Assert.Equal(new[] { "Sistema Expirado, não é possível sincronizar" }, expirada);
             Assert.Equal("Nenhum documento localizado", semDocumentos.First());
