@@ -141,6 +141,7 @@ namespace Zenroren.MDFe.Forms
             txtSenha.Name = "txtSenha";
             txtSenha.Size = new Size(390, 27);
             txtSenha.TabIndex = 4;
+            txtSenha.PasswordChar = '*';
             // 
             // lblSmtp
             // 
@@ -179,7 +180,6 @@ namespace Zenroren.MDFe.Forms
             txtPorta.Name = "txtPorta";
             txtPorta.Size = new Size(390, 27);
             txtPorta.TabIndex = 8;
-            txtSenha.PasswordChar = '*';
             // 
             // ckbSsl
             // 
