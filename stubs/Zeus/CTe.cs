@@ -3,9 +3,6 @@
 // folder that stands for the tax authority, see DFe.Utils.SefazLocal) and the DACTE, which is a
 // plain stand-in writing a one-page PDF with the document's key data.
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using CTe.Classes;
