@@ -133,7 +133,8 @@ namespace Zenroren.MDFe.Forms
             // The message can open the registration screen: the state is read again after it.
             if (SISTEMA_EXPIRADO)
             {
-                new FrmMensagemExpirando().ShowDialog(this);
+                using (var frm = new FrmMensagemExpirando())
+                    frm.ShowDialog(this);
                 await VerificarLicenca();
             }
 
@@ -200,7 +201,8 @@ namespace Zenroren.MDFe.Forms
 
         private async void BtnRegistro_Click(object sender, EventArgs e)
         {
-            new FrmReistroManual().ShowDialog(this);
+            using (var frm = new FrmReistroManual())
+                frm.ShowDialog(this);
             await VerificarLicenca();
         }
 

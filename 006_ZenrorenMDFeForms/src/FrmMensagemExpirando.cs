@@ -89,7 +89,9 @@ namespace Zenroren.MDFe.Forms
 
         private void BtnRegistroManual_Click(object sender, EventArgs e)
         {
-            new FrmReistroManual().ShowDialog(this);
+            // Disposed at once, as the other dialogs that show message boxes (Mono's finalizer).
+            using (var frm = new FrmReistroManual())
+                frm.ShowDialog(this);
         }
 
         /// <summary>
