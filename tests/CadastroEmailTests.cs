@@ -171,7 +171,7 @@ namespace Zenroren.Tests
             // The e-mail account link opens FrmEmailConfiguracao, which saves EmailConfiguracao Id 1.
             var link = Controle<Label>(outra, "lblConfigEmail");
             var dialogos = Rodar(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty }),
-                d => d.Contains("Salvo com sucesso!"), form => PreencherEmail(form, "2525"));
+                d => d.Contains("Salvo com sucesso!"), form => { PreencherEmail(form, "2525"); return true; });
             Assert.Equal("conta@eldevex.example|localhost|2525|1|segredo", EmailConfiguracao());
 
             Controle<CheckBox>(outra, "ckbIniciarJuntoComWindows").Checked = false;
@@ -404,52 +404,6 @@ namespace Zenroren.Tests
         private static void Bombear()
         {
             for (var i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
-        }
-
-        /// <summary>
-        /// Runs acao with the message loop pumped until pronto says so (30 s at most). Each modal form it opens
-        /// is listed (a message box by its text, the notification viewer by its lines, another by its name) and
-        /// closed, or handed once to tratar when given.
-        /// </summary>
-        private static List<string> Rodar(Action acao, Func<List<string>, bool> pronto, Action<Form> tratar = null)
-        {
-            var abertos = Application.OpenForms.Cast<Form>().ToList();
-            var tratados = new HashSet<Form>();
-            var dialogos = new List<string>();
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Except(abertos).Where(f => f.Modal && !tratados.Contains(f)).ToList())
-                    {
-                        var texto = Mensagem(form);
-                        if (texto != null)
-                            dialogos.Add(texto);
-                        else if (form is FrmVisualizadorNotificacoesErros)
-                            dialogos.AddRange(Controle<ListBox>(form, "lstNotificacoes").Items.Cast<string>());
-                        else
-                            dialogos.Add(form.Name);
-
-                        if (texto == null && tratar != null)
-                        {
-                            tratados.Add(form);
-                            tratar(form);
-                        }
-                        else
-                            form.Close();
-                    }
-                };
-                timer.Start();
-                acao();
-                var limite = DateTime.Now.AddSeconds(30);
-                while (!pronto(dialogos) && DateTime.Now < limite)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-            }
-            Assert.True(pronto(dialogos), "Não terminou; diálogos: " + string.Join(" / ", dialogos));
-            return dialogos;
         }
     }
 }

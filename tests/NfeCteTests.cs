@@ -101,7 +101,7 @@ namespace Zenroren.Tests
             Escrever(empresa, 5, NfeProc(chaves[0], empresa));
 
             Linha(nfe, chaves[0]);
-            Rodar(() => Menu(nfe, "baixaXMLToolStripMenuItem"), () => Recarregar(empresa, chaves[0]).Result.CaminhoXml != null);
+            Rodar(() => Menu(nfe, "baixaXMLToolStripMenuItem"), _ => Recarregar(empresa, chaves[0]).Result.CaminhoXml != null);
 
             var baixada = await Recarregar(empresa, chaves[0]);
             Assert.EndsWith(chaves[0] + "-procNFe.xml", baixada.CaminhoXml);
@@ -352,7 +352,7 @@ namespace Zenroren.Tests
             {
                 frm = new FrmMain();
                 // Load checks the licence (the seeded demonstration account is in its trial) and starts the timers.
-                Rodar(() => frm.Show(), () => frm.Controls.Find("lblQtdCte", true).Single().Text != "");
+                Rodar(() => frm.Show(), _ => frm.Controls.Find("lblQtdCte", true).Single().Text != "");
             }
             var pagina = Pagina<T>(frm);
             var combo = Controle<ComboBox>(pagina, "cmbEmpresa");
@@ -388,55 +388,19 @@ namespace Zenroren.Tests
             return Rodar(() => typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grade, new object[] { celula }));
         }
 
-        private List<string> Rodar(Action acao, Func<bool> pronto = null) => Rodar(() => { acao(); return Task.FromResult(0); }, pronto);
+        private List<string> Rodar(Action acao, Func<List<string>, bool> pronto = null) => Telas.Rodar(acao, pronto, Etiquetar);
 
-        /// <summary>
-        /// Runs acao on this thread with the forms' message loop pumped until it and the handlers it started
-        /// are done (or pronto says so), answering each dialog it opens: a message box by its text, the XML
-        /// viewer by its XML, the tag picker by choosing the test's tag, another form by its name.
-        /// </summary>
-        private List<string> Rodar(Func<Task> acao, Func<bool> pronto = null)
+        private List<string> Rodar(Func<Task> acao, Func<List<string>, bool> pronto = null) => Telas.Rodar(acao, pronto, Etiquetar);
+
+        /// <summary>Answers the tag picker by choosing the test's tag.</summary>
+        private bool Etiquetar(Form form)
         {
-            var abertos = Application.OpenForms.Cast<Form>().ToList();
-            var dialogos = new List<string>();
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Except(abertos).Where(f => f.Modal).ToList())
-                    {
-                        var texto = Mensagem(form);
-                        if (texto != null)
-                            dialogos.Add(texto);
-                        else if (form is FrmVisualizarXml)
-                            dialogos.Add(form.Name + " " + Controle<TextBox>(form, "txtXml").Text);
-                        else
-                            dialogos.Add(form.Name);
-
-                        if (form is FrmEtiquetaDfeSelecionar)
-                        {
-                            var lista = Controle<ListBox>(form, "lstEtiquetas");
-                            lista.SelectedItem = lista.Items.Cast<EtiquetaDfe>().Single(x => x.Id == etiquetaAEscolher.Id);
-                            Controle<Button>(form, "btnSelecionar").PerformClick();
-                        }
-                        else
-                            form.Close();
-                    }
-                };
-                timer.Start();
-                var tarefa = acao();
-                var limite = DateTime.Now.AddSeconds(60);
-                var calmo = 0;
-                while (DateTime.Now < limite && (!tarefa.IsCompleted || (pronto != null ? !pronto() : calmo++ < 30)))
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-                if (!tarefa.IsCompleted)
-                    throw new TimeoutException(string.Join(" | ", dialogos));
-                tarefa.GetAwaiter().GetResult();
-            }
-            return dialogos;
+            if (!(form is FrmEtiquetaDfeSelecionar))
+                return false;
+            var lista = Controle<ListBox>(form, "lstEtiquetas");
+            lista.SelectedItem = lista.Items.Cast<EtiquetaDfe>().Single(x => x.Id == etiquetaAEscolher.Id);
+            Controle<Button>(form, "btnSelecionar").PerformClick();
+            return true;
         }
     }
 }
