@@ -123,10 +123,6 @@ namespace NFe.Servicos
         {
             switch (tipo)
             {
-                case NFeTipoEvento.TeNfeCartaCorrecao: return "Carta de Correcao";
-                case NFeTipoEvento.TeNfeCancelamento: return "Cancelamento";
-                case NFeTipoEvento.TeNfeCancelamentoSubstituicao: return "Cancelamento por substituicao";
-                case NFeTipoEvento.TeNfceEpec: return "EPEC";
                 case NFeTipoEvento.TeMdConfirmacaoDaOperacao: return "Confirmacao da Operacao";
                 case NFeTipoEvento.TeMdCienciaDaOperacao: return "Ciencia da Operacao";
                 case NFeTipoEvento.TeMdDesconhecimentoDaOperacao: return "Desconhecimento da Operacao";
