@@ -25,8 +25,8 @@ namespace Microsoft.Reporting.WebForms
             Value = value;
         }
 
-        public string Name { get; set; }
-        public object Value { get; set; }
+        public string Name { get; }
+        public object Value { get; }
     }
 
     /// <summary>A rendering warning. The stand-in renders none.</summary>
