@@ -13,8 +13,8 @@ namespace Flunt.Notifications
             Message = message;
         }
 
-        public string Property { get; private set; }
-        public string Message { get; private set; }
+        public string Property { get; }
+        public string Message { get; }
     }
 
     public abstract class Notifiable
