@@ -26,9 +26,11 @@ namespace Zenroren.Tests
     {
         private const string MensagemExpirado = "Sistema Expirado, não é possível sincronizar";
         private readonly object _dataCadastro;
+        private readonly SynchronizationContext _contextoAnterior = SynchronizationContext.Current;
 
         public LicencaTests()
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             if (!StartUnity.container.IsRegistered<IContaUsuarioRepository>())
                 Program.Iniciar();
             _dataCadastro = Dados.Sql("data.db", "SELECT DataCadastro FROM ContaUsuario WHERE Id = 1");
@@ -42,6 +44,7 @@ namespace Zenroren.Tests
             FrmMain.SISTEMA_EXPIRADO = FrmMain.EstaExpirado(
                 StartUnity.container.Resolve<IContaUsuarioRepository>().ObterTodos().Result.First(),
                 StartUnity.container.Resolve<IRegistroRepository>().ObterRegistro().Result);
+            SynchronizationContext.SetSynchronizationContext(_contextoAnterior);
         }
 
         [Fact]
@@ -62,10 +65,10 @@ namespace Zenroren.Tests
 
                 // With no company chosen, past the licence gate the next one asks for a company, or for the internet.
                 var nfe = Pagina<FrmManifestacaoNfe>(frm);
-                var dialogos = Dialogos(() =>
+                var dialogos = Rodar(() =>
                 {
                     Controle<ComboBox>(nfe, "cmbEmpresa").SelectedIndex = -1;
-                    nfe.Iniciar(ETipoVerificacao.Manual).Wait();
+                    return nfe.Iniciar(ETipoVerificacao.Manual);
                 });
                 Assert.DoesNotContain(MensagemExpirado, dialogos);
                 Assert.Contains(dialogos.Last(), new[] { "Selecione uma empresa", "Ops! Parece que está sem internet" });
@@ -98,14 +101,14 @@ namespace Zenroren.Tests
                     Assert.True(botao.Visible);
                     var teclaF2 = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
                     Assert.Equal(new[] { "FrmReistroManual", "FrmReistroManual" },
-                        Dialogos(() => { botao.PerformClick(); teclaF2.Invoke(mensagem, new object[] { new KeyEventArgs(Keys.F2) }); }));
+                        Rodar(() => { botao.PerformClick(); teclaF2.Invoke(mensagem, new object[] { new KeyEventArgs(Keys.F2) }); }));
                 }
 
                 // The timers' automatic runs and the manual ones alike.
                 var nfe = Pagina<FrmManifestacaoNfe>(frm);
                 var cte = Pagina<FrmManifestacaoCte>(frm);
                 Assert.Equal(new[] { MensagemExpirado, MensagemExpirado, MensagemExpirado },
-                    Dialogos(() => { nfe.Iniciar().Wait(); nfe.Iniciar(ETipoVerificacao.Manual).Wait(); cte.Iniciar(); }));
+                    Rodar(async () => { await nfe.Iniciar(); await nfe.Iniciar(ETipoVerificacao.Manual); cte.Iniciar(); }));
             }
         }
 
@@ -137,7 +140,7 @@ namespace Zenroren.Tests
                     // A readable code whose month is far ahead, but made for no account like this one.
                     var verificar = Controle<Button>(registro, "btnVerificar");
                     Assert.Equal(new[] { "Registro Inválido", "Registro Inválido" },
-                        Dialogos(() => { verificar.PerformClick(); Controle<TextBox>(registro, "txtRegistro").Text = "ZZZZZZZZ"; verificar.PerformClick(); }));
+                        Rodar(() => { verificar.PerformClick(); Controle<TextBox>(registro, "txtRegistro").Text = "ZZZZZZZZ"; verificar.PerformClick(); }));
                     Assert.Equal("Inválido", Controle<Label>(registro, "lblDataExpiracao").Text);
                 }
 
@@ -159,12 +162,11 @@ namespace Zenroren.Tests
                 Controle<TextBox>(registro, "txtRegistro").Text = "ZZZZZZZZ";
 
                 // Online, and by Salvar, which asks the server for series 23.
-                var dialogos = Dialogos(() =>
+                var dialogos = Rodar(() =>
                 {
                     Controle<Button>(registro, "btnRegistroOnline").PerformClick();
                     Controle<Button>(registro, "btnSalvar").PerformClick();
-                    for (var i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                });
+                }, d => d.Count >= 3);
                 Assert.Equal(new[] { "Não foi possível obter o registro online!", "Não foi possível obter o registro online!", "Salvo com sucesso!" }, dialogos);
             }
 
@@ -186,44 +188,6 @@ namespace Zenroren.Tests
             var contexto = StartUnity.container.Resolve<Zenroren.MDFe.Data.AppContext>();
             foreach (var entrada in contexto.ChangeTracker.Entries().Where(x => x.Entity is ContaUsuario || x.Entity is Registro).ToList())
                 entrada.Reload();
-        }
-
-        /// <summary>
-        /// Runs acao and answers the dialogs it opens, in order: a message box by its text, another form by its
-        /// name; each is closed from a watching thread, whichever thread shows it.
-        /// </summary>
-        private static List<string> Dialogos(Action acao)
-        {
-            var vistos = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            var dialogos = new List<string>();
-            var fim = false;
-            var vigia = new Thread(() =>
-            {
-                while (!fim)
-                {
-                    Thread.Sleep(100);
-                    Form[] abertos;
-                    try { abertos = Application.OpenForms.Cast<Form>().ToArray(); }
-                    catch (InvalidOperationException) { continue; }
-                    foreach (var form in abertos.Where(f => f.Modal && vistos.Add(f)))
-                    {
-                        lock (dialogos)
-                            dialogos.Add(Mensagem(form) ?? form.Name);
-                        form.BeginInvoke(new Action(form.Close));
-                    }
-                }
-            });
-            vigia.Start();
-            try
-            {
-                acao();
-            }
-            finally
-            {
-                fim = true;
-                vigia.Join();
-            }
-            return dialogos;
         }
     }
 }
