@@ -199,7 +199,7 @@ namespace CTe.Dacte.Fast
         public DacteFrCte(cteProc proc, ConfiguracaoDacte configuracao, string arquivoRelatorio = "")
         {
             _proc = proc;
-            _configuracao = configuracao ?? new ConfiguracaoDacte();
+            _configuracao = configuracao;
         }
 
         public void ExportarPdf(string arquivo)

@@ -26,7 +26,7 @@ namespace NFe.Danfe.Fast
         public DanfeFrNfe(nfeProc proc, ConfiguracaoDanfeNfe configuracao, string arquivoRelatorio = "")
         {
             _proc = proc;
-            _configuracao = configuracao ?? new ConfiguracaoDanfeNfe();
+            _configuracao = configuracao;
         }
 
         public void ExportarPdf(string arquivo)
