@@ -216,6 +216,11 @@ namespace Zenroren.Tests
                 Assert.Equal(EStatusNfe.CienciaOk, (await Recarregar(empresa, chaves[1])).Status);
                 var integrada = StartUnity.container.Resolve<INfeBuscaManifestoRepository>().ObterPorChave(chaves[2]);
                 Assert.Equal(new object[] { 77, 987.65m, empresa.Documento.Numero }, new object[] { integrada.EmpresaId, integrada.ValorNf, integrada.DocumentoDestinatario.Numero });
+                // The run's log beside the program: its start and end for the company, then (it is the newest company) the closing line.
+                var log = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log.txt"));
+                var nome = $"Empresa NF-e CT-e - {empresa.Documento.NumeroFormatado}";
+                Assert.Contains(log, x => System.Text.RegularExpressions.Regex.IsMatch(x, @"^\d{2}/\d{2}/\d{4} \d{2}:\d{2}:\d{2} NF-e INICIO " + nome + "$"));
+                Assert.Matches("^-+$", log.SkipWhile(x => !x.EndsWith(" NF-e FIM " + nome)).Skip(1).First());
             }
             finally
             {

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -65,22 +64,6 @@ namespace Zenroren.Tests
             conta.DataCadastro = DateTime.Now;
             conta.Registrar(23, 5, 0, 0, "Cliente Teste");
             Assert.True(FrmMain.EstaExpirado(conta, null));
-        }
-
-        [Fact]
-        public void ArquivoLog_EscreveUmaLinhaPorChamadaEFechaAExecucao()
-        {
-            var arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log.txt");
-            var texto = "INICIO " + Guid.NewGuid();
-
-            FrmMain.ArquivoLog("NF-e", texto);
-            FrmMain.ArquivoLog("", "", true);
-
-            var linhas = File.ReadAllLines(arquivo);
-            var linha = linhas[linhas.Length - 2];
-            Assert.EndsWith("NF-e " + texto, linha);
-            Assert.Matches(@"^\d{2}/\d{2}/\d{4} \d{2}:\d{2}:\d{2} ", linha);
-            Assert.Matches("^-+$", linhas[linhas.Length - 1]);
         }
     }
 }
