@@ -160,26 +160,17 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public void TimeBox_ResetsToZeroOnAnIncompleteTime()
+        public void TimeBox_ResetsToZeroOnAnIncompleteOrImpossibleTime()
         {
             var hora = new SisMaskedTextBoxTime();
             using (Formulario(hora))
             {
-                Preencher(hora, "0830");
-                Preencher(hora, "08");
-                Assert.Equal(TimeSpan.Zero, hora.Value);
-            }
-        }
-
-        [Fact]
-        public void TimeBox_ResetsToZeroOnAnImpossibleTime()
-        {
-            var hora = new SisMaskedTextBoxTime();
-            using (Formulario(hora))
-            {
-                Preencher(hora, "0830");
-                Preencher(hora, "2599");
-                Assert.Equal(TimeSpan.Zero, hora.Value);
+                foreach (var errada in new[] { "08", "2599" })
+                {
+                    Preencher(hora, "0830");
+                    Preencher(hora, errada);
+                    Assert.Equal(TimeSpan.Zero, hora.Value);
+                }
             }
         }
 
