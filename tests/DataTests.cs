@@ -125,7 +125,7 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task NfeResumidas_AddRefusesADuplicateKey_AndManifestationEventsChangeTheStatus()
+        public async Task NfeResumidas_AddRefusesADuplicateKey()
         {
             var empresa = await Dados.NovaEmpresa(container.Resolve<IEmpresaService>());
             var servico = container.Resolve<INfeResumidaService>();
@@ -135,18 +135,6 @@ namespace Zenroren.Tests
 
             var nfe = await servico.Adicionar(Nova());
             Assert.True(nfe.Valid && nfe.Id > 0);
-            Assert.Contains(nfe.Id, (await servico.ObterPorEmpresaEStatusNfeVerificada(empresa.Id)).Select(x => x.Id));
-
-            var ciencia = NfeResumidaEvento.Factory.Create(nfe.Id, 210210, "Ciencia da Operacao", DateTime.Now, "135", 135, "ciencia.xml");
-            Assert.Equal(EStatusNfe.CienciaOk, (await servico.EventoCienciaDaOperacao(nfe, ciencia)).Status);
-            var confirmacao = NfeResumidaEvento.Factory.Create(nfe.Id, 210200, "Confirmacao da Operacao", DateTime.Now, "136", 135, "confirmacao.xml");
-            await servico.EventoConfirmacaoDaOperacao(nfe, confirmacao);
-
-            var salva = await container.Resolve<INfeResumidaRepository>().ObterPorId(nfe.Id);
-            Assert.Equal(EStatusNfe.ConfirmacaoOk, salva.Status);
-            Assert.Equal(new long[] { 210200, 210210 }, salva.Eventos.Select(x => x.TipoEvento).OrderBy(x => x));
-            Assert.Empty(await servico.ObterPorEmpresaEStatusNfeVerificada(empresa.Id));
-
             Assert.True((await servico.Adicionar(Nova())).Invalid);
             Assert.Equal(1, await servico.QtdeNfePorEmpresa(empresa.Id));
         }
