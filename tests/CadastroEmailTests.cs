@@ -400,10 +400,5 @@ namespace Zenroren.Tests
             var parte = Regex.Match(eml, @"filename=""?(?<nome>[^""\r\n]+)""?\r?\n\r?\n(?<dados>[A-Za-z0-9+/=\r\n]+)");
             return new KeyValuePair<string, byte[]>(parte.Groups["nome"].Value, Convert.FromBase64String(parte.Groups["dados"].Value));
         }
-
-        private static void Bombear()
-        {
-            for (var i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
-        }
     }
 }

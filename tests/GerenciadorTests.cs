@@ -11,6 +11,7 @@ using Eldevex.Gerenciador;
 using Eldevex.Gerenciador.Datas;
 using Eldevex.Gerenciador.Models;
 using Xunit;
+using static Zenroren.Tests.Telas;
 
 namespace Zenroren.Tests
 {
@@ -229,16 +230,6 @@ namespace Zenroren.Tests
             forms.Add(frm);
             Bombear();
             return frm;
-        }
-
-        /// <summary>Runs what the awaits of FrmMain's async void methods left queued.</summary>
-        private static void Bombear()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
         }
 
         /// <summary>Clicks a grid's button cell on the row of the given id, answering Yes to the confirmation.</summary>

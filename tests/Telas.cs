@@ -20,6 +20,16 @@ namespace Zenroren.Tests
         public static string Mensagem(Form form) =>
             (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
 
+        /// <summary>Runs what the awaits of the forms' async void handlers left queued.</summary>
+        public static void Bombear()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
         public static List<string> Rodar(Action acao, Func<List<string>, bool> pronto = null, Func<Form, bool> tratar = null) =>
             Rodar(() => { acao(); return Task.FromResult(0); }, pronto, tratar);
 
