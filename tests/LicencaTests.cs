@@ -48,9 +48,9 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task Demonstracao_DentroDos15Dias_ContaOsDiasEPermiteSincronizar()
+        public async Task Demonstracao_No14oDia_ContaOsDiasEPermiteSincronizar()
         {
-            Conta(DateTime.Now.AddDays(-5).ToString("yyyy-MM-dd HH:mm:ss"), 0, 0, null);
+            Conta(DateTime.Now.AddDays(-14).ToString("yyyy-MM-dd HH:mm:ss"), 0, 0, null);
             FrmMain.dataAtual = DateTime.Now.AddDays(-30);
 
             using (var frm = new FrmMain())
@@ -61,7 +61,7 @@ namespace Zenroren.Tests
                 Assert.InRange(FrmMain.dataAtual, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
                 Assert.False(FrmMain.SISTEMA_EXPIRADO);
                 using (var registro = new FrmReistroManual())
-                    Assert.Equal("10 dia(s) p/ terminar demostração ", Controle<Label>(registro, "lblDemoRestante").Text);
+                    Assert.Equal("1 dia(s) p/ terminar demostração ", Controle<Label>(registro, "lblDemoRestante").Text);
 
                 // With no company chosen, past the licence gate the next one asks for a company, or for the internet.
                 var nfe = Pagina<FrmManifestacaoNfe>(frm);
@@ -76,9 +76,9 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task Demonstracao_Apos15Dias_ExpiraMostraAMensagemERecusaSincronizar()
+        public async Task Demonstracao_No15oDia_ExpiraMostraAMensagemERecusaSincronizar()
         {
-            var cadastro = DateTime.Now.AddDays(-16);
+            var cadastro = DateTime.Now.AddDays(-15);
             Conta(cadastro.ToString("yyyy-MM-dd HH:mm:ss"), 0, 0, null);
 
             using (var frm = new FrmMain())

@@ -50,18 +50,12 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task Licenca_DemonstracaoExpiraAo15oDia_SemRegistroExpira()
+        public async Task Licenca_ContaRegistradaSemRegistroExpira()
         {
             var container = Dados.Container();
             var conta = (await container.Resolve<IContaUsuarioRepository>().ObterTodos()).First();
-            var registro = await container.Resolve<IRegistroRepository>().ObterRegistro();
-            FrmMain.dataAtual = DateTime.Now;
 
-            conta.DataCadastro = DateTime.Now.AddDays(-14);
-            Assert.False(FrmMain.EstaExpirado(conta, registro));
-            conta.DataCadastro = DateTime.Now.AddDays(-15);
-            Assert.True(FrmMain.EstaExpirado(conta, registro));
-            conta.DataCadastro = DateTime.Now;
+            // A registered account whose registration row is missing (LicencaTests covers the trial's days).
             conta.Registrar(23, 5, 0, 0, "Cliente Teste");
             Assert.True(FrmMain.EstaExpirado(conta, null));
         }
