@@ -113,18 +113,23 @@ namespace Zenroren.Tests
                 Controle<Control>(frm, "txtNome").Text = "Empresa Integrada";
                 Controle<Control>(frm, "txtCpfCnpj").Text = cnpjs[1];
                 Controle<ComboBox>(frm, "cmbUf").SelectedItem = EEstado.PR;
-                Controle<CheckBox>(frm, "ckbIntegracaoContabil").Checked = true;
+                // On the integration tab the box is ticked, the database typed in, its companies loaded, and then searched with the icon.
+                var integracao = Controle<TabPage>(frm, "tabPage2");
+                ((TabControl)integracao.Parent).SelectedTab = integracao;
+                Clique(Controle<CheckBox>(frm, "ckbIntegracaoContabil"));
                 Controle<Control>(frm, "txtCaminhoContabilBd").Text = banco;
                 Assert.True(frm.TestarSeConexaoComBDFirebirdFiscalEstaOk(false));
 
-                frm.PreencherEmpresasContabeis();
+                Controle<Button>(frm, "btnCarregarEmpresas").PerformClick();
                 var empresas = Controle<ComboBox>(frm, "cmbEmpresaContabil");
                 Assert.Equal(2, empresas.Items.Count);
+                var pesquisa = Controle<PictureBox>(frm, "btnPesquisaEmpresaContabil");
+                Assert.True(pesquisa.Visible);
                 empresas.Text = "202";
-                frm.LocalizarEmpresa();
+                Clique(pesquisa);
                 Assert.Equal(2, empresas.SelectedValue);
                 empresas.Text = cnpjs[0];
-                frm.LocalizarEmpresa();
+                Clique(pesquisa);
                 Assert.Equal(1, empresas.SelectedValue);
 
                 Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), _ => frm.IsDisposed);
@@ -170,7 +175,7 @@ namespace Zenroren.Tests
 
             // The e-mail account link opens FrmEmailConfiguracao, which saves EmailConfiguracao Id 1.
             var link = Controle<Label>(outra, "lblConfigEmail");
-            var dialogos = Rodar(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty }),
+            var dialogos = Rodar(() => Clique(link),
                 d => d.Contains("Salvo com sucesso!"), form => { PreencherEmail(form, "2525"); return true; });
             Assert.Equal("conta@eldevex.example|localhost|2525|1|segredo", EmailConfiguracao());
 
@@ -228,17 +233,18 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task EmailDas_PdfNaoEnviadoVaiAoEmailDaEmpresa_EFicaMarcadoComoEnviado()
+        public async Task EmailDas_EnvioAutomaticoDoFrmMain_MandaOPdfNaoEnviadoAoEmailDaEmpresa_EFicaMarcadoComoEnviado()
         {
+            EnvioAutomatico("contador@escritorio.example");
             ConfigurarSmtp("2525");
             var destinatario = $"das{Dados.Digitos(8)}@empresa.example";
             var das = await DasNaoEnviado(destinatario);
             var pdf = Path.Combine(pasta, "baixado.pdf");
             var mes = DateTime.Now.AddMonths(-1);
 
-            var retorno = await StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true);
+            using (var frm = new FrmMain())
+                Rodar(frm.Show, _ => Convert.ToInt32(Dados.Sql("data.db", "SELECT FoiEnviadoEmail FROM PdfPGDas WHERE Id = $p0", das.Id)) == 1);
 
-            Assert.True(retorno.EmailFoiEnviado);
             var eml = Email(destinatario, $"DAS - Empresa Simples - REF {mes.Month:00}/{mes.Year}");
             var anexo = Anexo(eml);
             Assert.Equal($"DAS-{das.Documento.Numero}.pdf", anexo.Key);

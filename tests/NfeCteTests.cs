@@ -34,6 +34,7 @@ namespace Zenroren.Tests
         private readonly DateTime emissao = DateTime.Now.AddMinutes(-5);
         private FrmMain frm;
         private EtiquetaDfe etiquetaAEscolher;
+        private string pastaAEscolher;
 
         public NfeCteTests()
         {
@@ -236,7 +237,15 @@ namespace Zenroren.Tests
             var cte = Abrir<FrmManifestacaoCte>(empresa);
 
             var dialogos = Rodar(() => cte.Sincronizar(empresa, ETipoVerificacao.Manual));
-            Clicar(cte, "col_chave", chaves[7], "OnCellDoubleClick");
+            // One row ticked by a click on its box, and its DACTE; the DACTE of the double-clicked row; the row menu's export.
+            Clicar(cte, "col_selecao", chaves[7]);
+            Controle<DataGridView>(cte, "dgv").EndEdit();
+            Rodar(() => Controle<Button>(cte, "btnDanfe").PerformClick());
+            Clicar(cte, "col_chave", chaves[6], "OnCellDoubleClick");
+            Linha(cte, chaves[9]);
+            pastaAEscolher = Path.Combine(Path.GetTempPath(), "exportar-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pastaAEscolher);
+            Rodar(() => Menu(cte, "ContextMenuexportarXml"));
             var visualizar = Clicar(cte, "col_visualizar_xml", chaves[7]);
             var etiqueta = await NovaEtiqueta();
             Clicar(cte, "col_etiqueta", chaves[8]);
@@ -246,9 +255,12 @@ namespace Zenroren.Tests
             var servico = StartUnity.container.Resolve<ICteResumidoService>();
             var guardados = (await servico.ObterPorEmpresaEPeriodoComXml(empresa.Id, emissao.Date, emissao.Date)).ToList();
             Assert.Equal(chaves.OrderBy(x => x), guardados.Select(x => x.ChaveCte.Chave).OrderBy(x => x));
+            var dactes = guardados.Where(x => File.Exists(Path.ChangeExtension(x.CaminhoXml, ".pdf"))).Select(x => x.ChaveCte.Chave);
+            Assert.Equal(new[] { chaves[6], chaves[7] }.OrderBy(x => x), dactes.OrderBy(x => x));
             var dacte = File.ReadAllText(Path.ChangeExtension(guardados.Single(x => x.ChaveCte.Chave == chaves[7]).CaminhoXml, ".pdf"));
             Assert.StartsWith("%PDF", dacte);
             Assert.Contains(chaves[7], dacte);
+            Assert.Equal(new[] { "Cte" + chaves[9] + ".xml" }, Directory.GetFiles(Path.Combine(pastaAEscolher, "Cte")).Select(Path.GetFileName));
             Assert.StartsWith("FrmVisualizarXml <cteProc", Assert.Single(visualizar));
             Assert.Equal(etiqueta.Id, guardados.Single(x => x.ChaveCte.Chave == chaves[8]).EtiquetaDfeId);
         }
@@ -264,6 +276,11 @@ namespace Zenroren.Tests
             // Each page syncs the company as its own list holds it, loaded when the page opened.
             Rodar(() => nfe.Sincronizar((Empresa)Controle<ComboBox>(nfe, "cmbEmpresa").SelectedItem, ETipoVerificacao.Manual));
             Rodar(() => cte.Sincronizar((Empresa)Controle<ComboBox>(cte, "cmbEmpresa").SelectedItem, ETipoVerificacao.Manual));
+
+            // The company is then edited and saved from FrmMain, whose list was also loaded before the syncs.
+            var principal = frm.Controls.Find("cmbEmpresa", true).OfType<ComboBox>().Single(x => x.FindForm() == frm);
+            principal.SelectedItem = principal.Items.Cast<Empresa>().Single(x => x.Id == empresa.Id);
+            Rodar(() => Controle<Button>(frm, "btnEmpresaAlterar").PerformClick(), _ => !Application.OpenForms.OfType<FrmEmpresaCadastro>().Any());
 
             var configuracao = (await empresas.ObterPorId(empresa.Id)).Configuracao;
             Assert.Equal(new long[] { 4, 5 }, new[] { configuracao.UltimoNsuNfe, configuracao.UltimoNsuCte });
@@ -389,17 +406,29 @@ namespace Zenroren.Tests
         {
             Linha(pagina, chave);
             var grade = Controle<DataGridView>(pagina, "dgv");
+            grade.CurrentCell = grade.CurrentRow.Cells[coluna];
             var celula = new DataGridViewCellEventArgs(grade.Columns[coluna].Index, grade.CurrentRow.Index);
             return Rodar(() => typeof(DataGridView).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grade, new object[] { celula }));
         }
 
-        private List<string> Rodar(Action acao, Func<List<string>, bool> pronto = null) => Telas.Rodar(acao, pronto, Etiquetar);
+        private List<string> Rodar(Action acao, Func<List<string>, bool> pronto = null) => Telas.Rodar(acao, pronto, Responder);
 
-        private List<string> Rodar(Func<Task> acao, Func<List<string>, bool> pronto = null) => Telas.Rodar(acao, pronto, Etiquetar);
+        private List<string> Rodar(Func<Task> acao, Func<List<string>, bool> pronto = null) => Telas.Rodar(acao, pronto, Responder);
 
-        /// <summary>Answers the tag picker by choosing the test's tag.</summary>
-        private bool Etiquetar(Form form)
+        /// <summary>Answers the tag picker by choosing the test's tag, the folder dialog with the test's folder, and saves the company screen.</summary>
+        private bool Responder(Form form)
         {
+            if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FolderBrowserDialog pastas)
+            {
+                pastas.SelectedPath = pastaAEscolher;
+                form.Controls.OfType<Button>().Single(x => x.Text == "OK").PerformClick();
+                return true;
+            }
+            if (form is FrmEmpresaCadastro)
+            {
+                Controle<Button>(form, "btnSalvar").PerformClick();
+                return true;
+            }
             if (!(form is FrmEtiquetaDfeSelecionar))
                 return false;
             var lista = Controle<ListBox>(form, "lstEtiquetas");

@@ -16,6 +16,10 @@ namespace Zenroren.Tests
 
         public static T Pagina<T>(Form frm) where T : Form => frm.Controls.Find("pnlConteudo", true).Single().Controls.OfType<T>().Single();
 
+        /// <summary>A mouse click on a control that has no PerformClick (a box, a label, a picture).</summary>
+        public static void Clique(Control controle) =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controle, new object[] { EventArgs.Empty });
+
         /// <summary>The text of a message box as Mono shows it, or null for any other form.</summary>
         public static string Mensagem(Form form) =>
             (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);

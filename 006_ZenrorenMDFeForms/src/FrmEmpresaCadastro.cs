@@ -612,6 +612,7 @@ namespace Zenroren.MDFe.Forms
         private void BtnCarregarEmpresas_Click(object sender, EventArgs e)
         {
             PreencherEmpresasContabeis();
+            CampoEmpresaAlongar();
         }
 
         private void TxtCpfCnpj_Leave(object sender, EventArgs e)

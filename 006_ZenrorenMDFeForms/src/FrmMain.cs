@@ -21,6 +21,7 @@ namespace Zenroren.MDFe.Forms
         private readonly ICteResumidoService _cteResumidoService;
         private readonly IConfiguracaoGeralServico _configuracaoGeralServico;
         private readonly IEnvioEmailXmlService _envioEmailXmlService;
+        private readonly IEnvioEmailPDFPGDASService _envioEmailPDFPGDASService;
         private readonly IContaUsuarioRepository _contaUsuarioRepository;
         private readonly IRegistroRepository _registroRepository;
         private FrmManifestacaoNfe _frmManifestacaoNfe;
@@ -33,6 +34,7 @@ namespace Zenroren.MDFe.Forms
             _cteResumidoService = StartUnity.container.Resolve<ICteResumidoService>();
             _configuracaoGeralServico = StartUnity.container.Resolve<IConfiguracaoGeralServico>();
             _envioEmailXmlService = StartUnity.container.Resolve<IEnvioEmailXmlService>();
+            _envioEmailPDFPGDASService = StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>();
             _contaUsuarioRepository = StartUnity.container.Resolve<IContaUsuarioRepository>();
             _registroRepository = StartUnity.container.Resolve<IRegistroRepository>();
 
@@ -164,7 +166,7 @@ namespace Zenroren.MDFe.Forms
             AtualizarEmpresas();
         }
 
-        private void BtnEmpresaAlterar_Click(object sender, EventArgs e)
+        private async void BtnEmpresaAlterar_Click(object sender, EventArgs e)
         {
             if (cmbEmpresa.SelectedItem == null)
             {
@@ -172,7 +174,8 @@ namespace Zenroren.MDFe.Forms
                 return;
             }
 
-            using (var frm = new FrmEmpresaCadastro((Empresa)cmbEmpresa.SelectedItem))
+            // The stored company, not the list's copy: a sync since the list was filled has moved its NSU.
+            using (var frm = new FrmEmpresaCadastro(await _empresaService.ObterPorId(((Empresa)cmbEmpresa.SelectedItem).Id)))
                 frm.ShowDialog(this);
             AtualizarEmpresas();
         }
@@ -228,6 +231,8 @@ namespace Zenroren.MDFe.Forms
             try
             {
                 await _envioEmailXmlService.EnviarMuitos(await _empresaService.ObterTodos(), true);
+                // The stored DAS PDFs not sent yet.
+                await _envioEmailPDFPGDASService.Enviar(null, true);
             }
             catch (Exception ex)
             {

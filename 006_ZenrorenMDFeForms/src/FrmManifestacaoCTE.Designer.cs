@@ -479,6 +479,7 @@ namespace Zenroren.MDFe.Forms
             this.col_eventos,
             this.col_visualizar_xml,
             this.col_objeto});
+            this.dgv.ContextMenuStrip = this.cmsDgv;
             this.dgv.Cursor = System.Windows.Forms.Cursors.Hand;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Window;
@@ -550,7 +551,7 @@ namespace Zenroren.MDFe.Forms
             this.col_selecao.FillWeight = 30F;
             this.col_selecao.HeaderText = "";
             this.col_selecao.Name = "col_selecao";
-            this.col_selecao.ReadOnly = true;
+            this.col_selecao.ReadOnly = false;
             this.col_selecao.Width = 30;
             // 
             // col_situacao
