@@ -4,8 +4,6 @@ The host names are pointed at this machine by /etc/hosts and the certificate is 
 both set up by stubs/start.sh. Every answer is computed from the request:
 - GET  /api/v1/utils/obter-data-hora-atual            this machine's current time, {"DateTime": ...}
 - GET  /api/v1/htmls/{5|6}                            an e-mail template {"Id","Descricao","TextoHtml"}
-- GET  /api/v1/ccs/documento/{doc}                    null: the vendor has no record of any account
-- POST|PUT /api/v1/ccs                                accepts the account and echoes it, keeps nothing
 - GET  /api/v1/registros/{serie}/{cliente}            licence server: always refuses (404)
 - POST /api/v1/recepcao-arquivos/upload               stores the multipart "formFile" in STUBS_UPLOAD_DIR
 - GET  /api/v1/recepcao-arquivos/baixar-por-chave/{k} the stored file whose name or content holds k, or 404
@@ -62,8 +60,6 @@ class Handler(BaseHTTPRequestHandler):
         elif m and int(m.group(1)) in TEMPLATES:
             n = int(m.group(1))
             self.answer(200, {"Id": n, "Descricao": TEMPLATES[n][0], "TextoHtml": TEMPLATES[n][1]})
-        elif re.fullmatch(r"/api/v1/ccs/documento/[^/]+", path):
-            self.answer(200, None)
         elif m := re.fullmatch(r"/api/v1/registros/(\d+)/(\d+)", path):
             self.answer(404, {"registrado": False, "serie": int(m.group(1)), "cliente": int(m.group(2))})
         elif m := re.fullmatch(r"/api/v1/recepcao-arquivos/baixar-por-chave/(\w+)", path):
@@ -76,13 +72,8 @@ class Handler(BaseHTTPRequestHandler):
         data = self.body()
         if path == "/api/v1/recepcao-arquivos/upload":
             self.upload(data)
-        elif path == "/api/v1/ccs":
-            self.answer(200, json.loads(data or b"null"))
         else:
             self.answer(404, {"erro": "não encontrado: " + path})
-
-    def do_PUT(self):
-        self.do_POST()
 
     def upload(self, data):
         head = "Content-Type: %s\r\n\r\n" % self.headers.get("Content-Type", "")
