@@ -345,7 +345,8 @@ namespace Zenroren.MDFe.Forms
             await ManifestarCienciaEDownloadAutomaticamente(empresaSelecionada);
 
         }
-            /// <summary>
+
+        /// <summary>
         /// Desconhecimento and operação não realizada: the same call as ciência with their event
         /// types, each recorded by the service's handler of its type.
         /// </summary>

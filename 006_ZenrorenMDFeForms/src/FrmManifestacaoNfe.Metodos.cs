@@ -557,7 +557,6 @@ namespace Zenroren.MDFe.Forms
 
             return nfes;
         }
-    
 
         /// <summary>
         /// Shows the last page of the company's invoices, as many per page as the page-size combo
