@@ -233,24 +233,27 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task EmailDas_EnvioAutomaticoDoFrmMain_MandaOPdfNaoEnviadoAoEmailDaEmpresa_EFicaMarcadoComoEnviado()
+        public async Task EmailDas_EnvioAutomaticoDoFrmMain_MandaCadaPdfNaoEnviadoComOSeuMes_EFicamMarcadosComoEnviados()
         {
             EnvioAutomatico("contador@escritorio.example");
             ConfigurarSmtp("2525");
             var destinatario = $"das{Dados.Digitos(8)}@empresa.example";
-            var das = await DasNaoEnviado(destinatario);
-            var pdf = Path.Combine(pasta, "baixado.pdf");
-            var mes = DateTime.Now.AddMonths(-1);
+            var pdfs = await DasNaoEnviados(destinatario, 2, 1);
 
             using (var frm = new FrmMain())
-                Rodar(frm.Show, _ => Convert.ToInt32(Dados.Sql("data.db", "SELECT FoiEnviadoEmail FROM PdfPGDas WHERE Id = $p0", das.Id)) == 1);
+                Rodar(frm.Show, _ => Convert.ToInt32(Dados.Sql("data.db", "SELECT count(*) FROM PdfPGDas WHERE FoiEnviadoEmail = 0")) == 0);
 
-            var eml = Email(destinatario, $"DAS - Empresa Simples - REF {mes.Month:00}/{mes.Year}");
-            var anexo = Anexo(eml);
-            Assert.Equal($"DAS-{das.Documento.Numero}.pdf", anexo.Key);
-            Assert.Equal(File.ReadAllBytes(pdf), anexo.Value);
-            Assert.Equal("1|1", Dados.Sql("data.db", @"SELECT p.FoiEnviadoEmail || '|' || c.EnviadoComSucesso FROM PdfPGDas p
-                JOIN PdfPGDasControleEmail c ON c.PdfPGDasId = p.Id WHERE p.Id = $p0", das.Id));
+            foreach (var das in pdfs)
+            {
+                var mes = das.DataPeriodoApuracao;
+                var eml = Email(destinatario, $"DAS - Empresa Simples - REF {mes.Month:00}/{mes.Year}");
+                Assert.Contains($"DAS (PGDAS) de {mes.Month:00}/{mes.Year}.", Corpo(eml));
+                var anexo = Anexo(eml);
+                Assert.Equal(Path.GetFileName(das.CaminhoNomeArquivoRenomeado), anexo.Key);
+                Assert.Equal(File.ReadAllBytes(das.CaminhoNomeArquivo), anexo.Value);
+                Assert.Equal("1|1", Dados.Sql("data.db", @"SELECT p.FoiEnviadoEmail || '|' || c.EnviadoComSucesso FROM PdfPGDas p
+                    JOIN PdfPGDasControleEmail c ON c.PdfPGDasId = p.Id WHERE p.Id = $p0", das.Id));
+            }
         }
 
         [Fact]
@@ -298,31 +301,35 @@ namespace Zenroren.Tests
             Assert.Equal(0L, Dados.Sql("data.db", "SELECT count(*) FROM EmailControleEnvio WHERE EmpresaId = $p0", empresa.Id));
             Assert.Equal("E-mail não enviado", Dados.Sql("data.db", "SELECT Titulo FROM NotificacaoSistema WHERE EmpresaId = $p0", empresa.Id));
 
-            // The same for a DAS: it stays unsent, for the next run.
-            var das = await DasNaoEnviado("das@empresa.example");
+            // The same for a DAS: it stays unsent, for the next run, and the failed attempt is recorded with its error.
+            var das = (await DasNaoEnviados("das@empresa.example", 1)).Single();
             retorno = await StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true);
             Assert.False(retorno.EmailFoiEnviado);
             Assert.Equal(0L, Dados.Sql("data.db", "SELECT FoiEnviadoEmail FROM PdfPGDas WHERE Id = $p0", das.Id));
-            Assert.Equal(0L, Dados.Sql("data.db", "SELECT count(*) FROM PdfPGDasControleEmail WHERE PdfPGDasId = $p0", das.Id));
+            Assert.Equal($"0|{retorno.Mensagem}", Dados.Sql("data.db", "SELECT group_concat(EnviadoComSucesso || '|' || Observacao) FROM PdfPGDasControleEmail WHERE PdfPGDasId = $p0", das.Id));
         }
 
-        /// <summary>A company that syncs DAS only, mailed at destinatario, and its identified DAS PDF of last month, the only one unsent.</summary>
-        private async Task<PdfPGDas> DasNaoEnviado(string destinatario)
+        /// <summary>A company that syncs DAS only, mailed at destinatario, and its identified DAS PDFs of the months that many months back, the only ones unsent.</summary>
+        private async Task<List<PdfPGDas>> DasNaoEnviados(string destinatario, params int[] mesesAtras)
         {
             Dados.Sql("data.db", "UPDATE PdfPGDas SET FoiEnviadoEmail = 1");
             var configuracao = EmpresaConfiguracao.Factory.Create(false, false, false, ETipoAmbiente.Homologacao, false, false, false, true, 0, 0, destinatario, false, "", "");
             var empresa = await StartUnity.container.Resolve<IEmpresaService>().Adicionar(
                 Empresa.Factory.Create(Dados.Cnpj(), "Empresa Simples", "SP", "", "", "", ETipoCertificado.A1, DateTime.Now.AddYears(1), configuracao));
-            var pdf = Path.Combine(pasta, "baixado.pdf");
-            File.WriteAllText(pdf, "%PDF-1.4\n% DAS de teste\n%%EOF\n");
-            var mes = DateTime.Now.AddMonths(-1);
-            var das = PdfPGDas.Factory.Create("07202600000001", empresa.Documento.Numero, "Empresa Simples", new DateTime(mes.Year, mes.Month, 1), DateTime.Today.AddDays(5), 123.45m, pdf);
-            das.Identificar();
-            das.RenomearArquivo(Path.Combine(pasta, $"DAS-{empresa.Documento.Numero}.pdf"));
             var pdfs = StartUnity.container.Resolve<IPdfPGDasRepository>();
-            pdfs.Adicionar(das);
+            var lista = new List<PdfPGDas>();
+            foreach (var mes in mesesAtras.Select(x => DateTime.Now.AddMonths(-x)))
+            {
+                var pdf = Path.Combine(pasta, $"baixado-{mes:yyyy-MM}.pdf");
+                File.WriteAllText(pdf, $"%PDF-1.4\n% DAS de teste {mes:MM/yyyy}\n%%EOF\n");
+                var das = PdfPGDas.Factory.Create("07202600000001", empresa.Documento.Numero, "Empresa Simples", new DateTime(mes.Year, mes.Month, 1), DateTime.Today.AddDays(5), 123.45m, pdf);
+                das.Identificar();
+                das.RenomearArquivo(Path.Combine(pasta, $"DAS-{empresa.Documento.Numero}-{mes:yyyy-MM}.pdf"));
+                pdfs.Adicionar(das);
+                lista.Add(das);
+            }
             await pdfs.UnitOfWork.Commit();
-            return das;
+            return lista;
         }
 
         /// <summary>Automatic XML e-mail on, to these addresses, with settings registered two months ago.</summary>
@@ -399,6 +406,13 @@ namespace Zenroren.Tests
                 Thread.Sleep(200);
             Assert.NotNull(eml);
             return eml;
+        }
+
+        /// <summary>The decoded text of the mail's body part.</summary>
+        private static string Corpo(string eml)
+        {
+            var corpo = Regex.Match(eml, @"content-type: text/html[\s\S]*?\r?\n\r?\n(?<dados>[A-Za-z0-9+/=\r\n]+)", RegexOptions.IgnoreCase).Groups["dados"].Value;
+            return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(corpo));
         }
 
         private static KeyValuePair<string, byte[]> Anexo(string eml)

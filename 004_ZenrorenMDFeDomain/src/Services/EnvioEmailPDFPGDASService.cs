@@ -102,6 +102,8 @@ namespace Zenroren.MDFe.Domain.Services
 
                         var controleEmail = PdfPGDasControleEmail.Factory.Create(pdfPGDas.Id, empresa.Id, e.Message, false);
 
+                        _pdfPGDasRepository.AdicionarControleEmail(controleEmail);
+
                         // Only automatic runs raise a system error notification. mesReferencia and
                         // anoReferencia are used only in its text.
                         if (enviadoAutomaticamente)
@@ -175,17 +177,15 @@ namespace Zenroren.MDFe.Domain.Services
         }
 
         /// <summary>
-        /// Writes into TextoHtml of the given object and returns it. "_var_ano_atual" is replaced
-        /// before "_var_ano"; otherwise the shorter token would match its prefix and leave "_atual"
-        /// behind. Month 3 becomes "03".
+        /// Returns the template's TextoHtml with the placeholders replaced, leaving the template as it
+        /// is for the next PDF. "_var_ano_atual" is replaced before "_var_ano"; otherwise the shorter
+        /// token would match its prefix and leave "_atual" behind. Month 3 becomes "03".
         /// </summary>
         private string ReplaceHTML(HtmlEmail htmlEmail, int mes, int ano)
         {
-            htmlEmail.TextoHtml = htmlEmail.TextoHtml.Replace("_var_ano_atual", ano.ToString("0000"));
-            htmlEmail.TextoHtml = htmlEmail.TextoHtml.Replace("_var_mes_", mes.ToString("00"));
-            htmlEmail.TextoHtml = htmlEmail.TextoHtml.Replace("_var_ano", ano.ToString("0000"));
-
-            return htmlEmail.TextoHtml;
+            return htmlEmail.TextoHtml.Replace("_var_ano_atual", ano.ToString("0000"))
+                .Replace("_var_mes_", mes.ToString("00"))
+                .Replace("_var_ano", ano.ToString("0000"));
         }
 
         /// <summary>
