@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Eldevex.Gerenciador;
@@ -30,6 +28,8 @@ namespace Zenroren.Tests
         private readonly string pasta;
         private readonly SynchronizationContext contextoAnterior = SynchronizationContext.Current;
         private readonly List<Form> forms = new List<Form>();
+        private static readonly string PastaRecebidos = Environment.GetEnvironmentVariable("STUBS_UPLOAD_DIR")
+            ?? Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/server/received"));
 
         public GerenciadorTests()
         {
@@ -67,8 +67,8 @@ namespace Zenroren.Tests
             Assert.Equal(new[] { nota, cte }, arquivos.Select(x => x.NomeCaminho).OrderBy(x => x));
             Assert.All(arquivos, x => Assert.Equal(StatusArquivoLocalizado.Transmitido, x.Status));
             Assert.All(arquivos, x => Assert.NotNull(x.DataTransmissao));
-            Assert.Equal(File.ReadAllText(nota), Baixar("NFe" + chave));
-            Assert.Equal(File.ReadAllText(cte), Baixar("CTe" + chave));
+            Assert.Equal(File.ReadAllText(nota), Recebido("NFe" + chave));
+            Assert.Equal(File.ReadAllText(cte), Recebido("CTe" + chave));
             Assert.Contains(nota, LinhasGrid(frm, "dgvArquivos", 2));
         }
 
@@ -118,7 +118,7 @@ namespace Zenroren.Tests
             Assert.Equal(2, status.Count);
             Assert.Equal(StatusArquivoLocalizado.NaoTransmitido, status[0]);
             Assert.Equal(StatusArquivoLocalizado.Transmitido, status[1]);
-            Assert.Contains(chave, Baixar("NFe" + chave));
+            Assert.Contains(chave, Recebido("NFe" + chave));
         }
 
         [Fact]
@@ -167,7 +167,7 @@ namespace Zenroren.Tests
         {
             var frm = new FrmLocal(0);
             forms.Add(frm);
-            Campo<TextBox>(frm, "txtLocal").Text = pasta;
+            Controle<TextBox>(frm, "txtLocal").Text = pasta;
             Chamar(frm, "BtnSalvar_Click", null, EventArgs.Empty);
 
             ArquivoLocal salvo;
@@ -177,8 +177,8 @@ namespace Zenroren.Tests
 
             frm = new FrmLocal(salvo.Id);
             forms.Add(frm);
-            Assert.Equal(pasta, Campo<TextBox>(frm, "txtLocal").Text);
-            Campo<TextBox>(frm, "txtLocal").Text = pasta + "-2";
+            Assert.Equal(pasta, Controle<TextBox>(frm, "txtLocal").Text);
+            Controle<TextBox>(frm, "txtLocal").Text = pasta + "-2";
             Chamar(frm, "BtnSalvar_Click", null, EventArgs.Empty);
 
             using (var cx = new ContextApp())
@@ -235,7 +235,7 @@ namespace Zenroren.Tests
         /// <summary>Clicks a grid's button cell on the row of the given id, answering Yes to the confirmation.</summary>
         private static void Clicar(FrmMain frm, string grade, string coluna, int id)
         {
-            var dgv = Campo<DataGridView>(frm, grade);
+            var dgv = Controle<DataGridView>(frm, grade);
             var linha = dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == id.ToString());
             var celula = linha.Cells[coluna];
             dgv.CurrentCell = linha.Cells[1];
@@ -255,18 +255,13 @@ namespace Zenroren.Tests
 
         private static List<string> LinhasGrid(FrmMain frm, string grade, int coluna)
         {
-            return Campo<DataGridView>(frm, grade).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[coluna].Value?.ToString()).ToList();
+            return Controle<DataGridView>(frm, grade).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[coluna].Value?.ToString()).ToList();
         }
 
-        private static string Baixar(string chave)
+        /// <summary>The file the file API stand-in received whose content holds chave.</summary>
+        private static string Recebido(string chave)
         {
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-                return client.DownloadString("https://files-api.example/api/v1/recepcao-arquivos/baixar-por-chave/" + chave);
-        }
-
-        private static T Campo<T>(object obj, string nome)
-        {
-            return (T)obj.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+            return Directory.GetFiles(PastaRecebidos).Select(File.ReadAllText).First(x => x.Contains(chave));
         }
 
         private static void Chamar(object obj, string metodo, params object[] args)

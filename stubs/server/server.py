@@ -6,7 +6,6 @@ both set up by stubs/start.sh. Every answer is computed from the request:
 - GET  /api/v1/htmls/{5|6}                            an e-mail template {"Id","Descricao","TextoHtml"}
 - GET  /api/v1/registros/{serie}/{cliente}            licence server: always refuses (404)
 - POST /api/v1/recepcao-arquivos/upload               stores the multipart "formFile" in STUBS_UPLOAD_DIR
-- GET  /api/v1/recepcao-arquivos/baixar-por-chave/{k} the stored file whose name or content holds k, or 404
 """
 import datetime
 import email
@@ -32,11 +31,10 @@ TEMPLATES = {
 class Handler(BaseHTTPRequestHandler):
     protocol_version = "HTTP/1.1"
 
-    def answer(self, status, body, content_type="application/json; charset=utf-8"):
-        data = (json.dumps(body, ensure_ascii=False) if content_type.startswith("application/json") else body)
-        data = data.encode("utf-8") if isinstance(data, str) else data
+    def answer(self, status, body):
+        data = json.dumps(body, ensure_ascii=False).encode("utf-8")
         self.send_response(status)
-        self.send_header("Content-Type", content_type)
+        self.send_header("Content-Type", "application/json; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         self.wfile.write(data)
@@ -62,8 +60,6 @@ class Handler(BaseHTTPRequestHandler):
             self.answer(200, {"Id": n, "Descricao": TEMPLATES[n][0], "TextoHtml": TEMPLATES[n][1]})
         elif m := re.fullmatch(r"/api/v1/registros/(\d+)/(\d+)", path):
             self.answer(404, {"registrado": False, "serie": int(m.group(1)), "cliente": int(m.group(2))})
-        elif m := re.fullmatch(r"/api/v1/recepcao-arquivos/baixar-por-chave/(\w+)", path):
-            self.download(m.group(1))
         else:
             self.answer(404, {"erro": "não encontrado: " + path})
 
@@ -94,15 +90,6 @@ class Handler(BaseHTTPRequestHandler):
         with open(os.path.join(UPLOAD_DIR, nome), "wb") as f:
             f.write(files["formFile"][1])
         self.answer(200, {"arquivo": nome, "tamanho": len(files["formFile"][1])})
-
-    def download(self, chave):
-        if os.path.isdir(UPLOAD_DIR):
-            for nome in sorted(os.listdir(UPLOAD_DIR)):
-                with open(os.path.join(UPLOAD_DIR, nome), "rb") as f:
-                    conteudo = f.read()
-                if chave in nome or chave.encode() in conteudo:
-                    return self.answer(200, conteudo, "application/xml")
-        self.answer(404, {"erro": "chave não encontrada: " + chave})
 
 
 class Server(ThreadingHTTPServer):
