@@ -3,7 +3,6 @@
 // for the tax authority's document store.
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -157,28 +156,23 @@ namespace DFe.Utils
         public static DateTimeOffset Ler(string valor) => DateTimeOffset.Parse(valor, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>One document of the store: its NSU, file and root element.</summary>
+    /// <summary>One document of the store: its NSU and root element.</summary>
     internal class DocumentoSefaz
     {
         public long NSU;
-        public string Arquivo;
         public XmlElement Raiz;
     }
 
     /// <summary>
-    /// The local folder standing for the tax authority's document store. Its root is the
-    /// appSettings key "SefazLocal" of the program's .config (default: folder SefazLocal beside
-    /// the program); below it one folder per recipient CNPJ/CPF holds one XML file per document,
+    /// The local folder standing for the tax authority's document store: the folder SefazLocal
+    /// beside the program, where one folder per recipient CNPJ/CPF holds one XML file per document,
     /// named by its 15-digit NSU (000000000000001.xml).
     /// </summary>
     internal static class SefazLocal
     {
         public const int DocumentosPorLote = 50;
 
-        public static string Raiz =>
-            ConfigurationManager.AppSettings["SefazLocal"] is string pasta && pasta != ""
-                ? pasta
-                : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SefazLocal");
+        public static string Raiz => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SefazLocal");
 
         /// <summary>The recipient's documents of one portal namespace (NF-e or CT-e), in NSU order.</summary>
         public static List<DocumentoSefaz> Documentos(string documentoDestinatario, string namespacePortal)
@@ -196,7 +190,7 @@ namespace DFe.Utils
                 var xml = new XmlDocument();
                 xml.Load(arquivo);
                 if (xml.DocumentElement.NamespaceURI == namespacePortal)
-                    documentos.Add(new DocumentoSefaz { NSU = long.Parse(nome), Arquivo = arquivo, Raiz = xml.DocumentElement });
+                    documentos.Add(new DocumentoSefaz { NSU = long.Parse(nome), Raiz = xml.DocumentElement });
             }
             return documentos.OrderBy(d => d.NSU).ToList();
         }

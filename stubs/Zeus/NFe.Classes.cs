@@ -180,7 +180,6 @@ namespace NFe.Classes.Servicos.Evento
     public class infEventoRet
     {
         public int cStat { get; set; }
-        public string xMotivo { get; set; }
         public string chNFe { get; set; }
         /// <summary>Event type; a code the enum does not name is kept as its number.</summary>
         [XmlIgnore] public NFeTipoEvento tpEvento { get; set; }

@@ -71,22 +71,20 @@ namespace NFe.Servicos
 
         /// <summary>
         /// The recipient's manifestation on an NF-e: registered, with a protocol number and time,
-        /// when chave is a 44-digit key whose check digit is right; refused with the reason
-        /// otherwise.
+        /// when chave is a 44-digit key whose check digit is right; refused (236) otherwise.
         /// </summary>
         public RetornoRecepcaoEvento RecepcaoEventoManifestacaoDestinatario(int idlote, int sequenciaEvento, string chave, NFeTipoEvento nFeTipoEvento, string cpfCnpj, string justificativa = null, DateTimeOffset? dataHoraEvento = null)
         {
-            var motivoRecusa = MotivoRecusaChave(chave);
+            var chaveValida = ChaveValida(chave);
             var agora = DateTimeOffset.Now;
             var infEvento = new infEventoRet
             {
                 chNFe = chave,
                 tpEvento = nFeTipoEvento,
                 xEvento = Descricao(nFeTipoEvento),
-                cStat = motivoRecusa == null ? 135 : 236,
-                xMotivo = motivoRecusa ?? "Evento registrado e vinculado a NF-e"
+                cStat = chaveValida ? 135 : 236
             };
-            if (motivoRecusa == null)
+            if (chaveValida)
             {
                 infEvento.dhRegEvento = agora;
                 // 1 + national environment (91) + year + a sequence unique in this process.
@@ -103,10 +101,10 @@ namespace NFe.Servicos
         private static T LerClasse<T>(DocumentoSefaz documento) where T : class =>
             FuncoesXml.XmlStringParaClasse<T>(documento.Raiz.OuterXml);
 
-        private static string MotivoRecusaChave(string chave)
+        private static bool ChaveValida(string chave)
         {
             if (chave == null || chave.Length != 44 || !chave.All(char.IsDigit))
-                return "Rejeicao: Chave de Acesso invalida (deve ter 44 digitos)";
+                return false;
             // Modulo 11 over the first 43 digits, weights 2 to 9 from the right.
             int soma = 0, peso = 2;
             for (int i = 42; i >= 0; i--)
@@ -116,7 +114,7 @@ namespace NFe.Servicos
             }
             int resto = soma % 11;
             int digito = resto < 2 ? 0 : 11 - resto;
-            return chave[43] - '0' == digito ? null : "Rejeicao: Chave de Acesso com digito verificador invalido";
+            return chave[43] - '0' == digito;
         }
 
         private static string Descricao(NFeTipoEvento tipo)
