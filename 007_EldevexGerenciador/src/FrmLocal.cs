@@ -1,4 +1,3 @@
-using Microsoft.EntityFrameworkCore;
 using Eldevex.Gerenciador.Datas;
 using Eldevex.Gerenciador.Models;
 

@@ -60,7 +60,7 @@ namespace Zenroren.MDFe.Domain.ValueObjects.Documentos
         /// <summary>
         /// Modulo 11 with weights 2 to 9 from the right; a remainder of 0 or 1 gives 0.
         /// </summary>
-        private static int DigitoVerificador(string corpo)
+        internal static int DigitoVerificador(string corpo)
         {
             int soma = 0, peso = 2;
             for (int i = corpo.Length - 1; i >= 0; i--)
