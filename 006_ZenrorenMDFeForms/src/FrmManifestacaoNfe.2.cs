@@ -350,12 +350,12 @@ namespace Zenroren.MDFe.Forms
         /// Desconhecimento and operação não realizada: the same call as ciência with their event
         /// types, each recorded by the service's handler of its type.
         /// </summary>
-        public async Task<ICollection<NfeResumida>> EnviarManifestacao(Empresa empresa, ICollection<NfeResumida> nfes, NFeTipoEvento tipoEvento, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Manual)
+        public async Task EnviarManifestacao(Empresa empresa, ICollection<NfeResumida> nfes, NFeTipoEvento tipoEvento)
         {
             try
             {
-                if (!VerificarSeTemInternet(tipoVerificacao == ETipoVerificacao.Manual))
-                    return nfes;
+                if (!VerificarSeTemInternet(true))
+                    return;
 
                 ServicosNFe servicoNFe = new ServicosNFe(ObterConfiguracao(empresa), null);
                 foreach (var nfe in nfes.Where(x => x.Id != 0))
@@ -373,11 +373,8 @@ namespace Zenroren.MDFe.Forms
             }
             catch (Exception ex)
             {
-                if (tipoVerificacao == ETipoVerificacao.Manual)
-                    MensagemTelaWindowsForms.Erro(ex.Message);
+                MensagemTelaWindowsForms.Erro(ex.Message);
             }
-
-            return nfes;
         }
 
         /// <summary>
@@ -430,7 +427,6 @@ namespace Zenroren.MDFe.Forms
                 else
                     DestinarNfeCorretamente(empresa, ETipoVerificacao.Manual, result.Retorno);
             }
-            dgv.AllowUserToAddRows = false;
         }
 
         /// <summary>

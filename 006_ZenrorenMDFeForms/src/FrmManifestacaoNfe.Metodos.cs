@@ -164,8 +164,6 @@ namespace Zenroren.MDFe.Forms
                 BtnSincronizar.Enabled = true;
                 ptbSinc.Visible = false;
                 FinalizarProgressProcesso();
-                // Drops the placeholder row IniciarConfigGrid opened, also when no batch filled the grid.
-                dgv.AllowUserToAddRows = false;
                 // The success message appears only for a manual run that reached the end of the
                 // try block.
                 if (tipoVerificacao == ETipoVerificacao.Manual & sincronizouComSucesso)
@@ -580,14 +578,9 @@ namespace Zenroren.MDFe.Forms
             PreencherGrid(grids.ToList());
         }
 
-        /// <summary>
-        /// Turning on the new-row placeholder lets PreencherGrid find each added row at RowCount -
-        /// 2. PreencherGrid turns it off at the end.
-        /// </summary>
         public void IniciarConfigGrid()
         {
             dgv.Rows.Clear();
-            dgv.AllowUserToAddRows = true;
             dgv.ReadOnly = false;
         }
 
@@ -613,7 +606,7 @@ namespace Zenroren.MDFe.Forms
         {
             foreach (var nf in nfeResumidas)
             {
-                dgv.Rows.Add(false,
+                var linha = dgv.Rows.Add(false,
                              false,
                              nf.Situacao.ToString(),
                              StatusNfeConversao.ObterDescricao(nf.Status.GetHashCode()),
@@ -633,20 +626,19 @@ namespace Zenroren.MDFe.Forms
 
                 if (nf.EtiquetaDfe != null)
                 {
-                    dgv.Rows[dgv.RowCount - 2].Cells[col_etiqueta.Index].Style.BackColor = ColorConvert.ConvertStringToColor(nf.EtiquetaDfe.CorFundo);
-                    dgv.Rows[dgv.RowCount - 2].Cells[col_etiqueta.Index].Style.ForeColor = ColorConvert.ConvertStringToColor(nf.EtiquetaDfe.CorLetra);
+                    dgv.Rows[linha].Cells[col_etiqueta.Index].Style.BackColor = ColorConvert.ConvertStringToColor(nf.EtiquetaDfe.CorFundo);
+                    dgv.Rows[linha].Cells[col_etiqueta.Index].Style.ForeColor = ColorConvert.ConvertStringToColor(nf.EtiquetaDfe.CorLetra);
                 }
             }
 
-            dgv.AllowUserToAddRows = false;
             lblQtdRegistros.Text = $"{dgv.RowCount} registro(s)";
         }
 
         /// <summary>
-        /// Asks the distribution service for the key's nfeProc and stores it as the sync does.
-        /// Errors are shown in a manual run and recorded as a notification otherwise.
+        /// Asks the distribution service for the key's nfeProc, writes the file and stores its XML
+        /// and path. Errors are shown in a manual run and recorded as a notification otherwise.
         /// </summary>
-        public async Task<NfeResumida> FazerDownloadXml(Empresa empresa, NfeResumida nfe, ETipoVerificacao tipoVerificacao)
+        public async Task FazerDownloadXml(Empresa empresa, NfeResumida nfe, ETipoVerificacao tipoVerificacao)
         {
             try
             {
@@ -658,7 +650,7 @@ namespace Zenroren.MDFe.Forms
                 {
                     if (tipoVerificacao == ETipoVerificacao.Manual)
                         MensagemTelaWindowsForms.Alerta(result.Retorno.xMotivo);
-                    return nfe;
+                    return;
                 }
 
                 string caminhoArquivoDestino = MontarCaminhoParaSalvarXml(empresa, dfe);
@@ -678,8 +670,6 @@ namespace Zenroren.MDFe.Forms
                         "Não foi possível baixar o XML automáticamente",
                         $"{empresa}, ocorreu um problema ao tentar baixar o XML da chave {nfe.ChaveNfe.Chave} erro: {ex.Message}"));
             }
-
-            return nfe;
         }
 
         /// <summary>
