@@ -6,7 +6,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -175,7 +174,7 @@ namespace Zenroren.Tests
 
             // The e-mail account link opens FrmEmailConfiguracao, which saves EmailConfiguracao Id 1.
             var link = Controle<Label>(outra, "lblConfigEmail");
-            var dialogos = Rodar(() => Clique(link),
+            Rodar(() => Clique(link),
                 d => d.Contains("Salvo com sucesso!"), form => { PreencherEmail(form, "2525"); return true; });
             Assert.Equal("conta@eldevex.example|localhost|2525|1|segredo", EmailConfiguracao());
 

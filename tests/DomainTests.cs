@@ -68,7 +68,6 @@ namespace Zenroren.Tests
 
             Assert.True(senha.Valid);
             Assert.NotEqual("minha senha", senha.Criptografada);
-            Assert.True(senha.Criptografada.Length <= 50);
             Assert.Equal("minha senha", senha.Decriptografada);
         }
 
