@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
+using Newtonsoft.Json;
 using Unity;
 using Xunit;
 using Zenroren.Contabil.Integracao.DataObjects;
@@ -54,6 +55,17 @@ namespace Zenroren.Tests
                     comando.Parameters.AddWithValue("@p" + i, valores[i]);
                 comando.ExecuteNonQuery();
             }
+        }
+
+        [Fact]
+        public void ConfigFile_WrittenOverSeveralLinesIsLoaded()
+        {
+            File.WriteAllText("Banco\\ConfigFile.json", JsonConvert.SerializeObject(new Config { CaminhoContabilBd = banco }, Formatting.Indented));
+            ConfigFile.Config = null;
+
+            ConfigFile.Carregar();
+
+            Assert.Empty(container.Resolve<IEmpresaContabilRepository>().ObterTodos());
         }
 
         [Fact]

@@ -159,6 +159,19 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public async Task NfeResumidasSaida_ArePagedByPageNumber()
+        {
+            var empresa = await Dados.NovaEmpresa(container.Resolve<IEmpresaService>());
+            var repositorio = container.Resolve<INfeResumidaSaidaRepository>();
+            var chaves = Enumerable.Range(0, 5).Select(_ => Dados.Chave("55")).ToList();
+            for (int i = 0; i < chaves.Count; i++)
+                repositorio.Adicionar(NfeResumidaSaida.Factory.Create(empresa.Id, chaves[i], DateTime.Today.AddDays(-i), 1m, ESituacaoNFe.Autorizado, ETipoAmbiente.Homologacao, "<nfeProc/>"));
+            await repositorio.UnitOfWork.Commit();
+
+            Assert.Equal(chaves.Skip(2).Take(2), (await repositorio.ObterPorPaginacao(empresa.Id, 1, 2)).Select(x => x.ChaveNfe.Chave));
+        }
+
+        [Fact]
         public async Task Etiquetas_AreSavedListedAndSetOnSummaries()
         {
             var etiquetas = container.Resolve<IEtiquetaDfeRepository>();

@@ -11,8 +11,8 @@ namespace Zenroren.Contabil.Integracao.DataObjects
     {
         public static Config Config { get; set; }
         /// <summary>
-        /// A relative path, resolved against the process working directory; the Banco folder must
-        /// already exist.
+        /// A relative path, resolved against the process working directory; a missing Banco folder
+        /// is created with the file.
         /// </summary>
         private static readonly string _arquivo = "Banco\\ConfigFile.json";
 
@@ -43,9 +43,8 @@ namespace Zenroren.Contabil.Integracao.DataObjects
                 string json;
                 using (StreamReader streamReader = new StreamReader(_arquivo))
                 {
-                    // Only the first line is read; this works because SerializeObject writes
-                    // everything on one line.
-                    json = streamReader.ReadLine();
+                    // The whole file is read, so JSON written over several lines loads too.
+                    json = streamReader.ReadToEnd();
                 }
 
                 Config = JsonConvert.DeserializeObject<Config>(json);
@@ -59,6 +58,7 @@ namespace Zenroren.Contabil.Integracao.DataObjects
         private static void CriarArquivo(Config config)
         {
             string arquivoJson = JsonConvert.SerializeObject(config);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_arquivo)));
             File.WriteAllText(_arquivo, arquivoJson);
         }
     }

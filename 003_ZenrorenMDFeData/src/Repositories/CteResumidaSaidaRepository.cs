@@ -83,10 +83,10 @@ namespace Zenroren.MDFe.Data.Repositories
 
         public async Task<IEnumerable<CteResumidoSaida>> ObterPorPaginacao(int empresaId, int pagina, int qtdeRegistro)
         {
-            // Skip takes a row count, not a page number, so the caller passes the offset; newest
+            // Skip takes a row count, not a page number, so the page (from 0) is turned into its offset; newest
             // first.
             return await _context.CteResumidosSaida.AsNoTracking().Where(x => x.EmpresaId == empresaId).OrderByDescending(x => x.DataHoraEmissao)
-                          .Skip(pagina).Take(qtdeRegistro)
+                          .Skip(pagina * qtdeRegistro).Take(qtdeRegistro)
                           .ToListAsync();
         }
 

@@ -82,9 +82,9 @@ namespace Zenroren.MDFe.Data.Repositories
 
         public async Task<IEnumerable<NfeResumidaSaida>> ObterPorPaginacao(int empresaId, int pagina, int qtdeRegistro)
         {
-            // The value given to Skip is an offset in rows; for example page 3 of 20 needs 40.
+            // The value given to Skip is an offset in rows; pages count from 0, so page 3 of 20 needs 60.
             return await _context.NfeResumidasSaida.AsNoTracking().Where(x => x.EmpresaId == empresaId).OrderByDescending(x => x.DataHoraEmissao)
-                          .Skip(pagina).Take(qtdeRegistro)
+                          .Skip(pagina * qtdeRegistro).Take(qtdeRegistro)
                           .ToListAsync();
         }
 
