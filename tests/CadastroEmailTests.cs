@@ -109,6 +109,8 @@ namespace Zenroren.Tests
 
                 var frm = new FrmEmpresaCadastro(null);
                 frm.Show();
+                // As after a config file that did not load.
+                ConfigFile.Config = null;
                 Controle<Control>(frm, "txtNome").Text = "Empresa Integrada";
                 Controle<Control>(frm, "txtCpfCnpj").Text = cnpjs[1];
                 Controle<ComboBox>(frm, "cmbUf").SelectedItem = EEstado.PR;
@@ -150,14 +152,15 @@ namespace Zenroren.Tests
             Bombear();
             Controle<Control>(frm, "txtCaminhoSalvarXml").Text = pasta;
             Controle<Control>(frm, "txtCaminhoSchemas").Text = Path.Combine(pasta, "schemas");
-            Controle<ComboBox>(frm, "cmbTimeOut").SelectedValue = 25000;
+            var tempo = Controle<ComboBox>(frm, "cmbTimeOut");
+            tempo.SelectedIndex = tempo.FindStringExact("1 mi.");
             Controle<ComboBox>(frm, "cmbSeguranca").SelectedItem = SecurityProtocolType.Tls11;
             Controle<CheckBox>(frm, "ckbSempreVisualizarNaBarraTarefas").Checked = true;
             Controle<Control>(frm, "txtEmails").Text = "contador@escritorio.example";
             Controle<CheckBox>(frm, "ckbForcarVisualizarZenrorenId").Checked = true;
 
             Rodar(() => Controle<Button>(frm, "btnSalvar").PerformClick(), _ => frm.IsDisposed && Convert.ToInt32(Dados.Sql("data.db", "SELECT count(*) FROM ConfiguracaoGeral")) == 1);
-            Assert.Equal($"{pasta}|{Path.Combine(pasta, "schemas")}|25000|{(int)SecurityProtocolType.Tls11}|1|1|1|contador@escritorio.example|1",
+            Assert.Equal($"{pasta}|{Path.Combine(pasta, "schemas")}|60000|{(int)SecurityProtocolType.Tls11}|1|1|1|contador@escritorio.example|1",
                 Dados.Sql("data.db", @"SELECT CaminhoSalvarXml || '|' || CaminhoSchemas || '|' || TimeOut || '|' || SecurityProtocolType || '|' || MenuLateralAberto || '|' ||
                     SempreVisualizarNaBarraTarefaz || '|' || EmailEnvioAutomatico || '|' || EmailEnvioXmls || '|' || ForcarVisualizarZenrorenId FROM ConfiguracaoGeral"));
 

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Unity;
 using Xunit;
+using Zenroren.Contabil.Integracao.DataObjects;
 using Zenroren.Contabil.Integracao.Datas.Repositories;
 using Zenroren.MDFe.Domain.Enums;
 using Zenroren.MDFe.Domain.Interfaces;
@@ -111,7 +112,7 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task NfeXmlPorChave_SoAsChavesValidasSaoBaixadasEGuardadas()
+        public async Task NfeXmlPorChave_SoAsChavesENsusValidosSaoLidos_EAsChavesBaixadasEGuardadas()
         {
             var empresa = await NovaEmpresa();
             var nova = Dados.Chave("55");
@@ -130,6 +131,14 @@ namespace Zenroren.Tests
             }
 
             Assert.Equal(nova, Assert.Single(lidas).Chave);
+            using (var porNsu = new FrmXmlPorChave(empresa))
+            {
+                porNsu.Show();
+                Controle<RadioButton>(porNsu, "rdbNSUs").Checked = true;
+                Controle<TextBox>(porNsu, "txtChaves").Text = "5\n\nabc";
+                Controle<Button>(porNsu, "btnDownload").PerformClick();
+                Assert.Equal(new[] { "5" }, porNsu.ObterNSUs());
+            }
             var guardada = await Recarregar(empresa, nova);
             Assert.Equal(EStatusNfe.Localizado, guardada.Status);
             Assert.Contains(nova, File.ReadAllText(guardada.CaminhoXml));
@@ -216,7 +225,7 @@ namespace Zenroren.Tests
                 Assert.Equal(EStatusNfe.CienciaOk, (await Recarregar(empresa, chaves[0])).Status);
                 Assert.Equal(EStatusNfe.CienciaOk, (await Recarregar(empresa, chaves[1])).Status);
                 var integrada = StartUnity.container.Resolve<INfeBuscaManifestoRepository>().ObterPorChave(chaves[2]);
-                Assert.Equal(new object[] { 77, 987.65m, empresa.Documento.Numero }, new object[] { integrada.EmpresaId, integrada.ValorNf, integrada.DocumentoDestinatario.Numero });
+                Assert.Equal(new object[] { 77, 987.65m, empresa.Documento.Numero, ETipoOperacaoNfe.Saida }, new object[] { integrada.EmpresaId, integrada.ValorNf, integrada.DocumentoDestinatario.Numero, integrada.TipoNfe });
                 // The run's log beside the program: its start and end for the company, then (it is the newest company) the closing line.
                 var log = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log.txt"));
                 var nome = $"Empresa NF-e CT-e - {empresa.Documento.NumeroFormatado}";
@@ -287,6 +296,36 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public async Task NfeSincronizar_ErroAoGuardarOLoteAvisaENaoAvancaONsu()
+        {
+            // The company integrates with accounting, whose database is not there.
+            var (empresa, _) = await EmpresaComNotas(contabilEmpresaId: 77);
+            ConfigFile.Config = new Config { CaminhoContabilBd = Path.Combine(Path.GetTempPath(), "sem-banco-" + Guid.NewGuid().ToString("N") + ".fdb") };
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+
+            var dialogos = Rodar(() => nfe.Sincronizar(empresa, ETipoVerificacao.Manual));
+
+            Assert.DoesNotContain("Sincronizado com sucesso!", dialogos);
+            Assert.Equal(0, (await empresas.ObterPorId(empresa.Id)).Configuracao.UltimoNsuNfe);
+        }
+
+        [Fact]
+        public async Task GradesVazias_CopiarChaveEDuploCliqueNoCabecalhoSoAvisam()
+        {
+            var empresa = await NovaEmpresa();
+            var nfe = Abrir<FrmManifestacaoNfe>(empresa);
+            var cte = Abrir<FrmManifestacaoCte>(empresa);
+
+            var copiar = Rodar(() => Menu(nfe, "coiarChaveToolStripMenuItem"));
+            // Windows raises CellDoubleClick for a header with row -1; Mono's grid does not, so the page's handler is called as it would be.
+            var duploClique = Rodar(() => cte.GetType().GetMethod("Dgv_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(cte, new object[] { Controle<DataGridView>(cte, "dgv"), new DataGridViewCellEventArgs(0, -1) }));
+
+            Assert.Equal(new[] { "Nenhuma linha foi selecionada" }, copiar);
+            Assert.Equal(new[] { "Nenhuma linha foi selecionada" }, duploClique);
+        }
+
+        [Fact]
         public async Task Erros_LicencaExpiradaNadaAconteceSemDocumentosAvisaEIntervaloDe70Minutos()
         {
             var empresa = await NovaEmpresa();
@@ -346,7 +385,7 @@ namespace Zenroren.Tests
 
         /// <summary>An authorised NF-e to the company, naming no carrier.</summary>
         private string NfeProc(string chave, Empresa empresa) =>
-            $"<nfeProc versao=\"4.00\" xmlns=\"{NsNfe}\"><NFe><infNFe versao=\"4.00\" Id=\"NFe{chave}\"><ide><mod>55</mod><serie>1</serie><nNF>{chave.Substring(25, 9)}</nNF><dhEmi>{Dh(emissao)}</dhEmi><tpEmis>1</tpEmis><tpAmb>2</tpAmb></ide>" +
+            $"<nfeProc versao=\"4.00\" xmlns=\"{NsNfe}\"><NFe><infNFe versao=\"4.00\" Id=\"NFe{chave}\"><ide><mod>55</mod><serie>1</serie><nNF>{chave.Substring(25, 9)}</nNF><dhEmi>{Dh(emissao)}</dhEmi><tpNF>1</tpNF><tpEmis>1</tpEmis><tpAmb>2</tpAmb></ide>" +
             $"<emit><CNPJ>{chave.Substring(6, 14)}</CNPJ><xNome>Fornecedor C</xNome><IE>333</IE></emit><dest><CNPJ>{empresa.Documento.Numero}</CNPJ><xNome>{empresa.Nome}</xNome></dest><total><ICMSTot><vNF>987.65</vNF></ICMSTot></total><transp /></infNFe></NFe>" +
             $"<protNFe versao=\"4.00\"><infProt><tpAmb>2</tpAmb><chNFe>{chave}</chNFe><dhRecbto>{Dh(emissao)}</dhRecbto><nProt>135000000000001</nProt><cStat>100</cStat><xMotivo>Autorizado o uso da NF-e</xMotivo></infProt></protNFe></nfeProc>";
 

@@ -435,13 +435,14 @@ namespace Zenroren.MDFe.Forms
         public bool TestarSeConexaoComBDFirebirdFiscalEstaOk(bool visualizarMensagem)
         {
             bool conectado = false;
-            // Snapshot of the stored connection settings, written back in the finally block
-            // whether or not the probe succeeds.
-            string servidor = ConfigFile.Config.Servidor;
-            string caminhoContabilBd = ConfigFile.Config.CaminhoContabilBd;
-            string porta = ConfigFile.Config.Porta;
-            string usuario = ConfigFile.Config.Usuario;
-            string senha = ConfigFile.Config.Senha;
+            // Snapshot of the stored connection settings (the defaults when none loaded), written
+            // back in the finally block whether or not the probe succeeds.
+            var config = ConfigFile.Config ?? new Config();
+            string servidor = config.Servidor;
+            string caminhoContabilBd = config.CaminhoContabilBd;
+            string porta = config.Porta;
+            string usuario = config.Usuario;
+            string senha = config.Senha;
 
             try
             {

@@ -247,6 +247,7 @@ public class FrmEtiquetaDfeCadastro : Form
         button1.Size = new Size(40, 34);
         button1.TabIndex = 1;
         button1.UseVisualStyleBackColor = false;
+        button1.Click += BtnFechar_Click;
         // 
         // label1
         // 

@@ -266,8 +266,11 @@ namespace Zenroren.MDFe.Forms
 
                 var empresaSelecioanda = ObterEmpresaSelecionada();
 
-                // ObterEmpresaSelecionada returns null when no company is selected; this call is
-                // reached with that value.
+                // ObterEmpresaSelecionada returns null, after its warning, when no company is
+                // selected.
+                if (empresaSelecioanda == null)
+                    return;
+
                 if (!await ValidarAntesDeSincronizar(empresaSelecioanda, tipoVerificacao))
                     return;
 
@@ -540,7 +543,7 @@ namespace Zenroren.MDFe.Forms
 
             if (utilizarLinhaCorrenteSelecionada)
             {
-                if (dgv.CurrentRow.Cells[col_selecao.Index].Value == null)
+                if (dgv.CurrentRow?.Cells[col_selecao.Index].Value == null)
                 {
                     ApplicationsObjects.MensagemTelaWindowsForms.Alerta("Nenhuma linha foi selecionada");
                     return ctes;
@@ -745,6 +748,8 @@ namespace Zenroren.MDFe.Forms
         private void Dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             var ctesSelecionados = ObterCtesSelecionadosDoGrid(true);
+            if (ctesSelecionados.Count == 0)
+                return;
             GerarPDFDanfe(_cteResumidoService.ObterPorId(ctesSelecionados.FirstOrDefault().Id).Result);
         }
 

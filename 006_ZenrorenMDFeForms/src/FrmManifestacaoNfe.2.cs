@@ -34,7 +34,10 @@ namespace Zenroren.MDFe.Forms
             List<string> itensLiberados = new List<string>();
 
             var config = await _configTelaRepository.ObterPorId(1);
-            var itemPermissao = config.Itens.FirstOrDefault(x => x.Id == 1);
+            var itemPermissao = config?.Itens.FirstOrDefault(x => x.Id == 1);
+            // Without the screen's permissions the combo keeps its designer entries.
+            if (itemPermissao == null)
+                return;
 
             // This runs after itemPermissao is taken but before its Json is parsed. Its
             // replacement of brackets with braces is what makes the Json readable.
@@ -199,7 +202,7 @@ namespace Zenroren.MDFe.Forms
             // is set to that value without any error.
             Enum.TryParse(empresa.UF.ToString(), true, out estado);
             NFe.Utils.ConfiguracaoServico.Instancia.cUF = estado;
-            NFe.Utils.ConfiguracaoServico.Instancia.ModeloDocumento = ModeloDocumento.MDFe;
+            NFe.Utils.ConfiguracaoServico.Instancia.ModeloDocumento = ModeloDocumento.NFe;
             NFe.Utils.ConfiguracaoServico.Instancia.tpEmis = TipoEmissao.teNormal;
             // Requires PreecherConfiguracaoGeral to have finished first; while _configuracaoGeral
             // is unset this line throws.
@@ -254,8 +257,8 @@ namespace Zenroren.MDFe.Forms
                 return false;
             }
 
-            // The interval check reads the record saved for the NF-e model, even though the shared
-            // configuration above uses ModeloDocumento.MDFe.
+            // The interval check reads the record saved for the NF-e model, the model the shared
+            // configuration above uses.
             var ultimaVerificacao = await _verificacaoWebServiceService.ObterPorEmpresaETipoAmbienteEModelo(empresa.Id, empresa.Configuracao.TipoAmbiente, ModeloDocumento.NFe.GetHashCode());
 
             if (ultimaVerificacao != null)
@@ -413,7 +416,7 @@ namespace Zenroren.MDFe.Forms
         /// Asks the distribution service for each key (or NSU) and stores what it returns as the
         /// sync does.
         /// </summary>
-        public void BaixarPorChavesENSUs(Empresa empresa, IEnumerable<ChaveNFe> chaves, IEnumerable<string> nsus)
+        public async Task BaixarPorChavesENSUs(Empresa empresa, IEnumerable<ChaveNFe> chaves, IEnumerable<string> nsus)
         {
             ServicosNFe servicoNFe = new ServicosNFe(ObterConfiguracao(empresa), null);
             IniciarConfigGrid();
@@ -425,7 +428,7 @@ namespace Zenroren.MDFe.Forms
                 if (result.Retorno.loteDistDFeInt == null)
                     MensagemTelaWindowsForms.Alerta(result.Retorno.xMotivo);
                 else
-                    DestinarNfeCorretamente(empresa, ETipoVerificacao.Manual, result.Retorno);
+                    await DestinarNfeCorretamente(empresa, ETipoVerificacao.Manual, result.Retorno);
             }
         }
 
@@ -590,7 +593,7 @@ namespace Zenroren.MDFe.Forms
             XmlEportacao.ExportarXml(new List<NfeResumida> { await _nfeResumidaService.ObterPorId(nfe.Id) }, folderBrowserDialog1.SelectedPath, "");
         }
 
-        private void BtnXmlPorChave_Click(object sender, EventArgs e)
+        private async void BtnXmlPorChave_Click(object sender, EventArgs e)
         {
             var empresa = ObterEmpresaSelecionada();
             if (empresa == null)
@@ -602,7 +605,7 @@ namespace Zenroren.MDFe.Forms
                 frmXmlPorChave.ShowDialog(this);
 
                 if (frmXmlPorChave.ObterChaves().Count + frmXmlPorChave.ObterNSUs().Count > 0)
-                    BaixarPorChavesENSUs(empresa, frmXmlPorChave.ObterChaves(), frmXmlPorChave.ObterNSUs());
+                    await BaixarPorChavesENSUs(empresa, frmXmlPorChave.ObterChaves(), frmXmlPorChave.ObterNSUs());
             }
         }
 
@@ -614,9 +617,9 @@ namespace Zenroren.MDFe.Forms
 
             var nfes = ObterNfesMarcadasOuCorrente();
             if (sender == ciênciaDaEmissãoToolStripMenuItem)
-                EnviarManifestacaoDeCiencia(empresa, nfes, ETipoVerificacao.Manual);
+                await EnviarManifestacaoDeCiencia(empresa, nfes, ETipoVerificacao.Manual);
             else if (sender == confirmaçãoDaEmissãoToolStripMenuItem)
-                EnviarManifestacaoDeConfirmacao(empresa, nfes, ETipoVerificacao.Manual);
+                await EnviarManifestacaoDeConfirmacao(empresa, nfes, ETipoVerificacao.Manual);
             else if (sender == desconhecimentoDaOperaçãoToolStripMenuItem)
                 await EnviarManifestacao(empresa, nfes, NFeTipoEvento.TeMdDesconhecimentoDaOperacao);
             else

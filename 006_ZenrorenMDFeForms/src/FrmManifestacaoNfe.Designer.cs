@@ -115,7 +115,9 @@ namespace Zenroren.MDFe.Forms
 
         private void CoiarChaveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(ObterNfesSelecionadasDoGrid(true).FirstOrDefault().ChaveNfe.Chave);
+            var nfe = ObterNfesSelecionadasDoGrid(true).FirstOrDefault();
+            if (nfe != null)
+                Clipboard.SetText(nfe.ChaveNfe.Chave);
         }
         protected override void Dispose(bool disposing)
         {

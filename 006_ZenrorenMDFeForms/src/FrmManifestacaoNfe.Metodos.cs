@@ -54,7 +54,7 @@ namespace Zenroren.MDFe.Forms
 
                 if (nfesVerificadas.Count() > 0)
                 {
-                    EnviarManifestacaoDeCiencia(empresa, nfesVerificadas.ToList(), ETipoVerificacao.Automatico);
+                    await EnviarManifestacaoDeCiencia(empresa, nfesVerificadas.ToList(), ETipoVerificacao.Automatico);
                 }
             }
         }
@@ -120,7 +120,7 @@ namespace Zenroren.MDFe.Forms
                     }
                     // The batch is handled before ultNSU is saved, so the next round, and the next
                     // sync, ask for documents after this batch.
-                    DestinarNfeCorretamente(empresa, tipoVerificacao, result.Retorno);
+                    await DestinarNfeCorretamente(empresa, tipoVerificacao, result.Retorno);
                     empresa.Configuracao.AtualizarUltimoNsuNfe(result.Retorno.ultNSU);
                     await _empresaService.Alterar(empresa);
                     // The loop stops once ultNSU reaches maxNSU or the round count hits the cap,
@@ -177,7 +177,7 @@ namespace Zenroren.MDFe.Forms
         /// Each document in the batch takes exactly one branch: the full authorized invoice, the
         /// invoice summary, or an event.
         /// </summary>
-        public async void DestinarNfeCorretamente(Empresa empresa, ETipoVerificacao tipoVerificacao, retDistDFeInt retorno)
+        public async Task DestinarNfeCorretamente(Empresa empresa, ETipoVerificacao tipoVerificacao, retDistDFeInt retorno)
         {
             Collection<NfeResumida> nfeResumidasAddNoGrid = new Collection<NfeResumida>();
 
@@ -340,9 +340,9 @@ namespace Zenroren.MDFe.Forms
 
             NfeBuscaManifestoIntegracaoService service = new NfeBuscaManifestoIntegracaoService();
             
-            // tpEmis is mapped to ETipoOperacaoNfe through its text. If no name matches, the
-            // enum's default value is used.
-            Enum.TryParse(LoteDistDFeInt.NfeProc.NFe.infNFe.ide.tpEmis.ToString(), out ETipoOperacaoNfe tipoOperacaoNfe);
+            // tpNF (0 entry, 1 exit) is mapped to ETipoOperacaoNfe through its number. If no value
+            // matches, the enum's default value is used.
+            Enum.TryParse(((int)LoteDistDFeInt.NfeProc.NFe.infNFe.ide.tpNF).ToString(), out ETipoOperacaoNfe tipoOperacaoNfe);
 
             var xmlAutorizado = EhAutorizacaoXml(empresa, LoteDistDFeInt);
             var transportadora = EhAutorizacaoTransporta(empresa, LoteDistDFeInt);
@@ -459,7 +459,7 @@ namespace Zenroren.MDFe.Forms
         /// Sends ciência one key at a time, with a 300 ms pause between keys. The same collection
         /// is returned, with its items updated in place.
         /// </summary>
-        public ICollection<NfeResumida> EnviarManifestacaoDeCiencia(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
+        public async Task<ICollection<NfeResumida>> EnviarManifestacaoDeCiencia(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
         {
             try
             {
@@ -484,7 +484,7 @@ namespace Zenroren.MDFe.Forms
                             NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeComChave.Id, ((int)NFeTipoEvento.TeMdCienciaDaOperacao), retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento.DateTime, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
                             nfeComChave.AlterarStatusNFe(EStatusNfe.CienciaOk);
                             nfeComChave.FoiManifestadoPeloEldeVex();
-                            _nfeResumidaService.EventoCienciaDaOperacao(nfeComChave, evento);
+                            await _nfeResumidaService.EventoCienciaDaOperacao(nfeComChave, evento);
                         }
                     }
 
@@ -516,7 +516,7 @@ namespace Zenroren.MDFe.Forms
         /// <summary>
         /// Same flow as ciência, but sends confirmation and moves the invoice to Manifestada.
         /// </summary>
-        public ICollection<NfeResumida> EnviarManifestacaoDeConfirmacao(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
+        public async Task<ICollection<NfeResumida>> EnviarManifestacaoDeConfirmacao(Empresa empresa, ICollection<NfeResumida> nfes, ETipoVerificacao tipoVerificacao = ETipoVerificacao.Automatico)
         {
             try
             {
@@ -536,7 +536,7 @@ namespace Zenroren.MDFe.Forms
                             NfeResumidaEvento evento = NfeResumidaEvento.Factory.Create(nfeComChave.Id, ((int)NFeTipoEvento.TeMdConfirmacaoDaOperacao), retEvento.infEvento.xEvento, retEvento.infEvento.dhRegEvento.DateTime, retEvento.infEvento.nProt, retEvento.infEvento.cStat, "");
                             nfeComChave.AlterarStatusNFe(EStatusNfe.ConfirmacaoOk);
                             nfeComChave.FoiManifestadoPeloEldeVex();
-                            _nfeResumidaService.EventoConfirmacaoDaOperacao(nfeComChave, evento);
+                            await _nfeResumidaService.EventoConfirmacaoDaOperacao(nfeComChave, evento);
                         }
                     }
 

@@ -110,10 +110,9 @@ namespace Zenroren.MDFe.Forms
             PreencherEmpresas();
             PreecherGridPadrao();
             PreeherPorStatus();
-            // The start date defaults to day 1 of the current month. DateTime.Now is read twice,
-            // so a call exactly at a month or year change can mix the year of one moment with the
-            // month of the next.
-            dtEmissaoInicial.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            // The start date defaults to day 1 of the current month, read from one moment.
+            var agora = DateTime.Now;
+            dtEmissaoInicial.Value = new DateTime(agora.Year, agora.Month, 1);
             // This is set last, after all the initial loading, so anything that checks it sees
             // true only once the constructor has finished.
             primeiraVez = true;
@@ -126,19 +125,17 @@ namespace Zenroren.MDFe.Forms
         /// </summary>
         public async void ConfigurarTela()
         {
-            // Preferences for this screen are read from record 1. A null result throws on the next
-            // line.
+            // Preferences for this screen are read from record 1. Without that record, or without
+            // its item 1, the menu keeps its designer state.
             var configuracao = await _configTelaRepository.ObterPorId(1);
 
-            // FirstOrDefault returns null when no item has Id 1, and item.Json then throws inside
-            // this async void.
-            var item = configuracao.Itens.FirstOrDefault(x => x.Id == 1);
+            var item = configuracao?.Itens.FirstOrDefault(x => x.Id == 1);
             // This is called after item was picked and before its Json is read, so the parsed
             // values reflect whatever this call changes in the items.
-            configuracao.TrocarParentesPorChavesDosItens();
+            configuracao?.TrocarParentesPorChavesDosItens();
             // The Json is expected to be an array of objects, each with Descricao and Valor.
             // Iterating as dynamic fails at runtime on any other shape.
-            var json = (JsonConvert.DeserializeObject<object>(item.Json));
+            var json = (JsonConvert.DeserializeObject<object>(item?.Json ?? "[]"));
 
             dynamic celulas = json;
             bool valor = false;

@@ -69,8 +69,7 @@ namespace Zenroren.MDFe.Forms
                             }
                             else
                             {
-                                long.TryParse(linha, out long nsu);
-                                if (linha.Length <= 15 && nsu >= 0)
+                                if (long.TryParse(linha, out long nsu) && linha.Length <= 15 && nsu >= 0)
                                 {
                                     txtChaves.AppendText(linha + "\n");
                                 }
@@ -79,7 +78,7 @@ namespace Zenroren.MDFe.Forms
                     }
                     // Updated after each file, so the count stays current even if a later file
                     // fails.
-                    lblTotalLinhas.Text = $"{txtChaves.Lines.Count()} linha(s)";
+                    lblTotalLinhas.Text = $"{txtChaves.Lines.Count(x => x != "")} linha(s)";
                 }
                 MensagemTelaWindowsForms.Informacao("Leitura finalizada com sucesso!");
             }
@@ -113,7 +112,7 @@ namespace Zenroren.MDFe.Forms
                             }
                         }
                     }
-                    lblTotalLinhas.Text = $"{txtChaves.Lines.Count()} linha(s)";
+                    lblTotalLinhas.Text = $"{txtChaves.Lines.Count(x => x != "")} linha(s)";
                 }
                 MensagemTelaWindowsForms.Informacao("Leitura finalizada com sucesso!");
             }
@@ -144,8 +143,7 @@ namespace Zenroren.MDFe.Forms
                 }
                 else
                 {
-                    long.TryParse(linha, out long nsu);
-                    if (!_nsus.Contains(linha) && linha.Length <= 15 && nsu >= 0)
+                    if (long.TryParse(linha, out long nsu) && !_nsus.Contains(linha) && linha.Length <= 15 && nsu >= 0)
                     {
                         _nsus.Add(linha);
                     }

@@ -91,6 +91,9 @@ namespace NFe.Classes.Informacoes.Identificacao
         public long nNF { get; set; }
         [XmlIgnore] public DateTimeOffset dhEmi { get; set; }
         [XmlElement("dhEmi")] public string ProxyDhEmi { get => DataHora.Escrever(dhEmi); set => dhEmi = DataHora.Ler(value); }
+        /// <summary>Operation type, 0 entry and 1 exit.</summary>
+        [XmlIgnore] public TipoNFe tpNF { get; set; }
+        [XmlElement("tpNF")] public int ProxyTpNF { get => (int)tpNF; set => tpNF = (TipoNFe)value; }
         /// <summary>Emission type; a code the enum does not name is kept as its number.</summary>
         [XmlIgnore] public TipoEmissao tpEmis { get; set; }
         [XmlElement("tpEmis")] public int ProxyTpEmis { get => (int)tpEmis; set => tpEmis = (TipoEmissao)value; }
@@ -103,6 +106,12 @@ namespace NFe.Classes.Informacoes.Identificacao.Tipos
     public enum TipoEmissao
     {
         teNormal = 1
+    }
+
+    public enum TipoNFe
+    {
+        tnEntrada = 0,
+        tnSaida = 1
     }
 }
 

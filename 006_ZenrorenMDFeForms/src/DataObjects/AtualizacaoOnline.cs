@@ -33,7 +33,13 @@ namespace Zenroren.MDFe.Forms.DataObjects
         {
             Application.DoEvents();
             webBrowser.Navigate("http://www.updates.example/Instalacoes.aspx");
-            Task.Delay(5000).Wait();
+            // Up to five seconds for the page, with the messages that load it still handled.
+            var limite = DateTime.Now.AddSeconds(5);
+            while (webBrowser.ReadyState != WebBrowserReadyState.Complete && DateTime.Now < limite)
+            {
+                Application.DoEvents();
+                Task.Delay(50).Wait();
+            }
 
             Application.DoEvents();
             webBrowser.Refresh();

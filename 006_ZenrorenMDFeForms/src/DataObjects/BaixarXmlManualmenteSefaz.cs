@@ -12,12 +12,21 @@ namespace Zenroren.MDFe.Forms.DataObjects
 
         public async void Rotina(string chave, bool primeiraVez)
         {
-            var cabecario = await Playwright.CreateAsync();
-            var browser = await cabecario.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false });
-            var page = await browser.NewPageAsync();
+            // Nothing awaits this call, so a browser that does not start or a page that does not
+            // load is reported here instead of escaping to the message loop.
+            try
+            {
+                var cabecario = await Playwright.CreateAsync();
+                var browser = await cabecario.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false });
+                var page = await browser.NewPageAsync();
 
-            await page.GotoAsync("https://www.nfe.fazenda.gov.br/portal/consultaRecaptcha.aspx?tipoConsulta=resumo&tipoConteudo=7PhJ+gAVw2g=");
-            await page.ScreenshotAsync(new PageScreenshotOptions { Path = "screenshot.png" });
+                await page.GotoAsync("https://www.nfe.fazenda.gov.br/portal/consultaRecaptcha.aspx?tipoConsulta=resumo&tipoConteudo=7PhJ+gAVw2g=");
+                await page.ScreenshotAsync(new PageScreenshotOptions { Path = "screenshot.png" });
+            }
+            catch (System.Exception ex)
+            {
+                ApplicationsObjects.MensagemTelaWindowsForms.Erro(ex.Message);
+            }
         }
     }
 }
