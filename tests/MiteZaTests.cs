@@ -207,6 +207,34 @@ namespace Zenroren.Tests
             }
         }
 
+        [Fact]
+        public void DatePicker_ClosingTheCalendarOnTheDateItHoldsShowsIt()
+        {
+            var data = new SisDateTimePicker();
+            using (Formulario(data))
+            {
+                data.Value = new DateTime(2024, 3, 15);
+                Disparar(data, "OnKeyDown", new KeyEventArgs(Keys.Back));
+
+                Disparar(data, "OnCloseUp", EventArgs.Empty);
+                Assert.Equal(DateTimePickerFormat.Short, data.Format);
+                Assert.Equal("15/03/2024", data.Text);
+            }
+        }
+
+        [Fact]
+        public void DatePicker_ShowsTheDateUnderAMonthFirstCulture()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            var data = new SisDateTimePicker();
+            using (Formulario(data))
+            {
+                data.Value = new DateTime(2024, 3, 15);
+                Assert.Equal(new DateTime(2024, 3, 15), data.Value);
+                Assert.Equal("3/15/2024", data.Text);
+            }
+        }
+
         private static Control[] ComCorDeFoco(bool troca) => new Control[]
         {
             new SisTextBox { TrocaBackColorRecebendoFoco = troca }, new SisComboBox { TrocaBackColorRecebendoFoco = troca },

@@ -31,7 +31,14 @@ namespace MiteZa
 
             // Any value change switches back to a visible short date, undoing the blank format.
             Format = DateTimePickerFormat.Short;
-            Text = Value.ToString("dd/MM/yyyy");
+            Text = Value.ToShortDateString();
+        }
+        protected override void OnCloseUp(EventArgs eventargs)
+        {
+            base.OnCloseUp(eventargs);
+
+            // Choosing the date Value already holds raises no ValueChanged: closing the calendar shows it.
+            Format = DateTimePickerFormat.Short;
         }
 
     }
