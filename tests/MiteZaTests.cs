@@ -95,6 +95,13 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public void Numeric64Box_ReadsPastedNonDigitsOrTooManyDigitsAsZero()
+        {
+            Assert.Equal(0L, new SisTextBoxNumeric64 { Text = "12a" }.Value);
+            Assert.Equal(0L, new SisTextBoxNumeric64 { Text = "12345678901234567890" }.Value);
+        }
+
+        [Fact]
         public void DecimalBox_FormatsWithItsDecimalPlacesOnLeaving()
         {
             var duas = new SisTextBoxDecimal { CasasDecimais = 2 };
@@ -120,6 +127,29 @@ namespace Zenroren.Tests
                 Assert.Equal("", caixa.Text);
                 Assert.Equal(0m, caixa.Value);
             }
+        }
+
+        [Fact]
+        public void DecimalBox_LeavesTwoCommasAsTypedWithoutAnError()
+        {
+            var caixa = new SisTextBoxDecimal { CasasDecimais = 2 };
+            Exception erro = null;
+            ThreadExceptionEventHandler guardar = (s, e) => erro = e.Exception;
+            Application.ThreadException += guardar;
+            using (Formulario(caixa))
+            {
+                try { Preencher(caixa, "1,,5"); }
+                finally { Application.ThreadException -= guardar; }
+                Assert.Null(erro);
+                Assert.Equal("1,,5", caixa.Text);
+            }
+        }
+
+        [Fact]
+        public void DecimalBox_ReadsTwoCommasOrPastedLettersAsZero()
+        {
+            Assert.Equal(0m, new SisTextBoxDecimal { Text = "1,,5" }.Value);
+            Assert.Equal(0m, new SisTextBoxDecimal { Text = "abc" }.Value);
         }
 
         [Fact]

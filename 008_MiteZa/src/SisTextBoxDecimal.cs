@@ -43,18 +43,17 @@ namespace MiteZa
             }
 
 
-            // An empty box means zero and skips formatting, since parsing an empty string would
-            // throw.
-            if (string.IsNullOrEmpty(this.Text))
+            // An empty box, or text that does not parse (such as two commas), means zero and skips
+            // formatting.
+            if (string.IsNullOrEmpty(this.Text) || !decimal.TryParse(this.Text, out valor))
             {
                 valor = 0;
                 return;
             }
 
             // Reformats with CasasDecimais decimals in the current culture; e.g. with 2, "1234,5"
-            // becomes "1.234,50" under a comma-decimal culture. Text that does not parse throws
-            // here.
-            this.Text = string.Format("{0:N" + CasasDecimais + "}", decimal.Parse(this.Text));
+            // becomes "1.234,50" under a comma-decimal culture.
+            this.Text = string.Format("{0:N" + CasasDecimais + "}", valor);
         }
 
         protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
@@ -78,7 +77,8 @@ namespace MiteZa
         {
             get
             {
-                valor = string.IsNullOrEmpty(Text.Trim()) ? 0 : decimal.Parse(this.Text);
+                // Text that does not parse, an empty box included, reads as zero.
+                decimal.TryParse(this.Text, out valor);
                 return valor;
             }
             set

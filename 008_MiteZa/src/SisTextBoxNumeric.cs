@@ -48,7 +48,7 @@ namespace MiteZa
             base.OnKeyPress(e);
 
             // Only digits and backspace get through; pasted text is not filtered, so the getter
-            // can still fail to parse.
+            // reads text that does not parse, or is too long for the type, as zero.
             if (!Char.IsDigit(e.KeyChar) && (e.KeyChar != (int)System.ConsoleKey.Backspace))
             {
                 e.Handled = true;
@@ -59,7 +59,7 @@ namespace MiteZa
         {
             get
             {
-                _valor = string.IsNullOrEmpty(this.Text.Trim()) ? 0 : int.Parse(this.Text);
+                int.TryParse(this.Text, out _valor);
                 return _valor;
             }
             set

@@ -47,7 +47,7 @@ namespace MiteZa
         {
             base.OnKeyPress(e);
             // Only digits and backspace get through; pasted text is not filtered, so the getter
-            // can still fail to parse.
+            // reads text that does not parse, or is too long for the type, as zero.
             if (!Char.IsDigit(e.KeyChar) && (e.KeyChar != (int)System.ConsoleKey.Backspace))
             {
                 e.Handled = true;
@@ -58,7 +58,7 @@ namespace MiteZa
         {
             get
             {
-                _valor = string.IsNullOrEmpty(this.Text.Trim()) ? 0 : Int64.Parse(this.Text);
+                Int64.TryParse(this.Text, out _valor);
                 return _valor;
             }
             set
