@@ -205,6 +205,22 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public void TimeBox_SettingZeroClearsTheTime()
+        {
+            var hora = new SisMaskedTextBoxTime();
+            using (var form = Formulario(hora))
+            {
+                Preencher(hora, "0830");
+                hora.Value = TimeSpan.Zero;
+                hora.Focus();
+                Application.DoEvents();
+                form.Controls[0].Focus();
+                Application.DoEvents();
+                Assert.Equal(TimeSpan.Zero, hora.Value);
+            }
+        }
+
+        [Fact]
         public void DatePicker_IsBlankUntilADateIsChosen()
         {
             var data = new SisDateTimePicker();

@@ -24,10 +24,14 @@ namespace MiteZa.UI.WinForms.Componentes
             set
             {
                 _value = value;
-                // Zero leaves the existing text unchanged, so setting zero does not clear the box.
+                // Zero clears the box, so leaving it does not parse the old time back.
                 if (_value != TimeSpan.Parse("00:00:00"))
                 {
                     Text = _value.ToString();
+                }
+                else
+                {
+                    Text = "";
                 }
             }
         }
