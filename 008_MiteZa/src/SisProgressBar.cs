@@ -15,10 +15,10 @@ namespace MiteZa
             if (Color == null)
                 Color = Brushes.Green;
 
-            var rect = e.ClipRectangle;
+            var rect = ClientRectangle;
 
             if (ProgressBarRenderer.IsSupported)
-                ProgressBarRenderer.DrawHorizontalBar(e.Graphics, e.ClipRectangle);
+                ProgressBarRenderer.DrawHorizontalBar(e.Graphics, ClientRectangle);
 
             // Fill width is proportional to Value over Maximum, less a 2px border each side; e.g.
             // width 200, Value 50, Maximum 100 gives 96.
