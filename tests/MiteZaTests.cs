@@ -95,6 +95,13 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public void Numeric64Box_ReadsPastedNonDigitsOrTooManyDigitsAsZero()
+        {
+            Assert.Equal(0L, new SisTextBoxNumeric64 { Text = "12a" }.Value);
+            Assert.Equal(0L, new SisTextBoxNumeric64 { Text = "12345678901234567890" }.Value);
+        }
+
+        [Fact]
         public void DecimalBox_FormatsWithItsDecimalPlacesOnLeaving()
         {
             var duas = new SisTextBoxDecimal { CasasDecimais = 2 };
@@ -120,6 +127,29 @@ namespace Zenroren.Tests
                 Assert.Equal("", caixa.Text);
                 Assert.Equal(0m, caixa.Value);
             }
+        }
+
+        [Fact]
+        public void DecimalBox_LeavesTwoCommasAsTypedWithoutAnError()
+        {
+            var caixa = new SisTextBoxDecimal { CasasDecimais = 2 };
+            Exception erro = null;
+            ThreadExceptionEventHandler guardar = (s, e) => erro = e.Exception;
+            Application.ThreadException += guardar;
+            using (Formulario(caixa))
+            {
+                try { Preencher(caixa, "1,,5"); }
+                finally { Application.ThreadException -= guardar; }
+                Assert.Null(erro);
+                Assert.Equal("1,,5", caixa.Text);
+            }
+        }
+
+        [Fact]
+        public void DecimalBox_ReadsTwoCommasOrPastedLettersAsZero()
+        {
+            Assert.Equal(0m, new SisTextBoxDecimal { Text = "1,,5" }.Value);
+            Assert.Equal(0m, new SisTextBoxDecimal { Text = "abc" }.Value);
         }
 
         [Fact]
@@ -175,6 +205,22 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public void TimeBox_SettingZeroClearsTheTime()
+        {
+            var hora = new SisMaskedTextBoxTime();
+            using (var form = Formulario(hora))
+            {
+                Preencher(hora, "0830");
+                hora.Value = TimeSpan.Zero;
+                hora.Focus();
+                Application.DoEvents();
+                form.Controls[0].Focus();
+                Application.DoEvents();
+                Assert.Equal(TimeSpan.Zero, hora.Value);
+            }
+        }
+
+        [Fact]
         public void DatePicker_IsBlankUntilADateIsChosen()
         {
             var data = new SisDateTimePicker();
@@ -204,6 +250,34 @@ namespace Zenroren.Tests
                 Assert.Equal(DateTimePickerFormat.Custom, data.Format);
                 Assert.Equal(" ", data.CustomFormat);
                 Assert.Equal(new DateTime(2024, 3, 15), data.Value);
+            }
+        }
+
+        [Fact]
+        public void DatePicker_ClosingTheCalendarOnTheDateItHoldsShowsIt()
+        {
+            var data = new SisDateTimePicker();
+            using (Formulario(data))
+            {
+                data.Value = new DateTime(2024, 3, 15);
+                Disparar(data, "OnKeyDown", new KeyEventArgs(Keys.Back));
+
+                Disparar(data, "OnCloseUp", EventArgs.Empty);
+                Assert.Equal(DateTimePickerFormat.Short, data.Format);
+                Assert.Equal("15/03/2024", data.Text);
+            }
+        }
+
+        [Fact]
+        public void DatePicker_ShowsTheDateUnderAMonthFirstCulture()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            var data = new SisDateTimePicker();
+            using (Formulario(data))
+            {
+                data.Value = new DateTime(2024, 3, 15);
+                Assert.Equal(new DateTime(2024, 3, 15), data.Value);
+                Assert.Equal("3/15/2024", data.Text);
             }
         }
 
