@@ -256,6 +256,31 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public async Task EmailDas_PdfDeCnpjSemEmpresaQueSincronizaDas_FicaComOErroRegistrado_EOOutroEEnviado()
+        {
+            ConfigurarSmtp("2525");
+            var das = (await DasNaoEnviados($"das{Dados.Digitos(8)}@empresa.example", 1)).Single();
+            var semEmpresa = await OutroDas(Dados.Cnpj(), das.CaminhoNomeArquivo);
+
+            await StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true);
+
+            const string consulta = @"SELECT p.FoiEnviadoEmail || '|' || c.EnviadoComSucesso FROM PdfPGDas p
+                JOIN PdfPGDasControleEmail c ON c.PdfPGDasId = p.Id WHERE p.Id = $p0";
+            Assert.Equal("1|1", Dados.Sql("data.db", consulta, das.Id));
+            Assert.Equal("0|0", Dados.Sql("data.db", consulta, semEmpresa.Id));
+        }
+
+        [Fact]
+        public async Task EmailDas_PdfSemArquivo_OErroChegaAQuemChama()
+        {
+            ConfigurarSmtp("2525");
+            var das = (await DasNaoEnviados($"das{Dados.Digitos(8)}@empresa.example", 1)).Single();
+            await OutroDas(das.Documento.Numero, Path.Combine(pasta, "nao-baixado.pdf"));
+
+            await Assert.ThrowsAsync<ArgumentNullException>(() => StartUnity.container.Resolve<IEnvioEmailPDFPGDASService>().Enviar(null, true));
+        }
+
+        [Fact]
         public async Task Erros_EmpresaInvalidaOuBancoContabilInacessivelNaoSalvam_EEmailNaoEntregueViraNotificacao()
         {
             EnvioAutomatico("contador@escritorio.example");
@@ -329,6 +354,18 @@ namespace Zenroren.Tests
             }
             await pdfs.UnitOfWork.Commit();
             return lista;
+        }
+
+        /// <summary>One more unsent DAS of last month, of this CNPJ, registered from this downloaded file.</summary>
+        private async Task<PdfPGDas> OutroDas(string documento, string arquivo)
+        {
+            var mes = DateTime.Now.AddMonths(-1);
+            var das = PdfPGDas.Factory.Create("07202600000002", documento, "Outra Empresa", new DateTime(mes.Year, mes.Month, 1), DateTime.Today.AddDays(5), 123.45m, arquivo);
+            das.RenomearArquivo(Path.Combine(pasta, $"DAS-{documento}-outro.pdf"));
+            var pdfs = StartUnity.container.Resolve<IPdfPGDasRepository>();
+            pdfs.Adicionar(das);
+            await pdfs.UnitOfWork.Commit();
+            return das;
         }
 
         /// <summary>Automatic XML e-mail on, to these addresses, with settings registered two months ago.</summary>

@@ -100,7 +100,8 @@ namespace Zenroren.MDFe.Domain.Services
                         emailObjetoRetorno.EmailFoiEnviado = false;
                         emailObjetoRetorno.Mensagem = e.Message;
 
-                        var controleEmail = PdfPGDasControleEmail.Factory.Create(pdfPGDas.Id, empresa.Id, e.Message, false);
+                        // A PDF of no loaded company fails in the try, and is recorded here as well.
+                        var controleEmail = PdfPGDasControleEmail.Factory.Create(pdfPGDas.Id, empresa?.Id ?? 0, e.Message, false);
 
                         _pdfPGDasRepository.AdicionarControleEmail(controleEmail);
 
@@ -108,7 +109,7 @@ namespace Zenroren.MDFe.Domain.Services
                         // anoReferencia are used only in its text.
                         if (enviadoAutomaticamente)
                         {
-                            var notificacaoSistema = NotificacaoSistema.Factory.Create(ENotificacaoSistemaTipo.Erro, empresa.Id, $"E-mail não enviado", $"{empresa.ToString()} não foi enviado o e-mail com xmls da referência: {mesReferencia:00}/{anoReferencia} erro: {e.Message}");
+                            var notificacaoSistema = NotificacaoSistema.Factory.Create(ENotificacaoSistemaTipo.Erro, empresa?.Id ?? 0, $"E-mail não enviado", $"{empresa?.ToString() ?? pdfPGDas.RazaoSocial} não foi enviado o e-mail com xmls da referência: {mesReferencia:00}/{anoReferencia} erro: {e.Message}");
 
                             await AdicionarNotificacaoSistema(notificacaoSistema);
                         }
@@ -121,6 +122,8 @@ namespace Zenroren.MDFe.Domain.Services
             }
             catch (Exception)
             {
+                // The caller learns of a failure outside a single PDF's send, or of a failed commit.
+                throw;
             }
 
             return emailObjetoRetorno;
@@ -169,11 +172,12 @@ namespace Zenroren.MDFe.Domain.Services
 
         private HtmlEmail ObterCorpoEmailHtml()
         {
-            var _client = new WebClient();
+            using (var _client = new WebClient())
+            {
+                var json = _client.DownloadString("https://tables-api.example/api/v1/htmls/6");
 
-            var json = _client.DownloadString("https://tables-api.example/api/v1/htmls/6");
-
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<HtmlEmail>(json);
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<HtmlEmail>(json);
+            }
         }
 
         /// <summary>
