@@ -232,6 +232,24 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public async Task EmailXml_EnvioManualDeOutroMes_NaoMudaOMesDoEnvioAutomatico()
+        {
+            EnvioAutomatico("contador@escritorio.example");
+            ConfigurarSmtp("2525");
+            var empresa = await Dados.NovaEmpresa(StartUnity.container.Resolve<IEmpresaService>());
+            await NfesDoMesAnterior(empresa, 1);
+            var servico = StartUnity.container.Resolve<IEnvioEmailXmlService>();
+            var outro = DateTime.Now.AddMonths(-3);
+            await servico.Enviar(empresa, false, outro.Month, outro.Year);
+
+            await servico.Enviar(empresa, true);
+
+            var mes = DateTime.Now.AddMonths(-1);
+            Assert.Equal($"1|{mes.Month}|{mes.Year}", Dados.Sql("data.db",
+                "SELECT FoiEnviadoAutomaticamente || '|' || MesReferencia || '|' || AnoReferencia FROM EmailControleEnvio WHERE EmpresaId = $p0", empresa.Id));
+        }
+
+        [Fact]
         public async Task EmailDas_EnvioAutomaticoDoFrmMain_MandaCadaPdfNaoEnviadoComOSeuMes_EFicamMarcadosComoEnviados()
         {
             EnvioAutomatico("contador@escritorio.example");

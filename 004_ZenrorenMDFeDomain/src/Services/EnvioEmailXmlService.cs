@@ -30,15 +30,15 @@ namespace Zenroren.MDFe.Domain.Services
         private int _mesReferencia;
         private int _anoReferencia;
         private ConfiguracaoGeral _config;
+        private readonly Task _carregamentoConfig;
 
         public EnvioEmailXmlService(IConfiguracaoGeralServico configService, INfeResumidaService nfeResumidaService, IEmailControleEnvioRepository emailControleEnvioRepository, 
                                     INotificacaoSistemaRepository notificacaoSistemaRepository, IEmailConfiguracaoRepository emailConfiguracaoRepository)
         {
             _configService = configService;
             _nfeResumidaService = nfeResumidaService;
-            // The config is loaded by an async void call, so _config may still be null when Enviar
-            // first reads it.
-            PrencherConfigGeral();
+            // The config is loaded in the background; Enviar awaits the load before it reads _config.
+            _carregamentoConfig = PrencherConfigGeral();
 
             // The reference defaults to the previous month; in January this gives December of the
             // previous year.
@@ -56,12 +56,12 @@ namespace Zenroren.MDFe.Domain.Services
 
             try
             {
+                await _carregamentoConfig;
+
                 // Explicit month and year only apply to manual sends; automatic runs always use
-                // the previous month.
-                if (mesReferencia > 0 && !enviadoAutomaticamente)
-                    _mesReferencia = mesReferencia;
-                if (anoReferencia > 0 && !enviadoAutomaticamente)
-                    _anoReferencia = anoReferencia;
+                // the previous month, taken again on each call.
+                _mesReferencia = mesReferencia > 0 && !enviadoAutomaticamente ? mesReferencia : DateTime.Now.AddMonths(-1).Month;
+                _anoReferencia = anoReferencia > 0 && !enviadoAutomaticamente ? anoReferencia : DateTime.Now.AddMonths(-1).Year;
 
                 if(enviadoAutomaticamente)
                 {
@@ -93,9 +93,12 @@ namespace Zenroren.MDFe.Domain.Services
                 var caminhoPastaTemp = "";
                 foreach (var arquivoXmlNequi in arquivosXmlsEmpresa.Nfes)
                 {
-                    chaves += arquivoXmlNequi.ChaveNfe.Chave + ";";
                     caminhoPastaTemp = Path.Combine(this._config.CaminhoSalvarXml, "temp", arquivosXmlsEmpresa.Empresa.Documento.Numero, $"{_mesReferencia}-{_anoReferencia}");
-                    CriarArquivosNaPastaTemp(caminhoPastaTemp, arquivoXmlNequi);
+                    // An XML that could not be written is not in the zip, so neither its key nor its count.
+                    if (CriarArquivosNaPastaTemp(caminhoPastaTemp, arquivoXmlNequi))
+                        chaves += arquivoXmlNequi.ChaveNfe.Chave + ";";
+                    else
+                        qtdeXmls--;
                 }
 
                 // The zip is written beside the folder, e.g. temp/123/3-2024-123.zip, so it is not
@@ -176,7 +179,7 @@ namespace Zenroren.MDFe.Domain.Services
             return emailsDestinatarios;
         }
 
-        private async void PrencherConfigGeral()
+        private async Task PrencherConfigGeral()
         {
             _config = (await _configService.ObterTodos()).FirstOrDefault();
         }
@@ -205,7 +208,9 @@ namespace Zenroren.MDFe.Domain.Services
 
         private string ObterCorpoEmailHtml()
         {
-            string response = new WebClient().DownloadString($"https://tabelas-api.example/api/v1/htmls/5");
+            string response;
+            using (var client = new WebClient())
+                response = client.DownloadString($"https://tabelas-api.example/api/v1/htmls/5");
             var htmlEmail = JsonConvert.DeserializeObject<HtmlEmail>(response);
             var anoAtual = DateTime.Now.Year.ToString();
             htmlEmail.TextoHtml = htmlEmail.TextoHtml.Replace("_var_ano_atual", anoAtual);
