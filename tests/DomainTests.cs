@@ -38,6 +38,12 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public void Cpf_WithALetter_IsInvalidInsteadOfThrowing()
+        {
+            Assert.True(new CPF("5299822472A").Invalid);
+        }
+
+        [Fact]
         public void ChaveNFe_ReadsItsPartsFromTheKey()
         {
             var chave = new ChaveNFe(ChaveValida);
@@ -88,6 +94,54 @@ namespace Zenroren.Tests
                 ETipoCertificado.A1, DateTime.Now.AddYears(1), configuracao);
             Assert.True(valida.Valid, string.Join("; ", valida.Notifications.Select(n => n.Message)));
         }
+
+        [Fact]
+        public void CteResumido_PositiveValueIsValid_ZeroIsNot()
+        {
+            var cte = Cte(99.9m);
+            cte.Validate();
+            Assert.True(cte.Valid, string.Join("; ", cte.Notifications.Select(n => n.Message)));
+
+            var zero = Cte(0m);
+            zero.Validate();
+            Assert.Contains(zero.Notifications, n => n.Property == "ValorNF");
+        }
+
+        [Fact]
+        public void CteResumido_WithInvalidKeyOrIssuer_IsInvalid()
+        {
+            var chave = Cte(99.9m, chave: ChaveValida.Substring(0, 43) + "1");
+            chave.Validate();
+            Assert.True(chave.Invalid);
+
+            var emitente = Cte(99.9m, cnpj: "11222333000182");
+            emitente.Validate();
+            Assert.True(emitente.Invalid);
+        }
+
+        [Fact]
+        public void CteResumidoSaida_PositiveValueIsValid_ZeroIsNot()
+        {
+            var cte = CteResumidoSaida.Factory.Create(1, new ChaveNFe(ChaveValida), DateTime.Now, 99.9m, ESituacaoNFe.Autorizado, ETipoAmbiente.Homologacao, "");
+            cte.Validate();
+            Assert.True(cte.Valid);
+
+            var zero = CteResumidoSaida.Factory.Create(1, new ChaveNFe(ChaveValida), DateTime.Now, 0m, ESituacaoNFe.Autorizado, ETipoAmbiente.Homologacao, "");
+            zero.Validate();
+            Assert.Contains(zero.Notifications, n => n.Property == "ValorNF");
+        }
+
+        [Fact]
+        public void EtiquetaDfe_TooLongTextColor_IsRefusedUnderItsField()
+        {
+            var etiqueta = EtiquetaDfe.Factory.Create("Etiqueta", "Color [Red]", new string('x', 101));
+
+            Assert.Contains(etiqueta.Notifications, n => n.Property == "CorLetra");
+        }
+
+        private static CteResumido Cte(decimal valor, string chave = ChaveValida, string cnpj = "11222333000181") =>
+            CteResumido.Factory.Create(1, 1, 3.00m, new ChaveNFe(chave), new CNPJ(cnpj), new CPF(""), "Transportadora", "123",
+                DateTime.Now, ETipoOperacaoNfe.Entrada, valor, DateTime.Now, 135, ESituacaoNFe.Autorizado, ETipoAmbiente.Homologacao, "", "<cteProc/>");
 
         [Fact]
         public void Registro_ExpiredOrMalformedCode_IsRefused()

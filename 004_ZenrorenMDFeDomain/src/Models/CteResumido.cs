@@ -85,15 +85,16 @@ namespace Zenroren.MDFe.Domain.Models
                 .IsBetween(IE.Length, 1, 15, "IE", "I.E inválida, quantidade de caracteres deve ser entre 2 e 14")
                 .IsGreaterOrEqualsThan(DateTime.Now.Date, DataHoraEmissao.Date, "DataHoraEmissao", "Data Hora Emissão inválida, precisa ser menor ou igual a data atual")
                 .IsGreaterOrEqualsThan(DateTime.Now.Date, DataHoraRecibo.Date, "DataHoraRecibo", "Data Hora Recibo inválida, precisa ser menor ou igual a data atual")
-                .IsLowerOrEqualsThan(ValorCte, 0, "ValorNF", "Valor da NF não informado")
+                .IsGreaterThan(ValorCte, 0, "ValorNF", "Valor da NF não informado")
                 );
 
-            // The document value objects are merged only when both CPF and CNPJ are valid;
-            // otherwise their notifications, and the key's, are not added.
-            if (this.CPF.Valid && this.CNPJ.Valid)
+            // The issuer has either a CPF or a CNPJ, so the documents' notifications are merged
+            // only when neither is valid; the key's always are.
+            if (this.CPF.Invalid && this.CNPJ.Invalid)
             {
-                AddNotifications(CNPJ, CPF, ChaveCte);
+                AddNotifications(CNPJ, CPF);
             }
+            AddNotifications(ChaveCte);
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace Zenroren.MDFe.Domain.Models
         {
             // The issue date may not be later than today.
             AddNotifications(new Contract().IsGreaterOrEqualsThan(DateTime.Now.Date, DataHoraEmissao.Date, "DataHoraEmissao", "Data Hora Emissão inválida, precisa ser menor ou igual a data atual")
-                                           .IsLowerOrEqualsThan(ValorCte, 0.00M, "ValorNF", "Valor da NF não informado"));
+                                           .IsGreaterThan(ValorCte, 0.00M, "ValorNF", "Valor da NF não informado"));
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace Zenroren.MDFe.Domain.Models
             // the message says 1.
             AddNotifications(new Contract().IsBetween((Descricao ?? "").Length, 2, 100, "Descricao", "Descrição inválida, quantidade de caracteres deve ser entre 1 e 100")
                                            .HasMaxLengthIfNotNullOrEmpty(CorFundo, 100, "CorFundo", "Cor de Fundo inválida, nome da cor inválida, deve conter no máximo 50 caracteres")
-                                           .HasMaxLengthIfNotNullOrEmpty(CorFundo, 100, "CorLetra", "Cor de Letra inválida, nome da cor inválida, deve conter no máximo 50 caracteres"));
+                                           .HasMaxLengthIfNotNullOrEmpty(CorLetra, 100, "CorLetra", "Cor de Letra inválida, nome da cor inválida, deve conter no máximo 50 caracteres"));
         }
 
         public static class Factory

@@ -32,10 +32,10 @@ namespace Zenroren.MDFe.Domain.Validacoes.Documentos
 
             int[] numeros = new int[11];
 
-            // int.Parse throws on any character other than a digit, so such input raises instead
-            // of returning false.
+            // Any character other than a digit makes the number invalid.
             for (int i = 0; i < 11; i++)
-                numeros[i] = int.Parse(cpf[i].ToString());
+                if (!int.TryParse(cpf[i].ToString(), out numeros[i]))
+                    return false;
 
             int soma1 = 0;
             for (int i = 0; i < 9; i++)
