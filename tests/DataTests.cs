@@ -103,6 +103,27 @@ namespace Zenroren.Tests
         }
 
         [Fact]
+        public async Task ExecutarScripts_AFailingScript_ReachesTheCaller_AndThoseBeforeItKeepTheirVersion()
+        {
+            var servico = container.Resolve<IVersaoBancoDadosService>();
+            var versao = Convert.ToInt32(Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
+            var proxima = Math.Max(versao, Convert.ToInt32(Dados.Sql("data-versao.db", "SELECT IFNULL(MAX(Id), 0) FROM Versoes"))) + 1;
+            Dados.Sql("data-versao.db", "INSERT INTO Versoes (Id, DataCadastro, Ativo, Script) VALUES ($p0, $p1, 1, $p2)",
+                proxima, DateTime.Now, $"CREATE TABLE ScriptTeste{proxima} (Id INTEGER)");
+            Dados.Sql("data-versao.db", "INSERT INTO Versoes (Id, DataCadastro, Ativo, Script) VALUES ($p0, $p1, 1, $p2)",
+                proxima + 1, DateTime.Now, "INSERT INTO TabelaQueNaoExiste (Id) VALUES (1)");
+            try
+            {
+                await Assert.ThrowsAnyAsync<Exception>(() => servico.ExecutarScripts());
+                Assert.Equal((long)proxima, Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
+            }
+            finally
+            {
+                Dados.Sql("data-versao.db", "DELETE FROM Versoes WHERE Id = $p0", proxima + 1);
+            }
+        }
+
+        [Fact]
         public async Task Empresas_AddRefusesADuplicateDocument_AndAreFoundByCertificateType()
         {
             var servico = container.Resolve<IEmpresaService>();

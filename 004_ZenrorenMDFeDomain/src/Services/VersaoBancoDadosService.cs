@@ -19,25 +19,28 @@ namespace Zenroren.MDFe.Domain.Services
 
         /// <summary>
         /// Every script with an id above the stored version runs in the order returned, and the
-        /// in-memory version advances after each one. The new version is written once, after all
-        /// scripts have run. Any exception ends the run without reaching the caller.
+        /// in-memory version advances after each one. The version reached is written once, after
+        /// all scripts have run or one has failed, so those that ran are not run again. Any
+        /// exception reaches the caller.
         /// </summary>
         public async Task ExecutarScripts()
         {
+            var versaoBd = await _versaoBancoDadosRepository.ObterVersaoBD();
+            var scripts = await _versoesRepository.ObterMaiorQueId(versaoBd.Versao);
+
+            // If there is nothing newer than the stored version, return without writing.
+            if (scripts?.Count() == 0) return;
+
             try
             {
-                var versaoBd = await _versaoBancoDadosRepository.ObterVersaoBD();
-                var scripts = await _versoesRepository.ObterMaiorQueId(versaoBd.Versao);
-
-                // If there is nothing newer than the stored version, return without writing.
-                if (scripts?.Count() == 0) return;
-
                 foreach (var x in scripts)
                 {
                     _versaoBancoDadosRepository.ExecuteScript(x.Script);
                     versaoBd.AlterarVersao(x.Id);
                 }
-
+            }
+            finally
+            {
                 // The record is reloaded by id and updated from the copy that was advanced in the
                 // loop.
                 var versao = await _versaoBancoDadosRepository.ObterPorId(versaoBd.Id);
@@ -46,9 +49,6 @@ namespace Zenroren.MDFe.Domain.Services
 
                 _versaoBancoDadosRepository.Alterar(versao);
                 await _versaoBancoDadosRepository.UnitOfWork.Commit();
-            }
-            catch (Exception)
-            {
             }
         }
 
