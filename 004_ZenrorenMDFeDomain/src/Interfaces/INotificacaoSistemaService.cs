@@ -6,13 +6,13 @@ using System.Threading.Tasks;
 namespace Zenroren.MDFe.Domain.Interfaces
 {
     /// <summary>
-    /// Adicionar and Resolver are synchronous and return nothing, so callers get no saved result
-    /// from them.
+    /// Adicionar and Resolver return no saved result; their tasks complete after the commit, or
+    /// after the notification is added to the argument.
     /// </summary>
     public interface INotificacaoSistemaService : IDisposable
     {
-        void Adicionar(NotificacaoSistema notificacaoSistema);
-        void Resolver(NotificacaoSistema notificacaoSistema);
+        Task Adicionar(NotificacaoSistema notificacaoSistema);
+        Task Resolver(NotificacaoSistema notificacaoSistema);
         /// <summary>
         /// Marks every open notification as resolved in one call.
         /// </summary>

@@ -16,10 +16,10 @@ namespace Zenroren.MDFe.Domain.Services
         }
 
         /// <summary>
-        /// Being async void, it returns to the caller before the commit completes. An invalid
-        /// notification is neither added nor reported.
+        /// The returned task completes after the commit. An invalid notification is neither added
+        /// nor reported.
         /// </summary>
-        public async void Adicionar(NotificacaoSistema notificacaoSistema)
+        public async Task Adicionar(NotificacaoSistema notificacaoSistema)
         {
             if (notificacaoSistema.Valid)
             {
@@ -33,7 +33,7 @@ namespace Zenroren.MDFe.Domain.Services
         /// Applies the argument's DescricaoResolucao to the stored notification with the same Id.
         /// If none is found, a notification is added to the argument and nothing is saved.
         /// </summary>
-        public async void Resolver(NotificacaoSistema notificacaoSistema)
+        public async Task Resolver(NotificacaoSistema notificacaoSistema)
         {
             var notificacaoSistemaResult = await _notificacaoSistemaRepository.ObterPorId(notificacaoSistema.Id);
 
