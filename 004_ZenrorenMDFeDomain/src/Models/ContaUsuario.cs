@@ -59,9 +59,7 @@ namespace Zenroren.MDFe.Domain.Models
             NomeEmpresa = (nomeEmpresa ?? "").Trim();
             DocumentoEmpresa = documentoEmpresa;
             Uf = uf;
-            // Unlike the constructor, Municipio is not trimmed or defaulted here. A null value is
-            // treated as empty by Validate.
-            Municipio = municipio;
+            Municipio = (municipio ?? "").Trim();
 
             Validate();
         }
@@ -92,7 +90,7 @@ namespace Zenroren.MDFe.Domain.Models
             // The limits are 2 to 100 characters, even though the messages say 3.
             AddNotifications(new Contract().IsBetween((Nome ?? "").Length, 2, 100, "Nome", "Nome inválido, quantidade de caracteres deve ser entre 3 e 100")
                                             .IsBetween((Cargo ?? "").Length, 2, 100, "Cargo", "Cargo inválido, quantidade de caracteres deve ser entre 3 e 100")
-                                            .IsBetween((NomeEmpresa ?? "").Length, 2, 100, "V", "Nome da empresa inválido, quantidade de caracteres deve ser entre 3 e 100")
+                                            .IsBetween((NomeEmpresa ?? "").Length, 2, 100, "NomeEmpresa", "Nome da empresa inválido, quantidade de caracteres deve ser entre 3 e 100")
                                             .IsBetween((Municipio ?? "").Length, 2, 100, "Municipio", "Municipio inválido, quantidade de caracteres deve ser entre 3 e 100")
                                             );
 

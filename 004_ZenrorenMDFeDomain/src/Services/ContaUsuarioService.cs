@@ -84,7 +84,9 @@ namespace Zenroren.MDFe.Domain.Services
         {
             try
             {
-                string responseFromServer = new WebClient().DownloadString($"https://tabelas-api.example/api/v1/ccs/documento/{contaUsuario.DocumentoEmpresa.Numero}");
+                string responseFromServer;
+                using (var webClient = new WebClient())
+                    responseFromServer = webClient.DownloadString($"https://tabelas-api.example/api/v1/ccs/documento/{contaUsuario.DocumentoEmpresa.Numero}");
                 ContaUsuario contaUsOnline = JsonConvert.DeserializeObject<ContaUsuario>(Utf8.ConverterToUTF8Net(responseFromServer));
 
                 using (var client = new HttpClient())
@@ -109,19 +111,21 @@ namespace Zenroren.MDFe.Domain.Services
 
                     // A null lookup result means the registry has no record for this document, so
                     // a POST creates it.
+                    HttpResponseMessage resposta;
                     if (contaUsOnline == null)
-                        await Task.Run(() => client.PostAsync($"https://tabelas-api.example/api/v1/ccs", content));
+                        resposta = await Task.Run(() => client.PostAsync($"https://tabelas-api.example/api/v1/ccs", content));
                     else
-                        await Task.Run(() => client.PutAsync($"https://tabelas-api.example/api/v1/ccs", content));
+                        resposta = await Task.Run(() => client.PutAsync($"https://tabelas-api.example/api/v1/ccs", content));
+
+                    // An error status of the POST or PUT is recorded as a failed sync below.
+                    resposta.EnsureSuccessStatusCode();
                 }
 
-                // The HTTP status code of the POST or PUT is not checked, so any completed request
-                // is recorded as synchronised.
-                AlterarSincronismo(contaUsuario.Id, EContaSincronizacao.SimSincronizado);
+                await AlterarSincronismo(contaUsuario.Id, EContaSincronizacao.SimSincronizado);
             }
             catch
             {
-                AlterarSincronismo(contaUsuario.Id, EContaSincronizacao.ErroSincronizado);
+                await AlterarSincronismo(contaUsuario.Id, EContaSincronizacao.ErroSincronizado);
             }
         }
 
@@ -129,7 +133,7 @@ namespace Zenroren.MDFe.Domain.Services
         /// Reloads the account by Id so the status change is applied to the stored entity; a
         /// missing account is ignored.
         /// </summary>
-        private async void AlterarSincronismo(int contaId, EContaSincronizacao contaSincronizacao)
+        private async Task AlterarSincronismo(int contaId, EContaSincronizacao contaSincronizacao)
         {
             ContaUsuario contaUsuarioLocalizada = await _contaUsuarioRepository.ObterPorId(contaId);
             if (contaUsuarioLocalizada == null)

@@ -70,7 +70,7 @@ namespace Zenroren.MDFe.Domain.Services
                 _empresaRepository.Alterar(empresadb);
                 await _empresaRepository.UnitOfWork.Commit();
             }
-            return empresa;
+            return empresadb;
         }
 
         public async Task Desativar(int empresaId)
