@@ -89,18 +89,19 @@ public class FrmMain : Form
         }
     }
 
-    public async void ExecutarScripts()
+    public void ExecutarScripts()
     {
         List<Versao> scriptBds;
         try
         {
             // The stored Versao is the Id of the last script applied. Only scripts with a higher
-            // Id are run. FirstAsync throws when the table has no row.
-            var versaoBd = await _cx.VersoesBancoDados.FirstAsync();
-            scriptBds = await _cxVersao.Versoes
+            // Id are run, in Id order. First throws when the table has no row.
+            var versaoBd = _cx.VersoesBancoDados.First();
+            scriptBds = _cxVersao.Versoes
                 .AsNoTracking()
                 .Where(x => x.Id > versaoBd.Versao)
-                .ToListAsync();
+                .OrderBy(x => x.Id)
+                .ToList();
 
             if (scriptBds.Count == 0)
                 return;
@@ -116,14 +117,14 @@ public class FrmMain : Form
                 versaoBd.AlterarVersao(item.Id);
             }
 
-            var dbUp = await _cx.VersoesBancoDados.FirstAsync(x => x.Id == versaoBd.Id);
+            var dbUp = _cx.VersoesBancoDados.First(x => x.Id == versaoBd.Id);
             dbUp.AlterarVersao(versaoBd.Versao);
             _cx.VersoesBancoDados.Update(dbUp);
-            await _cx.SaveChangesAsync();
+            _cx.SaveChanges();
         }
-        catch
+        catch (Exception ex)
         {
-
+            GravarTxt(ex.ToString());
         }
     }
 
@@ -260,9 +261,9 @@ public class FrmMain : Form
         PreencherGridArquivos();
     }
 
-    public async void VisualiarVersaoApp()
+    public void VisualiarVersaoApp()
     {
-        var versao = await _cx.VersoesApp.AsNoTracking().FirstAsync();
+        var versao = _cx.VersoesApp.AsNoTracking().First();
         Text += " vs " + versao.ObterVersaoFormatada();
     }
 
