@@ -227,10 +227,10 @@ public class FrmMain : Form
         return arquivos;
     }
 
-    public async void VerificarEFazerUpload()
+    public void VerificarEFazerUpload()
     {
         var arquivos = LocalizarArquivos();
-        var arquivosLocalizados = await _cx.ArquivosLocalizados.AsNoTracking().Where(x => x.Ativo).ToListAsync();
+        var arquivosLocalizados = _cx.ArquivosLocalizados.AsNoTracking().Where(x => x.Ativo).ToList();
 
         foreach (var arquivo in arquivos)
         {
@@ -257,7 +257,7 @@ public class FrmMain : Form
             }
         }
         // All new records from this pass are saved in one call after the loop.
-        await _cx.SaveChangesAsync();
+        _cx.SaveChanges();
         PreencherGridArquivos();
     }
 
