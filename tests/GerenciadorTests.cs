@@ -2,8 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Eldevex.Gerenciador;
 using Eldevex.Gerenciador.Datas;
@@ -119,6 +123,41 @@ namespace Zenroren.Tests
             Assert.Equal(StatusArquivoLocalizado.NaoTransmitido, status[0]);
             Assert.Equal(StatusArquivoLocalizado.Transmitido, status[1]);
             Assert.Contains(chave, Recebido("NFe" + chave));
+        }
+
+        [Fact]
+        public void Varredura_EnvioRespondidoComErroFicaNaoTransmitido()
+        {
+            NovoLocal(pasta);
+            var frm = Abrir();
+            Xml($"nota-{chave}.xml", $"<nfeProc Id=\"NFe{chave}\"/>");
+
+            // A gateway between the program and the file API answers 502 Bad Gateway.
+            var gateway = new TcpListener(IPAddress.Loopback, 0);
+            gateway.Start();
+            Task.Run(() =>
+            {
+                using (var conexao = gateway.AcceptTcpClient())
+                using (var fluxo = conexao.GetStream())
+                {
+                    fluxo.Read(new byte[4096], 0, 4096);
+                    var resposta = Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    fluxo.Write(resposta, 0, resposta.Length);
+                }
+            });
+            try
+            {
+                Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + ((IPEndPoint)gateway.LocalEndpoint).Port);
+                frm.VerificarEFazerUpload();
+                Bombear();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("https_proxy", null);
+                gateway.Stop();
+            }
+
+            Assert.Equal(StatusArquivoLocalizado.NaoTransmitido, Localizados(pasta).Single().Status);
         }
 
         [Fact]

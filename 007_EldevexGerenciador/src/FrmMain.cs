@@ -285,9 +285,9 @@ public class FrmMain : Form
             using (var client = new HttpClient())
             {
                 client.DefaultRequestHeaders.Add("Authorization", sToken);
-                // Blocks the UI thread until the reply arrives. PostAsync does not throw on an
-                // error status, so only connection or file errors reach the caller's catch.
-                var con = client.PostAsync(sUrl, formData).Result.Content.ReadAsStringAsync().Result;
+                // Blocks the UI thread until the reply arrives. An error status throws too, so it
+                // reaches the caller's catch like connection or file errors.
+                var con = client.PostAsync(sUrl, formData).Result.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result;
             }
         }
     }
