@@ -118,10 +118,8 @@ namespace Zenroren.Tests
             frm.VerificarEFazerUpload();
             Bombear();
 
-            var status = Localizados(pasta).Select(x => x.Status).OrderBy(x => x).ToList();
-            Assert.Equal(2, status.Count);
-            Assert.Equal(StatusArquivoLocalizado.NaoTransmitido, status[0]);
-            Assert.Equal(StatusArquivoLocalizado.Transmitido, status[1]);
+            // The record of the failed upload is the one marked sent: no second record of the file.
+            Assert.Equal(StatusArquivoLocalizado.Transmitido, Localizados(pasta).Single().Status);
             Assert.Contains(chave, Recebido("NFe" + chave));
         }
 

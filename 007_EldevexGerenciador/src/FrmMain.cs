@@ -241,22 +241,23 @@ public class FrmMain : Form
             if (arqJaTransmitido)
                 continue;
 
-            var arqEncontrado = new ArquivoLocalizado(arquivo);
+            // A file whose upload failed before keeps its record, which this pass updates.
+            var arqEncontrado = _cx.ArquivosLocalizados.FirstOrDefault(x => x.Ativo && x.Status == StatusArquivoLocalizado.NaoTransmitido && x.NomeCaminho == arquivo) ?? new ArquivoLocalizado(arquivo);
             try
             {
                 UploadFile(arqEncontrado.NomeCaminho, arqEncontrado.Nome);
                 arqEncontrado.Transmitir();
-                _cx.ArquivosLocalizados.Add(arqEncontrado);
+                _cx.ArquivosLocalizados.Update(arqEncontrado);
 
             }
             catch (Exception)
             {
                 // A failed upload is still recorded, without Transmitir, so its status stays
                 // untransmitted and it is tried again on the next pass.
-                _cx.ArquivosLocalizados.Add(arqEncontrado);
+                _cx.ArquivosLocalizados.Update(arqEncontrado);
             }
         }
-        // All new records from this pass are saved in one call after the loop.
+        // All records of this pass, new or updated, are saved in one call after the loop.
         _cx.SaveChanges();
         PreencherGridArquivos();
     }
