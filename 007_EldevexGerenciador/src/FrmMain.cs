@@ -89,18 +89,19 @@ public class FrmMain : Form
         }
     }
 
-    public async void ExecutarScripts()
+    public void ExecutarScripts()
     {
         List<Versao> scriptBds;
         try
         {
             // The stored Versao is the Id of the last script applied. Only scripts with a higher
-            // Id are run. FirstAsync throws when the table has no row.
-            var versaoBd = await _cx.VersoesBancoDados.FirstAsync();
-            scriptBds = await _cxVersao.Versoes
+            // Id are run, in Id order. First throws when the table has no row.
+            var versaoBd = _cx.VersoesBancoDados.First();
+            scriptBds = _cxVersao.Versoes
                 .AsNoTracking()
                 .Where(x => x.Id > versaoBd.Versao)
-                .ToListAsync();
+                .OrderBy(x => x.Id)
+                .ToList();
 
             if (scriptBds.Count == 0)
                 return;
@@ -116,14 +117,14 @@ public class FrmMain : Form
                 versaoBd.AlterarVersao(item.Id);
             }
 
-            var dbUp = await _cx.VersoesBancoDados.FirstAsync(x => x.Id == versaoBd.Id);
+            var dbUp = _cx.VersoesBancoDados.First(x => x.Id == versaoBd.Id);
             dbUp.AlterarVersao(versaoBd.Versao);
             _cx.VersoesBancoDados.Update(dbUp);
-            await _cx.SaveChangesAsync();
+            _cx.SaveChanges();
         }
-        catch
+        catch (Exception ex)
         {
-
+            GravarTxt(ex.ToString());
         }
     }
 
@@ -226,10 +227,10 @@ public class FrmMain : Form
         return arquivos;
     }
 
-    public async void VerificarEFazerUpload()
+    public void VerificarEFazerUpload()
     {
         var arquivos = LocalizarArquivos();
-        var arquivosLocalizados = await _cx.ArquivosLocalizados.AsNoTracking().Where(x => x.Ativo).ToListAsync();
+        var arquivosLocalizados = _cx.ArquivosLocalizados.AsNoTracking().Where(x => x.Ativo).ToList();
 
         foreach (var arquivo in arquivos)
         {
@@ -240,29 +241,30 @@ public class FrmMain : Form
             if (arqJaTransmitido)
                 continue;
 
-            var arqEncontrado = new ArquivoLocalizado(arquivo);
+            // A file whose upload failed before keeps its record, which this pass updates.
+            var arqEncontrado = _cx.ArquivosLocalizados.FirstOrDefault(x => x.Ativo && x.Status == StatusArquivoLocalizado.NaoTransmitido && x.NomeCaminho == arquivo) ?? new ArquivoLocalizado(arquivo);
             try
             {
                 UploadFile(arqEncontrado.NomeCaminho, arqEncontrado.Nome);
                 arqEncontrado.Transmitir();
-                _cx.ArquivosLocalizados.Add(arqEncontrado);
+                _cx.ArquivosLocalizados.Update(arqEncontrado);
 
             }
             catch (Exception)
             {
                 // A failed upload is still recorded, without Transmitir, so its status stays
                 // untransmitted and it is tried again on the next pass.
-                _cx.ArquivosLocalizados.Add(arqEncontrado);
+                _cx.ArquivosLocalizados.Update(arqEncontrado);
             }
         }
-        // All new records from this pass are saved in one call after the loop.
-        await _cx.SaveChangesAsync();
+        // All records of this pass, new or updated, are saved in one call after the loop.
+        _cx.SaveChanges();
         PreencherGridArquivos();
     }
 
-    public async void VisualiarVersaoApp()
+    public void VisualiarVersaoApp()
     {
-        var versao = await _cx.VersoesApp.AsNoTracking().FirstAsync();
+        var versao = _cx.VersoesApp.AsNoTracking().First();
         Text += " vs " + versao.ObterVersaoFormatada();
     }
 
@@ -284,9 +286,9 @@ public class FrmMain : Form
             using (var client = new HttpClient())
             {
                 client.DefaultRequestHeaders.Add("Authorization", sToken);
-                // Blocks the UI thread until the reply arrives. PostAsync does not throw on an
-                // error status, so only connection or file errors reach the caller's catch.
-                var con = client.PostAsync(sUrl, formData).Result.Content.ReadAsStringAsync().Result;
+                // Blocks the UI thread until the reply arrives. An error status throws too, so it
+                // reaches the caller's catch like connection or file errors.
+                var con = client.PostAsync(sUrl, formData).Result.EnsureSuccessStatusCode().Content.ReadAsStringAsync().Result;
             }
         }
     }
