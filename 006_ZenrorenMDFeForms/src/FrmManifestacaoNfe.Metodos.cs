@@ -150,7 +150,7 @@ namespace Zenroren.MDFe.Forms
                 }
                 else
                 {
-                    _notificacaoSistemaService.Adicionar(NotificacaoSistema.Factory.Create(
+                    await _notificacaoSistemaService.Adicionar(NotificacaoSistema.Factory.Create(
                         ENotificacaoSistemaTipo.Erro,
                         empresa.Id,
                         "Não foi possível sincronizar automáticamente",
@@ -499,7 +499,7 @@ namespace Zenroren.MDFe.Forms
                 }
                 else
                 {
-                    _notificacaoSistemaService.Adicionar(
+                    await _notificacaoSistemaService.Adicionar(
                         NotificacaoSistema.Factory.Create(
                             ENotificacaoSistemaTipo.Erro,
                             empresa.Id,
@@ -664,7 +664,7 @@ namespace Zenroren.MDFe.Forms
                 if (tipoVerificacao == ETipoVerificacao.Manual)
                     MensagemTelaWindowsForms.Erro(ex.Message);
                 else
-                    _notificacaoSistemaService.Adicionar(NotificacaoSistema.Factory.Create(
+                    await _notificacaoSistemaService.Adicionar(NotificacaoSistema.Factory.Create(
                         ENotificacaoSistemaTipo.Erro,
                         empresa.Id,
                         "Não foi possível baixar o XML automáticamente",
