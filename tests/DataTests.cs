@@ -83,7 +83,7 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public async Task ExecutarScripts_RunsNewerScriptsAndRecordsTheVersion_AndNothingWhenNoneIsNewer()
+        public async Task ExecutarScripts_RunsNewerScriptsAndRecordsTheVersion_NothingWhenNoneIsNewer_AndAFailureReachesTheCaller()
         {
             var servico = container.Resolve<IVersaoBancoDadosService>();
             var versao = Convert.ToInt32(Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
@@ -100,26 +100,20 @@ namespace Zenroren.Tests
             await servico.ExecutarScripts();
             Assert.Equal((long)proxima, Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
             Assert.Equal(alteracao, Dados.Sql("data.db", "SELECT DataAlteracao FROM VersaoBancoDados"));
-        }
 
-        [Fact]
-        public async Task ExecutarScripts_AFailingScript_ReachesTheCaller_AndThoseBeforeItKeepTheirVersion()
-        {
-            var servico = container.Resolve<IVersaoBancoDadosService>();
-            var versao = Convert.ToInt32(Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
-            var proxima = Math.Max(versao, Convert.ToInt32(Dados.Sql("data-versao.db", "SELECT IFNULL(MAX(Id), 0) FROM Versoes"))) + 1;
+            // A failing script reaches the caller, and the one that ran before it keeps its version.
             Dados.Sql("data-versao.db", "INSERT INTO Versoes (Id, DataCadastro, Ativo, Script) VALUES ($p0, $p1, 1, $p2)",
-                proxima, DateTime.Now, $"CREATE TABLE ScriptTeste{proxima} (Id INTEGER)");
+                proxima + 1, DateTime.Now, $"CREATE TABLE ScriptTeste{proxima + 1} (Id INTEGER)");
             Dados.Sql("data-versao.db", "INSERT INTO Versoes (Id, DataCadastro, Ativo, Script) VALUES ($p0, $p1, 1, $p2)",
-                proxima + 1, DateTime.Now, "INSERT INTO TabelaQueNaoExiste (Id) VALUES (1)");
+                proxima + 2, DateTime.Now, "INSERT INTO TabelaQueNaoExiste (Id) VALUES (1)");
             try
             {
                 await Assert.ThrowsAnyAsync<Exception>(() => servico.ExecutarScripts());
-                Assert.Equal((long)proxima, Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
+                Assert.Equal((long)proxima + 1, Dados.Sql("data.db", "SELECT Versao FROM VersaoBancoDados"));
             }
             finally
             {
-                Dados.Sql("data-versao.db", "DELETE FROM Versoes WHERE Id = $p0", proxima + 1);
+                Dados.Sql("data-versao.db", "DELETE FROM Versoes WHERE Id = $p0", proxima + 2);
             }
         }
 
