@@ -236,7 +236,7 @@ namespace Zenroren.Tests
         }
 
         [Fact]
-        public void DatePicker_BackspaceBlanksItAgainButKeepsTheDate()
+        public void DatePicker_BackspaceBlanksItAgainButKeepsTheDate_AndClosingTheCalendarShowsIt()
         {
             var data = new SisDateTimePicker();
             using (Formulario(data))
@@ -250,18 +250,8 @@ namespace Zenroren.Tests
                 Assert.Equal(DateTimePickerFormat.Custom, data.Format);
                 Assert.Equal(" ", data.CustomFormat);
                 Assert.Equal(new DateTime(2024, 3, 15), data.Value);
-            }
-        }
 
-        [Fact]
-        public void DatePicker_ClosingTheCalendarOnTheDateItHoldsShowsIt()
-        {
-            var data = new SisDateTimePicker();
-            using (Formulario(data))
-            {
-                data.Value = new DateTime(2024, 3, 15);
-                Disparar(data, "OnKeyDown", new KeyEventArgs(Keys.Back));
-
+                // Choosing the date it holds again raises no ValueChanged: closing the calendar shows it.
                 Disparar(data, "OnCloseUp", EventArgs.Empty);
                 Assert.Equal(DateTimePickerFormat.Short, data.Format);
                 Assert.Equal("15/03/2024", data.Text);
