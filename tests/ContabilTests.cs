@@ -108,7 +108,7 @@ namespace Zenroren.Tests
 
             Assert.Equal(chave, repositorio.ObterPorId(1).ChaveNfe.Chave);
             Assert.Equal(8, repositorio.ObterPorId(2).EmpresaId);
-            Assert.Equal(chave, Assert.Single(repositorio.ObterEmpresaId(7)).ChaveNfe.Chave);
+            Assert.Equal(chave, Assert.Single(repositorio.ObterPorEmpresaId(7)).ChaveNfe.Chave);
             Assert.Equal(2, repositorio.ObterTodos().Count());
             Assert.Null(repositorio.ObterPorChave(Dados.Chave("55")));
         }

@@ -40,7 +40,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
             using var fbCommand = new FbCommand(_select + where, _db.ObterConnection());
             fbCommand.Parameters.AddWithValue("@DOCUMENTO", documento.Numero);
             // Returns null when no active company matches.
-            return TransfomarEmLista(fbCommand.ExecuteReader()).FirstOrDefault();
+            return TransformarEmLista(fbCommand.ExecuteReader()).FirstOrDefault();
         }
 
         public EmpresaContabil ObterPorCodigo(int codigo)
@@ -48,7 +48,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
             string where = $" where CODIGO = {codigo} AND INATIVA = 0";
 
             using FbContabilContext db = _db = new FbContabilContext();
-            return TransfomarEmLista(_db.ExecutaComandoComRetorno(_select + where)).FirstOrDefault();
+            return TransformarEmLista(_db.ExecutaComandoComRetorno(_select + where)).FirstOrDefault();
         }
 
         public IEnumerable<EmpresaContabil> ObterTodos(string caminhoContabilBd = null)
@@ -57,7 +57,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
             string where = $" where INATIVA = 0 order by RAZAO_SOCIAL";
 
             using FbContabilContext db = _db = new FbContabilContext(caminhoContabilBd);
-            return TransfomarEmLista(_db.ExecutaComandoComRetorno(_select + where));
+            return TransformarEmLista(_db.ExecutaComandoComRetorno(_select + where));
         }
 
 
@@ -65,7 +65,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
         /// Builds the whole list before returning, which lets the caller dispose the connection
         /// right away. CNPJ wins over CPF when both are filled.
         /// </summary>
-        private IEnumerable<EmpresaContabil> TransfomarEmLista(FbDataReader dr)
+        private IEnumerable<EmpresaContabil> TransformarEmLista(FbDataReader dr)
         {
             var empresas = new Collection<EmpresaContabil>();
             while (dr.Read())

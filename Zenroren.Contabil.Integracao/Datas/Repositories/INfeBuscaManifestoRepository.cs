@@ -15,7 +15,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
         /// Returns the first row with this key, or null when none exists.
         /// </summary>
         NfeBuscaManifesto ObterPorChave(string chave);
-        IEnumerable<NfeBuscaManifesto> ObterEmpresaId(int empresaId);
+        IEnumerable<NfeBuscaManifesto> ObterPorEmpresaId(int empresaId);
         IEnumerable<NfeBuscaManifesto> ObterTodos();
     }
 }

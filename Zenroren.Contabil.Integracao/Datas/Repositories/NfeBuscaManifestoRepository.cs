@@ -19,7 +19,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
 
         #region Query
         /// <summary>
-        /// select * is read back by column name in TransfomarEmLista, so renaming a column breaks
+        /// select * is read back by column name in TransformarEmLista, so renaming a column breaks
         /// the mapping.
         /// </summary>
         private readonly string _select = @"select * from NFE_BUSCA_MANIFESTO ";
@@ -110,7 +110,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
 
             using var db = _db = new FbContabilContext();
             // Returns null when no row has this id.
-            return TransfomarEmLista(_db.ExecutaComandoComRetorno(_select + where)).FirstOrDefault();
+            return TransformarEmLista(_db.ExecutaComandoComRetorno(_select + where)).FirstOrDefault();
         }
 
         public NfeBuscaManifesto ObterPorChave(string chave)
@@ -122,21 +122,21 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
             fbCommand.Parameters.AddWithValue("@CHAVE_NFE", chave);
             // If the key occurs more than once, only the first row read is returned; with no match
             // the result is null.
-            return TransfomarEmLista(fbCommand.ExecuteReader()).FirstOrDefault();
+            return TransformarEmLista(fbCommand.ExecuteReader()).FirstOrDefault();
         }
 
-        public IEnumerable<NfeBuscaManifesto> ObterEmpresaId(int empresaId)
+        public IEnumerable<NfeBuscaManifesto> ObterPorEmpresaId(int empresaId)
         {
             string where = $" where ID_EMPRESA = {empresaId}";
 
             using var db = _db = new FbContabilContext();
-            return TransfomarEmLista(_db.ExecutaComandoComRetorno(_select + where));
+            return TransformarEmLista(_db.ExecutaComandoComRetorno(_select + where));
         }
 
         public IEnumerable<NfeBuscaManifesto> ObterTodos()
         {
             using var db = _db = new FbContabilContext();
-            return TransfomarEmLista(_db.ExecutaComandoComRetorno(_select));
+            return TransformarEmLista(_db.ExecutaComandoComRetorno(_select));
         }
         #endregion
 
@@ -144,7 +144,7 @@ namespace Zenroren.Contabil.Integracao.Datas.Repositories
         /// Parse failures on the enums, value and date silently become 0 or default values instead
         /// of throwing. ID_EMPRESA must be a valid integer or int.Parse throws.
         /// </summary>
-        private IEnumerable<NfeBuscaManifesto> TransfomarEmLista(FbDataReader dr)
+        private IEnumerable<NfeBuscaManifesto> TransformarEmLista(FbDataReader dr)
         {
             var Nfes = new Collection<NfeBuscaManifesto>();
             while (dr.Read())
