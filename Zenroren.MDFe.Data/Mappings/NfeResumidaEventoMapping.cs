@@ -5,7 +5,7 @@ using Zenroren.MDFe.Domain.Models;
 namespace Zenroren.MDFe.Data.Mappings
 {
     /// <summary>
-    /// Maps invoice events; this class lives in a file named for another mapping.
+    /// Maps invoice events.
     /// </summary>
     public class NfeResumidaEventoMapping : IEntityTypeConfiguration<NfeResumidaEvento>
     {

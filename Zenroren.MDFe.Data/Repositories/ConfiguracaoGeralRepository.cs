@@ -26,9 +26,9 @@ namespace Zenroren.MDFe.Data.Repositories
             _context.ConfiguracoesGeral.Add(configuracaoGeral);
         }
 
-        public void Alterar(ConfiguracaoGeral contaUsuario)
+        public void Alterar(ConfiguracaoGeral configuracaoGeral)
         {
-            _context.ConfiguracoesGeral.Update(contaUsuario);
+            _context.ConfiguracoesGeral.Update(configuracaoGeral);
         }
 
         /// <summary>

@@ -90,7 +90,7 @@ namespace Zenroren.MDFe.Data.Repositories
                           .ToListAsync();
         }
 
-        public async Task<long> QtdeNfeSaidaPorEmpresa(int empresaId)
+        public async Task<long> QtdeCteSaidaPorEmpresa(int empresaId)
         {
             // Zero means no company filter, so the count covers every company.
             var empresaIdConfig = (empresaId != 0) ? empresaId : (int?)null;

@@ -36,9 +36,9 @@ namespace Zenroren.MDFe.Data.Repositories
             _context.CteResumidos.AddRange(cteResumidos);
         }
 
-        public void Alterar(IEnumerable<CteResumido> nfeResumidas)
+        public void Alterar(IEnumerable<CteResumido> cteResumidos)
         {
-            _context.CteResumidos.UpdateRange(nfeResumidas);
+            _context.CteResumidos.UpdateRange(cteResumidos);
         }
 
         public void AdicionarEvento(CteResumido evento)

@@ -45,7 +45,7 @@ namespace Zenroren.MDFe.Data.Repositories
         {
             // Untracked; returns the first automatic send for that company and month/year, or
             // null, and a change to it needs Alterar.
-            return await _context.EmailsControleEnvio.AsNoTracking().FirstOrDefaultAsync(x => x.EmpresaId == empresaId && x.MesReferencia == mes && x.AnoReferencia == ano && x.FoiEnviadoAutomaticamente && x.FoiEnviadoAutomaticamente);
+            return await _context.EmailsControleEnvio.AsNoTracking().FirstOrDefaultAsync(x => x.EmpresaId == empresaId && x.MesReferencia == mes && x.AnoReferencia == ano && x.FoiEnviadoAutomaticamente);
         }
 
         public async Task<IEnumerable<EmailControleEnvio>> ObterPorEmpresaReferencia(int empresaId, int mes, int ano)

@@ -68,7 +68,7 @@ namespace Zenroren.MDFe.Data.Repositories
                 .ToListAsync();
         }
 
-        public async Task<IEnumerable<PdfPGDas>> ObterPorPeridoApuracao(DateTime dataInicio, DateTime dataFim)
+        public async Task<IEnumerable<PdfPGDas>> ObterPorPeriodoApuracao(DateTime dataInicio, DateTime dataFim)
         {
             return await _context.PdfsIdentificacao
                 .AsNoTracking()
@@ -76,7 +76,7 @@ namespace Zenroren.MDFe.Data.Repositories
                 .ToListAsync();
         }
 
-        public async Task<IEnumerable<PdfPGDas>> ObterPorPeridoVencimento(DateTime dataInicio, DateTime dataFim)
+        public async Task<IEnumerable<PdfPGDas>> ObterPorPeriodoVencimento(DateTime dataInicio, DateTime dataFim)
         {
             return await _context.PdfsIdentificacao
                 .AsNoTracking()

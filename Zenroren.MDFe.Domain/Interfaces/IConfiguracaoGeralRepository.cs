@@ -10,7 +10,7 @@ namespace Zenroren.MDFe.Domain.Interfaces
     public interface IConfiguracaoGeralRepository : IRepository<ConfiguracaoGeral>
     {
         void Adicionar(ConfiguracaoGeral configuracaoGeral);
-        void Alterar(ConfiguracaoGeral contaUsuario);
+        void Alterar(ConfiguracaoGeral configuracaoGeral);
 
         Task<ConfiguracaoGeral> ObterPorId(long id);
         Task<System.Collections.Generic.IEnumerable<ConfiguracaoGeral>> ObterTodos();

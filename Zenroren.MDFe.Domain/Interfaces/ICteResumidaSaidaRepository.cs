@@ -6,15 +6,14 @@ using Zenroren.MDFe.Domain.Models;
 namespace Zenroren.MDFe.Domain.Interfaces
 {
     /// <summary>
-    /// Outgoing summarized CT-e documents, one or many at a time; parameter names say nfe but the
-    /// types are CT-e.
+    /// Outgoing summarized CT-e documents, one or many at a time.
     /// </summary>
     public interface ICteResumidaSaidaRepository : IRepository<CteResumidoSaida>
     {
-        void Adicionar(CteResumidoSaida nfeResumidaSaida);
-        void Alterar(CteResumidoSaida nfeResumidaSaida);
-        void Adicionar(IEnumerable<CteResumidoSaida> nfeResumidas);
-        void Alterar(IEnumerable<CteResumidoSaida> nfeResumidas);
+        void Adicionar(CteResumidoSaida cteResumidoSaida);
+        void Alterar(CteResumidoSaida cteResumidoSaida);
+        void Adicionar(IEnumerable<CteResumidoSaida> cteResumidosSaida);
+        void Alterar(IEnumerable<CteResumidoSaida> cteResumidosSaida);
 
         /// <summary>
         /// Lookup needs both key and company, as the same key may exist under more than one
@@ -34,8 +33,8 @@ namespace Zenroren.MDFe.Domain.Interfaces
         /// </summary>
         Task<IEnumerable<CteResumidoSaida>> ObterPorPaginacao(int empresaId, int pagina, int qtdeRegistro);
         /// <summary>
-        /// Count for one company; the name says Nfe but the type counted is CteResumidoSaida.
+        /// Count for one company.
         /// </summary>
-        Task<long> QtdeNfeSaidaPorEmpresa(int empresaId);
+        Task<long> QtdeCteSaidaPorEmpresa(int empresaId);
     }
 }

@@ -5,14 +5,13 @@ using System.Threading.Tasks;
 namespace Zenroren.MDFe.Domain.Interfaces
 {
     /// <summary>
-    /// Summarized CT-e persistence, one or many at a time; the single-item parameter is named as an
-    /// NF-e.
+    /// Summarized CT-e persistence, one or many at a time.
     /// </summary>
     public interface ICteResumidoRepository : IRepository<CteResumido>
     {
-        void Adicionar(CteResumido nfeResumida);
-        void Alterar(CteResumido nfeResumida);
-        void Adicionar(IEnumerable<CteResumido> cteResumido);
+        void Adicionar(CteResumido cteResumido);
+        void Alterar(CteResumido cteResumido);
+        void Adicionar(IEnumerable<CteResumido> cteResumidos);
         void Alterar(IEnumerable<CteResumido> cteResumidos);
 
         /// <summary>

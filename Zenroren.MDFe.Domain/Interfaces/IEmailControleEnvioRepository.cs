@@ -9,8 +9,8 @@ namespace Zenroren.MDFe.Domain.Interfaces
     /// </summary>
     public interface IEmailControleEnvioRepository : IRepository<EmailControleEnvio>
     {
-        void Adicionar(EmailControleEnvio configuracaoGeral);
-        void Alterar(EmailControleEnvio contaUsuario);
+        void Adicionar(EmailControleEnvio emailControleEnvio);
+        void Alterar(EmailControleEnvio emailControleEnvio);
 
         Task<EmailControleEnvio> ObterPorId(long id);
         /// <summary>

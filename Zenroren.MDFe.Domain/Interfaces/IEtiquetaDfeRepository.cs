@@ -5,12 +5,12 @@ using System.Threading.Tasks;
 namespace Zenroren.MDFe.Domain.Interfaces
 {
     /// <summary>
-    /// Repository for DFe labels; the parameter is named empresa but holds an EtiquetaDfe.
+    /// Repository for DFe labels.
     /// </summary>
     public interface IEtiquetaDfeRepository : IRepository<EtiquetaDfe>
     {
-        void Adicionar(EtiquetaDfe empresa);
-        void Alterar(EtiquetaDfe empresa);
+        void Adicionar(EtiquetaDfe etiquetaDfe);
+        void Alterar(EtiquetaDfe etiquetaDfe);
         Task<EtiquetaDfe> ObterPorDescricao(string descricao);
         Task<EtiquetaDfe> ObterPorId(long id);
         Task<IEnumerable<EtiquetaDfe>> ObterTodos();

@@ -25,8 +25,8 @@ namespace Zenroren.MDFe.Domain.Interfaces
         Task<PdfPGDas> ObterPorNumeroDocumento(string numeroDocumento);
         Task<PdfPGDas> ObterPorId(long id);
         Task<IEnumerable<PdfPGDas>> ObterPorDocumento(string documento);
-        Task<IEnumerable<PdfPGDas>> ObterPorPeridoApuracao(DateTime inicio, DateTime fim);
-        Task<IEnumerable<PdfPGDas>> ObterPorPeridoVencimento(DateTime inicio, DateTime fim);
+        Task<IEnumerable<PdfPGDas>> ObterPorPeriodoApuracao(DateTime inicio, DateTime fim);
+        Task<IEnumerable<PdfPGDas>> ObterPorPeriodoVencimento(DateTime inicio, DateTime fim);
         /// <summary>
         /// PDFs that could not be matched to a company.
         /// </summary>
