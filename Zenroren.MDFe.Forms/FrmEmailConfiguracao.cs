@@ -45,7 +45,7 @@ namespace Zenroren.MDFe.Forms
                 return;
 
             txtEmail.Text = _emailConfiguracao.Email;
-            txtSenha.Text = string.IsNullOrEmpty(_emailConfiguracao.Senha) ? "" : Cripitrografia.Descriptografar(_emailConfiguracao.Senha);
+            txtSenha.Text = string.IsNullOrEmpty(_emailConfiguracao.Senha) ? "" : Criptografia.Descriptografar(_emailConfiguracao.Senha);
             txtSmtp.Text = _emailConfiguracao.Smtp;
             txtPorta.Text = _emailConfiguracao.Porta;
             ckbSsl.Checked = _emailConfiguracao.Ssl;
@@ -56,13 +56,13 @@ namespace Zenroren.MDFe.Forms
         {
             if (_emailConfiguracao == null)
             {
-                _emailConfiguracao = new EmailConfiguracao(txtEmail.Text, Cripitrografia.Criptografar(txtSenha.Text), txtSmtp.Text, txtPorta.Text, ckbSsl.Checked, ckbTls.Checked) { Id = 1 };
+                _emailConfiguracao = new EmailConfiguracao(txtEmail.Text, Criptografia.Criptografar(txtSenha.Text), txtSmtp.Text, txtPorta.Text, ckbSsl.Checked, ckbTls.Checked) { Id = 1 };
                 _emailConfiguracaoRepository.Adicionar(_emailConfiguracao);
             }
             else
             {
                 _emailConfiguracao.Alterar(txtEmail.Text, txtSmtp.Text, txtPorta.Text, ckbSsl.Checked, ckbTls.Checked);
-                _emailConfiguracao.RedefinirSenha(Cripitrografia.Criptografar(txtSenha.Text));
+                _emailConfiguracao.RedefinirSenha(Criptografia.Criptografar(txtSenha.Text));
                 _emailConfiguracaoRepository.Alterar(_emailConfiguracao);
             }
 

@@ -431,7 +431,7 @@ namespace Zenroren.Tests
         private static string EmailConfiguracao()
         {
             var linha = ((string)Dados.Sql("data.db", "SELECT Email || '|' || Smtp || '|' || Porta || '|' || Ssl || '|' || Senha FROM EmailConfiguracao WHERE Id = 1")).Split('|');
-            linha[4] = Cripitrografia.Descriptografar(linha[4]);
+            linha[4] = Criptografia.Descriptografar(linha[4]);
             return string.Join("|", linha);
         }
 

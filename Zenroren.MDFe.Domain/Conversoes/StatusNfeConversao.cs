@@ -1,3 +1,5 @@
+using Zenroren.MDFe.Domain.Enums;
+
 namespace Zenroren.MDFe.Domain.Conversoes
 {
     /// <summary>
@@ -17,60 +19,58 @@ namespace Zenroren.MDFe.Domain.Conversoes
             {
                 // Cases mirror EStatusNfe; a new status there needs a case here or it shows as
                 // empty.
-                case 0:
+                case (int)EStatusNfe.Verificada:
                     status = "Verificada";
                     break;
-                case 1:
+                case (int)EStatusNfe.CienciaOk:
                     status = "Ciência";
                     break;
-                case 2:
+                case (int)EStatusNfe.CienciaErro:
                     status = "Ciência Erro";
                     break;
-                case 3:
+                case (int)EStatusNfe.ConfirmacaoOk:
                     status = "Confirmação";
                     break;
-                case 4:
+                case (int)EStatusNfe.ConfirmacaoErro:
                     status = "Confirmação Erro";
                     break;
-                case 5:
+                case (int)EStatusNfe.DesconhecimentoOk:
                     status = "Desconhecimento";
                     break;
-                case 6:
+                case (int)EStatusNfe.DesconhecimentoErro:
                     status = "Desconhecimento Erro";
                     break;
-                case 7:
+                case (int)EStatusNfe.NaoRealizadaOk:
                     status = "Não Realizada";
                     break;
-                case 8:
+                case (int)EStatusNfe.NaoRealizadaErro:
                     status = "Não Realizada Erro";
                     break;
-                // Numbering jumps from 8 to 11, matching the gap in EStatusNfe.
-                case 11:
+                case (int)EStatusNfe.NfeCartaCorrecaoOk:
                     status = "Carta Correção";
                     break;
-                case 12:
+                case (int)EStatusNfe.NfeCartaCorrecaoErro:
                     status = "Carta Correção Erro";
                     break;
-                case 13:
+                case (int)EStatusNfe.TeNfeCancelamentoOk:
                     status = "Cancelamento";
                     break;
-                case 14:
+                case (int)EStatusNfe.TeNfeCancelamentoErro:
                     status = "Cancelamento Erro";
                     break;
-                case 15:
+                case (int)EStatusNfe.TeNfeCancelamentoSubstituicaoOk:
                     status = "Cancelamento por Substituição";
                     break;
-                case 16:
+                case (int)EStatusNfe.TeNfeCancelamentoSubstituicaoErro:
                     status = "Cancelamento por Substituição Erro";
                     break;
-                case 17:
+                case (int)EStatusNfe.NfceEpec:
                     status = "Epec";
                     break;
-                // 98 and 99 sit apart from the event codes, as in EStatusNfe.
-                case 98:
+                case (int)EStatusNfe.Localizado:
                     status = "Localizado";
                     break;
-                case 99:
+                case (int)EStatusNfe.Outros:
                     status = "Outros";
                     break;
                 default:

@@ -83,7 +83,7 @@ namespace Zenroren.MDFe.Domain.Models
         /// <summary>
         /// Changes no validated field, so Validate is not called.
         /// </summary>
-        public void AlterarMenuLaterarAberto(bool menuLateralAberto)
+        public void AlterarMenuLateralAberto(bool menuLateralAberto)
         {
             MenuLateralAberto = menuLateralAberto;
         }
@@ -104,7 +104,7 @@ namespace Zenroren.MDFe.Domain.Models
 
         public static class Factory
         {
-            public static ConfiguracaoGeral Create(string caminhoSalvarXml = "", string caminhoSchemas = "", string caminhoDonwloadDas = "", int timeOut = 10000, SecurityProtocolType securityProtocolType = SecurityProtocolType.Tls12,
+            public static ConfiguracaoGeral Create(string caminhoSalvarXml = "", string caminhoSchemas = "", string caminhoDownloadDas = "", int timeOut = 10000, SecurityProtocolType securityProtocolType = SecurityProtocolType.Tls12,
                                                    bool menuLateralAberto = true, bool sempreVisualizarNaBarraTarefaz = false, bool emailEnvioAutomatico = false, string emailEnvioXmls = "",
                                                    bool forcarVisualizarZenrorenId = false)
             {
@@ -115,7 +115,7 @@ namespace Zenroren.MDFe.Domain.Models
                     emailEnvioAutomatico = true;
                 }
 
-                return new ConfiguracaoGeral(caminhoSalvarXml, caminhoSchemas, caminhoDonwloadDas, timeOut, securityProtocolType, menuLateralAberto, sempreVisualizarNaBarraTarefaz, emailEnvioAutomatico, emailEnvioXmls, forcarVisualizarZenrorenId);
+                return new ConfiguracaoGeral(caminhoSalvarXml, caminhoSchemas, caminhoDownloadDas, timeOut, securityProtocolType, menuLateralAberto, sempreVisualizarNaBarraTarefaz, emailEnvioAutomatico, emailEnvioXmls, forcarVisualizarZenrorenId);
             }
         }
     }

@@ -67,7 +67,7 @@ namespace Zenroren.MDFe.Domain.Models
         {
             // This must run before the contract: it first clears automatic manifestation when
             // automatic sync is off. As a result, the second rule below can never fail.
-            Confirugar();
+            Configurar();
 
             AddNotifications(new Contract()
                 .IsTrue(SincronizaNfe || SincronizaCte || SincronizaPGDas, "", "Sincroniza Nfe, Sincroniza Cte ou PGDAS é obrigatório selecionar pelo menos uma das três opções")
@@ -146,7 +146,7 @@ namespace Zenroren.MDFe.Domain.Models
         /// Enforces the rule that automatic manifestation requires automatic NF-e sync, by silently
         /// clearing the manifestation flag.
         /// </summary>
-        private void Confirugar()
+        private void Configurar()
         {
             if (!SincronizaNFeAutomaticamente)
             {

@@ -64,8 +64,7 @@ namespace Zenroren.MDFe.Domain.Models
         /// </summary>
         public TimeSpan CalcularTempoDaVerificacao()
         {
-            DateTime DateTimeAgora = DateTime.Now;
-            return DateTimeAgora.Subtract(DataCadastro);
+            return DateTime.Now.Subtract(DataCadastro);
         }
 
         public bool PodeFazerNovaVerificacaoWebService()

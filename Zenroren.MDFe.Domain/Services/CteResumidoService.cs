@@ -48,8 +48,8 @@ namespace Zenroren.MDFe.Domain.Services
         /// </summary>
         public async Task<IEnumerable<CteResumido>> Adicionar(IEnumerable<CteResumido> cteResumidos)
         {
-            List<CteResumido> nfeRetorno = new List<CteResumido>();
-            ICollection<CteResumido> nfeResumidasOk = new List<CteResumido>();
+            List<CteResumido> cteRetorno = new List<CteResumido>();
+            ICollection<CteResumido> cteResumidosOk = new List<CteResumido>();
 
             foreach (var cteResumido in cteResumidos)
             {
@@ -62,19 +62,19 @@ namespace Zenroren.MDFe.Domain.Services
                 }
 
                 if (cteResumido.Valid)
-                    nfeResumidasOk.Add(cteResumido);
+                    cteResumidosOk.Add(cteResumido);
             }
 
-            if (nfeResumidasOk.Count > 0)
+            if (cteResumidosOk.Count > 0)
             {
-                this._repository.Adicionar(nfeResumidasOk);
+                this._repository.Adicionar(cteResumidosOk);
                 await _repository.UnitOfWork.Commit();
-                nfeRetorno.AddRange(nfeResumidasOk);
+                cteRetorno.AddRange(cteResumidosOk);
             }
 
             // Returns the saved items first, followed by the rejected ones.
-            nfeRetorno.AddRange(cteResumidos.Except(nfeResumidasOk));
-            return nfeRetorno;
+            cteRetorno.AddRange(cteResumidos.Except(cteResumidosOk));
+            return cteRetorno;
         }
 
         public async Task DefinirEtiquetaDfe(CteResumido cteResumido)

@@ -50,7 +50,7 @@ namespace Zenroren.MDFe.Domain.Services
                     try
                     {
                         // The stored password is decrypted only at send time.
-                        smtp.Credentials = new NetworkCredential(emailConfiguracao.Email, Cripitrografia.Descriptografar(emailConfiguracao.Senha));
+                        smtp.Credentials = new NetworkCredential(emailConfiguracao.Email, Criptografia.Descriptografar(emailConfiguracao.Senha));
                         smtp.EnableSsl = true;
                         smtp.Send(mensagem);
                         return "";

@@ -38,7 +38,7 @@ namespace Zenroren.MDFe.Domain.Services
             _configService = configService;
             _nfeResumidaService = nfeResumidaService;
             // The config is loaded in the background; Enviar awaits the load before it reads _config.
-            _carregamentoConfig = PrencherConfigGeral();
+            _carregamentoConfig = PreencherConfigGeral();
 
             // The reference defaults to the previous month; in January this gives December of the
             // previous year.
@@ -91,12 +91,12 @@ namespace Zenroren.MDFe.Domain.Services
                 var qtdeXmls = arquivosXmlsEmpresa.Nfes.Count();
                 var chaves = "";
                 var caminhoPastaTemp = "";
-                foreach (var arquivoXmlNequi in arquivosXmlsEmpresa.Nfes)
+                foreach (var nfe in arquivosXmlsEmpresa.Nfes)
                 {
                     caminhoPastaTemp = Path.Combine(this._config.CaminhoSalvarXml, "temp", arquivosXmlsEmpresa.Empresa.Documento.Numero, $"{_mesReferencia}-{_anoReferencia}");
                     // An XML that could not be written is not in the zip, so neither its key nor its count.
-                    if (CriarArquivosNaPastaTemp(caminhoPastaTemp, arquivoXmlNequi))
-                        chaves += arquivoXmlNequi.ChaveNfe.Chave + ";";
+                    if (CriarArquivosNaPastaTemp(caminhoPastaTemp, nfe))
+                        chaves += nfe.ChaveNfe.Chave + ";";
                     else
                         qtdeXmls--;
                 }
@@ -179,7 +179,7 @@ namespace Zenroren.MDFe.Domain.Services
             return emailsDestinatarios;
         }
 
-        private async Task PrencherConfigGeral()
+        private async Task PreencherConfigGeral()
         {
             _config = (await _configService.ObterTodos()).FirstOrDefault();
         }
@@ -191,19 +191,19 @@ namespace Zenroren.MDFe.Domain.Services
             if (nfesResumidas.Count() == 0)
                 return null;
 
-            var nfesTemNoComXml = new Collection<NfeResumida>();
+            var nfesComXml = new Collection<NfeResumida>();
             foreach (var nfeResumida in nfesResumidas)
             {
                 if(nfeResumida.Xml != null)
-                    nfesTemNoComXml.Add(nfeResumida);
+                    nfesComXml.Add(nfeResumida);
             }
 
-            if (nfesTemNoComXml.Count() == 0)
+            if (nfesComXml.Count() == 0)
                 return null;
 
             // Returns null both when nothing is found and when no entry has an XML, so callers see
             // one empty case.
-            return new ArquivoXmlEmpresa(empresa, "", nfesTemNoComXml, _mesReferencia, _anoReferencia);
+            return new ArquivoXmlEmpresa(empresa, "", nfesComXml, _mesReferencia, _anoReferencia);
         }
 
         private string ObterCorpoEmailHtml()

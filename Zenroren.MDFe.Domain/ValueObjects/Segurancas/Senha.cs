@@ -51,7 +51,7 @@ namespace Zenroren.MDFe.Domain.ValueObjects.Segurancas
             // reports as invalid.
             if (!string.IsNullOrEmpty(senha))
             {
-                Criptografada = Cripitrografia.Criptografar(senha);
+                Criptografada = Criptografia.Criptografar(senha);
             }
         }
 
@@ -62,7 +62,7 @@ namespace Zenroren.MDFe.Domain.ValueObjects.Segurancas
                 return "";
             }
 
-            return Cripitrografia.Descriptografar(Criptografada);
+            return Criptografia.Descriptografar(Criptografada);
         }
         #endregion
 

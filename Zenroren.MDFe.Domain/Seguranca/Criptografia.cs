@@ -9,7 +9,7 @@ namespace Zenroren.MDFe.Domain.Seguranca
     /// a key of the application, the result in Base64. A password of up to 31 bytes gives at most
     /// 44 characters, so it fits the 50-character column.
     /// </summary>
-    public static class Cripitrografia
+    public static class Criptografia
     {
         private static readonly byte[] Chave = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("Zenroren.MDFe.Senhas"));
         private static readonly byte[] Vetor = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("Zenroren.MDFe.Vetor"));
