@@ -65,7 +65,7 @@ namespace Zenroren.MDFe.Forms
             this.col_cnpj_dest = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_etiqueta = new FastReport.DevComponents.DotNetBar.Controls.DataGridViewLabelXColumn();
             this.col_nr_cte = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.col_data_emisao = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_data_emissao = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_valor_nfe = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_nsu = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_chave = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -472,7 +472,7 @@ namespace Zenroren.MDFe.Forms
             this.col_cnpj_dest,
             this.col_etiqueta,
             this.col_nr_cte,
-            this.col_data_emisao,
+            this.col_data_emissao,
             this.col_valor_nfe,
             this.col_nsu,
             this.col_chave,
@@ -603,15 +603,15 @@ namespace Zenroren.MDFe.Forms
             this.col_nr_cte.Name = "col_nr_cte";
             this.col_nr_cte.ReadOnly = true;
             // 
-            // col_data_emisao
+            // col_data_emissao
             // 
-            this.col_data_emisao.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.col_data_emissao.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle6.Format = "d";
-            this.col_data_emisao.DefaultCellStyle = dataGridViewCellStyle6;
-            this.col_data_emisao.HeaderText = "EMISSÃO";
-            this.col_data_emisao.Name = "col_data_emisao";
-            this.col_data_emisao.ReadOnly = true;
+            this.col_data_emissao.DefaultCellStyle = dataGridViewCellStyle6;
+            this.col_data_emissao.HeaderText = "EMISSÃO";
+            this.col_data_emissao.Name = "col_data_emissao";
+            this.col_data_emissao.ReadOnly = true;
             // 
             // col_valor_nfe
             // 
@@ -740,7 +740,7 @@ namespace Zenroren.MDFe.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn col_cnpj_dest;
         private FastReport.DevComponents.DotNetBar.Controls.DataGridViewLabelXColumn col_etiqueta;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_nr_cte;
-        private System.Windows.Forms.DataGridViewTextBoxColumn col_data_emisao;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_data_emissao;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_valor_nfe;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_nsu;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_chave;

@@ -41,7 +41,7 @@ namespace Zenroren.MDFe.Forms
 
             ConfigurarMenuPesquisa();
             PreencherEmpresas();
-            PreecherGridPadrao();
+            PreencherGridPadrao();
 
             dtEmissaoInicial.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
 
@@ -65,13 +65,12 @@ namespace Zenroren.MDFe.Forms
                 btnFilter.Image = Properties.Resources.filter_abrir;
                 ckbTodos.Location = new System.Drawing.Point(10, 168);
                 pnlSubTopo.Size = new System.Drawing.Size(901, 69);
-                pnlSubTopo.Size = new System.Drawing.Size(901, 69);
                 // Collapsing clears the key so a hidden key cannot steer Pesquisar.
-                LimparPesquisasAbertar();
+                LimparPesquisasAbertas();
             }
         }
 
-        public void LimparPesquisasAbertar()
+        public void LimparPesquisasAbertas()
         {
             txtPorChave.Text = string.Empty;
         }
@@ -88,7 +87,7 @@ namespace Zenroren.MDFe.Forms
             _configuracaoGeral = lstConfigGeral.FirstOrDefault();
         }
 
-        public void ConfiugurarComboboxEmpresas()
+        public void ConfigurarComboboxEmpresas()
         {
             this.cmbEmpresa.ValueMember = "Id";
             this.cmbEmpresa.DisplayMember = "ToString";
@@ -115,7 +114,7 @@ namespace Zenroren.MDFe.Forms
             // Clearing first lets the members be set before the new list binds. Binding the list
             // raises SelectedValueChanged, which reloads the grid.
             this.cmbEmpresa.DataSource = null;
-            ConfiugurarComboboxEmpresas();
+            ConfigurarComboboxEmpresas();
             this.cmbEmpresa.DataSource = lstEmpresas.ToList();
 
             var primeiraEmpresa = lstEmpresas.FirstOrDefault();
@@ -126,7 +125,7 @@ namespace Zenroren.MDFe.Forms
         /// Shows the last page of the company's documents: with 120 documents and 50 per page, page
         /// = 2. It does nothing when no company list is bound.
         /// </summary>
-        public async void PreecherGridPadrao()
+        public async void PreencherGridPadrao()
         {
             dgv.Rows.Clear();
 
@@ -204,16 +203,16 @@ namespace Zenroren.MDFe.Forms
             if (dataAtual.Hour < 7 || dataAtual.Hour > 19)
                 return false;
 
-            // Model 57 selects the CT-e record of the last web service check for this company and
+            // The CT-e model selects the CT-e record of the last web service check for this company and
             // environment.
-            var verificaoNfe = await _verificacaoWebServiceService.ObterPorEmpresaETipoAmbienteEModelo(empresa.Id, empresa.Configuracao.TipoAmbiente, 57);
+            var ultimaVerificacao = await _verificacaoWebServiceService.ObterPorEmpresaETipoAmbienteEModelo(empresa.Id, empresa.Configuracao.TipoAmbiente, (int)EModeloDocumento.CTe);
 
-            if (verificaoNfe != null && !verificaoNfe.PodeFazerNovaVerificacaoWebService())
+            if (ultimaVerificacao != null && !ultimaVerificacao.PodeFazerNovaVerificacaoWebService())
             {
                 // Only manual runs show the wait message. Automatic runs skip the company
                 // silently.
                 if (tipoVerificacao == ETipoVerificacao.Manual)
-                    MessageBox.Show("Segundo Nota Técnica 2014/002, é necessário um intervalo de 1 hora entre as consultas, fixamos em 1:10, faltam " + verificaoNfe.TempoRestanteEmMinutosParaProximaVerificacao() + " min para próxima consulta.", "ATENÇÃO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("Segundo Nota Técnica 2014/002, é necessário um intervalo de 1 hora entre as consultas, fixamos em 1:10, faltam " + ultimaVerificacao.TempoRestanteEmMinutosParaProximaVerificacao() + " min para próxima consulta.", "ATENÇÃO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 
@@ -264,17 +263,17 @@ namespace Zenroren.MDFe.Forms
                 if (!VerificarSeTemInternet())
                     return;
 
-                var empresaSelecioanda = ObterEmpresaSelecionada();
+                var empresaSelecionada = ObterEmpresaSelecionada();
 
                 // ObterEmpresaSelecionada returns null, after its warning, when no company is
                 // selected.
-                if (empresaSelecioanda == null)
+                if (empresaSelecionada == null)
                     return;
 
-                if (!await ValidarAntesDeSincronizar(empresaSelecioanda, tipoVerificacao))
+                if (!await ValidarAntesDeSincronizar(empresaSelecionada, tipoVerificacao))
                     return;
 
-                await Sincronizar(empresaSelecioanda, tipoVerificacao);
+                await Sincronizar(empresaSelecionada, tipoVerificacao);
             }
         }
 
@@ -368,7 +367,7 @@ namespace Zenroren.MDFe.Forms
                     _formMain.VisualizarInfo();
                 }
 
-                _verificacaoWebServiceService.Adicionar(VerificacaoWebService.Factory.Create(empresa.Id, empresa.Configuracao.TipoAmbiente, tipoVerificacao, 57));
+                _verificacaoWebServiceService.Adicionar(VerificacaoWebService.Factory.Create(empresa.Id, empresa.Configuracao.TipoAmbiente, tipoVerificacao, (int)EModeloDocumento.CTe));
                 sincronizouComSucesso = true;
             }
             catch (Exception ex)
@@ -473,7 +472,7 @@ namespace Zenroren.MDFe.Forms
             // number, not by name.
             Enum.TryParse<ETipoAmbiente>(ctePro.CTe.infCte.ide.tpAmb.GetHashCode().ToString(), out var tipoAmbiente);
 
-            var cte = CteResumido.Factory.Create(nSU: nsu,
+            return CteResumido.Factory.Create(nSU: nsu,
                                                 empresaId: empresaId,
                                                  versao: 3.0m,
                                                  chaveCte: new ChaveNFe(ExtCTe.Chave(ctePro.CTe)),
@@ -490,7 +489,6 @@ namespace Zenroren.MDFe.Forms
                                                  tipoAmbiente: tipoAmbiente,
                                                  caminhoXml: caminhoXml,
                                                  xml: ExtCteProc.ObterXmlString(ctePro));
-            return cte;
         }
 
         /// <summary>
@@ -629,7 +627,7 @@ namespace Zenroren.MDFe.Forms
         /// The PDF is written next to the stored XML with the same name. An existing PDF is
         /// replaced, then opened in the default viewer.
         /// </summary>
-        private void GerarPDFDanfe(CteResumido cteResumido)
+        private void GerarPDFDacte(CteResumido cteResumido)
         {
             if (cteResumido.Xml == null)
             {
@@ -647,7 +645,7 @@ namespace Zenroren.MDFe.Forms
                 QuebrarLinhasObservacao = false
             };
 
-            DacteFrCte danfe = new DacteFrCte(cteProc, configuracao, "");
+            DacteFrCte dacte = new DacteFrCte(cteProc, configuracao, "");
             var caminhoPdf = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(cteResumido.CaminhoXml), System.IO.Path.GetFileNameWithoutExtension(cteResumido.CaminhoXml) + ".pdf");
 
             if (System.IO.File.Exists(caminhoPdf))
@@ -656,7 +654,7 @@ namespace Zenroren.MDFe.Forms
             if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(caminhoPdf)))
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(caminhoPdf));
 
-            danfe.ExportarPdf(caminhoPdf);
+            dacte.ExportarPdf(caminhoPdf);
 
             ArquivoVisualizar.Visualizar(caminhoPdf);
         }
@@ -732,7 +730,7 @@ namespace Zenroren.MDFe.Forms
 
         private void CmbEmpresa_SelectedValueChanged(object sender, EventArgs e)
         {
-            PreecherGridPadrao();
+            PreencherGridPadrao();
         }
 
         private async void BtnDanfe_Click(object sender, EventArgs e)
@@ -740,7 +738,7 @@ namespace Zenroren.MDFe.Forms
             var ctesSelecionados = ObterCtesSelecionadosDoGrid(false);
             foreach (var cte in ctesSelecionados)
             {
-                GerarPDFDanfe(await _cteResumidoService.ObterPorId(cte.Id));
+                GerarPDFDacte(await _cteResumidoService.ObterPorId(cte.Id));
             }
 
         }
@@ -750,7 +748,7 @@ namespace Zenroren.MDFe.Forms
             var ctesSelecionados = ObterCtesSelecionadosDoGrid(true);
             if (ctesSelecionados.Count == 0)
                 return;
-            GerarPDFDanfe(_cteResumidoService.ObterPorId(ctesSelecionados.FirstOrDefault().Id).Result);
+            GerarPDFDacte(_cteResumidoService.ObterPorId(ctesSelecionados.FirstOrDefault().Id).Result);
         }
 
         /// <summary>
@@ -782,7 +780,7 @@ namespace Zenroren.MDFe.Forms
             var ctesComXml = _cteResumidoService.ObterPorEmpresaEPeriodoComXml(ObterEmpresaSelecionada().Id, menorData.Date, maiorData.Date);
 
             // The export name has the form dd.MM.yyyy_a_dd.MM.yyyy.
-            XmlEportacao.ExportarXml(ctesComXml.Result, favDialog.SelectedPath, string.Format("{0:dd.MM.yyyy}_a_{1:dd.MM.yyyy}", menorData, maiorData));
+            XmlExportacao.ExportarXml(ctesComXml.Result, favDialog.SelectedPath, string.Format("{0:dd.MM.yyyy}_a_{1:dd.MM.yyyy}", menorData, maiorData));
         }
 
         private void CkbTodos_CheckedChanged(object sender, EventArgs e)
@@ -798,7 +796,7 @@ namespace Zenroren.MDFe.Forms
             System.Windows.Forms.FolderBrowserDialog saveFileDialog = new System.Windows.Forms.FolderBrowserDialog();
             if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                XmlEportacao.ExportarXml(new List<CteResumido> { ctePorId }, saveFileDialog.SelectedPath, "");
+                XmlExportacao.ExportarXml(new List<CteResumido> { ctePorId }, saveFileDialog.SelectedPath, "");
             }
         }
 

@@ -50,7 +50,7 @@ namespace Zenroren.MDFe.Forms
                         dataInicio.ToShortDateString(),
                         dataFim.ToShortDateString(),
 
-                        // Caneçalho da nota fiscal
+                        // Cabeçalho da nota fiscal
                         nf.Emitente.Nome,
                         nf.ChaveNfe.Numero,
                         nf.DataHoraEmissao.ToShortDateString(),
@@ -113,7 +113,7 @@ namespace Zenroren.MDFe.Forms
 
         }
 
-        private void CoiarChaveToolStripMenuItem_Click(object sender, EventArgs e)
+        private void CopiarChaveToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var nfe = ObterNfesSelecionadasDoGrid(true).FirstOrDefault();
             if (nfe != null)
@@ -174,7 +174,7 @@ namespace Zenroren.MDFe.Forms
             this.BtnRelatorioDocumentos01 = new System.Windows.Forms.Button();
             this.panel3 = new System.Windows.Forms.Panel();
             this.lblQtdRegistros = new System.Windows.Forms.Label();
-            this.lblVizualizadorNfeSemXML = new System.Windows.Forms.Label();
+            this.lblVisualizadorNfeSemXML = new System.Windows.Forms.Label();
             this.lblManifestacao = new System.Windows.Forms.Label();
             this.cmbManifestacao = new System.Windows.Forms.ComboBox();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
@@ -187,18 +187,18 @@ namespace Zenroren.MDFe.Forms
             this.operaçãoNãoRealizadaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.baixaXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportarXMLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.coiarChaveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copiarChaveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.col_nfresumida_id = new FastReport.DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
             this.col_selecao = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.col_situacao = new System.Windows.Forms.DataGridViewButtonColumn();
             this.col_status_nfe = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.col_eldevexManifesstou = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_eldevexManifestou = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_emitente = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_cnpj_dest = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_etiqueta = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.col_aut_xml = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.col_nr_nfe = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.col_data_emisao = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col_data_emissao = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_valor_nfe = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_nsu = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_chave = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -613,7 +613,7 @@ namespace Zenroren.MDFe.Forms
             // 
             this.panel3.BackColor = System.Drawing.Color.Gainsboro;
             this.panel3.Controls.Add(this.lblQtdRegistros);
-            this.panel3.Controls.Add(this.lblVizualizadorNfeSemXML);
+            this.panel3.Controls.Add(this.lblVisualizadorNfeSemXML);
             this.panel3.Controls.Add(this.lblManifestacao);
             this.panel3.Controls.Add(this.cmbManifestacao);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -632,15 +632,15 @@ namespace Zenroren.MDFe.Forms
             this.lblQtdRegistros.Size = new System.Drawing.Size(0, 19);
             this.lblQtdRegistros.TabIndex = 0;
             // 
-            // lblVizualizadorNfeSemXML
+            // lblVisualizadorNfeSemXML
             // 
-            this.lblVizualizadorNfeSemXML.AutoSize = true;
-            this.lblVizualizadorNfeSemXML.Font = new System.Drawing.Font("Segoe UI", 10F);
-            this.lblVizualizadorNfeSemXML.ForeColor = System.Drawing.Color.DimGray;
-            this.lblVizualizadorNfeSemXML.Location = new System.Drawing.Point(200, 6);
-            this.lblVizualizadorNfeSemXML.Name = "lblVizualizadorNfeSemXML";
-            this.lblVizualizadorNfeSemXML.Size = new System.Drawing.Size(0, 19);
-            this.lblVizualizadorNfeSemXML.TabIndex = 1;
+            this.lblVisualizadorNfeSemXML.AutoSize = true;
+            this.lblVisualizadorNfeSemXML.Font = new System.Drawing.Font("Segoe UI", 10F);
+            this.lblVisualizadorNfeSemXML.ForeColor = System.Drawing.Color.DimGray;
+            this.lblVisualizadorNfeSemXML.Location = new System.Drawing.Point(200, 6);
+            this.lblVisualizadorNfeSemXML.Name = "lblVisualizadorNfeSemXML";
+            this.lblVisualizadorNfeSemXML.Size = new System.Drawing.Size(0, 19);
+            this.lblVisualizadorNfeSemXML.TabIndex = 1;
             // 
             // lblManifestacao
             // 
@@ -723,13 +723,13 @@ namespace Zenroren.MDFe.Forms
             this.col_selecao,
             this.col_situacao,
             this.col_status_nfe,
-            this.col_eldevexManifesstou,
+            this.col_eldevexManifestou,
             this.col_emitente,
             this.col_cnpj_dest,
             this.col_aut_xml,
             this.col_etiqueta,
             this.col_nr_nfe,
-            this.col_data_emisao,
+            this.col_data_emissao,
             this.col_valor_nfe,
             this.col_nsu,
             this.col_chave,
@@ -786,7 +786,7 @@ namespace Zenroren.MDFe.Forms
             this.operaçãoNãoRealizadaToolStripMenuItem,
             this.baixaXMLToolStripMenuItem,
             this.exportarXMLToolStripMenuItem,
-            this.coiarChaveToolStripMenuItem});
+            this.copiarChaveToolStripMenuItem});
             this.cmsDgv.Name = "cmsDgv";
             this.cmsDgv.Size = new System.Drawing.Size(261, 158);
             // 
@@ -832,12 +832,12 @@ namespace Zenroren.MDFe.Forms
             this.exportarXMLToolStripMenuItem.Text = "6 - Exportar XML";
             this.exportarXMLToolStripMenuItem.Click += new System.EventHandler(this.ExportarXMLToolStripMenuItem_Click);
             // 
-            // coiarChaveToolStripMenuItem
+            // copiarChaveToolStripMenuItem
             // 
-            this.coiarChaveToolStripMenuItem.Name = "coiarChaveToolStripMenuItem";
-            this.coiarChaveToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
-            this.coiarChaveToolStripMenuItem.Text = "7 - Copiar Chave";
-            this.coiarChaveToolStripMenuItem.Click += new System.EventHandler(this.CoiarChaveToolStripMenuItem_Click);
+            this.copiarChaveToolStripMenuItem.Name = "copiarChaveToolStripMenuItem";
+            this.copiarChaveToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.copiarChaveToolStripMenuItem.Text = "7 - Copiar Chave";
+            this.copiarChaveToolStripMenuItem.Click += new System.EventHandler(this.CopiarChaveToolStripMenuItem_Click);
             // 
             // col_nfresumida_id
             // 
@@ -873,13 +873,13 @@ namespace Zenroren.MDFe.Forms
             this.col_status_nfe.Name = "col_status_nfe";
             this.col_status_nfe.ReadOnly = true;
             // 
-            // col_eldevexManifesstou
+            // col_eldevexManifestou
             // 
-            this.col_eldevexManifesstou.FillWeight = 80F;
-            this.col_eldevexManifesstou.HeaderText = "MANIFESTADA";
-            this.col_eldevexManifesstou.Name = "col_eldevexManifesstou";
-            this.col_eldevexManifesstou.ReadOnly = true;
-            this.col_eldevexManifesstou.Width = 80;
+            this.col_eldevexManifestou.FillWeight = 80F;
+            this.col_eldevexManifestou.HeaderText = "MANIFESTADA";
+            this.col_eldevexManifestou.Name = "col_eldevexManifestou";
+            this.col_eldevexManifestou.ReadOnly = true;
+            this.col_eldevexManifestou.Width = 80;
             // 
             // col_emitente
             // 
@@ -922,15 +922,15 @@ namespace Zenroren.MDFe.Forms
             this.col_nr_nfe.Name = "col_nr_nfe";
             this.col_nr_nfe.ReadOnly = true;
             // 
-            // col_data_emisao
+            // col_data_emissao
             // 
-            this.col_data_emisao.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.col_data_emissao.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle6.Format = "d";
-            this.col_data_emisao.DefaultCellStyle = dataGridViewCellStyle6;
-            this.col_data_emisao.HeaderText = "EMISSÃO";
-            this.col_data_emisao.Name = "col_data_emisao";
-            this.col_data_emisao.ReadOnly = true;
+            this.col_data_emissao.DefaultCellStyle = dataGridViewCellStyle6;
+            this.col_data_emissao.HeaderText = "EMISSÃO";
+            this.col_data_emissao.Name = "col_data_emissao";
+            this.col_data_emissao.ReadOnly = true;
             // 
             // col_valor_nfe
             // 
@@ -986,7 +986,7 @@ namespace Zenroren.MDFe.Forms
             this.col_objeto.Visible = false;
             this.col_objeto.Width = 5;
             // 
-            // FrmManifestacaoCte
+            // FrmManifestacaoNfe
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

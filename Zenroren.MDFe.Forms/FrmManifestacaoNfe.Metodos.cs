@@ -129,10 +129,10 @@ namespace Zenroren.MDFe.Forms
                     _formMain.VisualizarInfo();
                 }
 
-                // A verification is recorded only after the loop ends without an exception. 55 is
-                // passed as the model.
+                // A verification is recorded only after the loop ends without an exception, for the
+                // NF-e model.
                 _verificacaoWebServiceService.Adicionar(VerificacaoWebService.Factory.Create(
-                    empresa.Id, empresa.Configuracao.TipoAmbiente, tipoVerificacao, 55
+                    empresa.Id, empresa.Configuracao.TipoAmbiente, tipoVerificacao, (int)EModeloDocumento.NFe
                 ));
                 sincronizouComSucesso = true;
             }
@@ -560,7 +560,7 @@ namespace Zenroren.MDFe.Forms
         /// Shows the last page of the company's invoices, as many per page as the page-size combo
         /// says (50 by default), as the CT-e page does.
         /// </summary>
-        public async void PreecherGridPadrao()
+        public async void PreencherGridPadrao()
         {
             dgv.Rows.Clear();
 

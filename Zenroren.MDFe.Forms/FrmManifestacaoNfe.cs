@@ -61,7 +61,7 @@ namespace Zenroren.MDFe.Forms
         private System.Windows.Forms.PictureBox btnXmlPorChave;
         private System.Windows.Forms.ProgressBar progressProcesso;
         private System.Windows.Forms.Button btnDanfe;
-        private System.Windows.Forms.Label lblVizualizadorNfeSemXML;
+        private System.Windows.Forms.Label lblVisualizadorNfeSemXML;
         private System.Windows.Forms.Button btnExportarXml;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.ToolStripMenuItem exportarXMLToolStripMenuItem;
@@ -71,18 +71,18 @@ namespace Zenroren.MDFe.Forms
         private System.Windows.Forms.RadioButton rdbEmpFiltroTodos;
         private System.Windows.Forms.PictureBox btnConfigTela;
         private System.Windows.Forms.Button BtnRelatorioDocumentos01;
-        private System.Windows.Forms.ToolStripMenuItem coiarChaveToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copiarChaveToolStripMenuItem;
         private FastReport.DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn col_nfresumida_id;
         private System.Windows.Forms.DataGridViewCheckBoxColumn col_selecao;
         private System.Windows.Forms.DataGridViewButtonColumn col_situacao;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_status_nfe;
-        private System.Windows.Forms.DataGridViewTextBoxColumn col_eldevexManifesstou;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_eldevexManifestou;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_emitente;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_cnpj_dest;
         private System.Windows.Forms.DataGridViewCheckBoxColumn col_aut_xml;
         private System.Windows.Forms.DataGridViewCheckBoxColumn col_etiqueta;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_nr_nfe;
-        private System.Windows.Forms.DataGridViewTextBoxColumn col_data_emisao;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_data_emissao;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_valor_nfe;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_nsu;
         private System.Windows.Forms.DataGridViewTextBoxColumn col_chave;
@@ -105,11 +105,11 @@ namespace Zenroren.MDFe.Forms
             InitializeComponent();
             this.ConfigurarMenuPesquisa();
             this.ConfigurarTela();
-            PreecherConfiguracaoGeral();
-            ConfiugurarComboboxEmpresas();
+            PreencherConfiguracaoGeral();
+            ConfigurarComboboxEmpresas();
             PreencherEmpresas();
-            PreecherGridPadrao();
-            PreeherPorStatus();
+            PreencherGridPadrao();
+            PreencherPorStatus();
             // The start date defaults to day 1 of the current month, read from one moment.
             var agora = DateTime.Now;
             dtEmissaoInicial.Value = new DateTime(agora.Year, agora.Month, 1);
@@ -135,9 +135,7 @@ namespace Zenroren.MDFe.Forms
             configuracao?.TrocarParentesPorChavesDosItens();
             // The Json is expected to be an array of objects, each with Descricao and Valor.
             // Iterating as dynamic fails at runtime on any other shape.
-            var json = (JsonConvert.DeserializeObject<object>(item?.Json ?? "[]"));
-
-            dynamic celulas = json;
+            dynamic celulas = JsonConvert.DeserializeObject<object>(item?.Json ?? "[]");
             bool valor = false;
             foreach (dynamic celula in celulas)
             {

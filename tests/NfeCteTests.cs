@@ -316,7 +316,7 @@ namespace Zenroren.Tests
             var nfe = Abrir<FrmManifestacaoNfe>(empresa);
             var cte = Abrir<FrmManifestacaoCte>(empresa);
 
-            var copiar = Rodar(() => Menu(nfe, "coiarChaveToolStripMenuItem"));
+            var copiar = Rodar(() => Menu(nfe, "copiarChaveToolStripMenuItem"));
             // Windows raises CellDoubleClick for a header with row -1; Mono's grid does not, so the page's handler is called as it would be.
             var duploClique = Rodar(() => cte.GetType().GetMethod("Dgv_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(cte, new object[] { Controle<DataGridView>(cte, "dgv"), new DataGridViewCellEventArgs(0, -1) }));

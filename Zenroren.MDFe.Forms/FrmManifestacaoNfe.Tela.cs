@@ -86,11 +86,11 @@ namespace Zenroren.MDFe.Forms
             btnFilter.Image = Resources.filter_abrir;
             ckbTodos.Location = new Point(10, 175);
             pnlSubTopo.Size = new Size(901, 75);
-            LimparPesquisasAbertar();
+            LimparPesquisasAbertas();
 
         }
 
-        public void LimparPesquisasAbertar()
+        public void LimparPesquisasAbertas()
         {
             txtPorChave.Text = string.Empty;
 
@@ -102,7 +102,7 @@ namespace Zenroren.MDFe.Forms
             }
         }
 
-        public async void PreecherConfiguracaoGeral()
+        public async void PreencherConfiguracaoGeral()
         {
             var configuracoesGerais = await _configuracaoGeralServico.ObterTodos();
             if (configuracoesGerais.Count() == 0)
@@ -112,7 +112,7 @@ namespace Zenroren.MDFe.Forms
 
         }
 
-        public void ConfiugurarComboboxEmpresas()
+        public void ConfigurarComboboxEmpresas()
         {
             cmbEmpresa.ValueMember = "Id";
             cmbEmpresa.DisplayMember = "ToString";
@@ -144,14 +144,14 @@ namespace Zenroren.MDFe.Forms
             // with Id/ToString.
             cmbEmpresa.DataSource = null;
 
-            ConfiugurarComboboxEmpresas();
+            ConfigurarComboboxEmpresas();
 
             cmbEmpresa.DataSource = empresas.ToList();
             var empresa = empresas.FirstOrDefault();
             cmbEmpresa.SelectedValue = empresa?.Id;
         }
 
-        public void PreeherPorStatus()
+        public void PreencherPorStatus()
         {
             var status = new Dictionary<int, string>()
                     {
@@ -204,7 +204,7 @@ namespace Zenroren.MDFe.Forms
             NFe.Utils.ConfiguracaoServico.Instancia.cUF = estado;
             NFe.Utils.ConfiguracaoServico.Instancia.ModeloDocumento = ModeloDocumento.NFe;
             NFe.Utils.ConfiguracaoServico.Instancia.tpEmis = TipoEmissao.teNormal;
-            // Requires PreecherConfiguracaoGeral to have finished first; while _configuracaoGeral
+            // Requires PreencherConfiguracaoGeral to have finished first; while _configuracaoGeral
             // is unset this line throws.
             NFe.Utils.ConfiguracaoServico.Instancia.TimeOut = _configuracaoGeral.TimeOut;
             NFe.Utils.ConfiguracaoServico.Instancia.ProtocoloDeSeguranca = _configuracaoGeral.SecurityProtocolType;
@@ -476,7 +476,7 @@ namespace Zenroren.MDFe.Forms
 
             var nfesComXml = _nfeResumidaService.ObterPorEmpresaEPeriodoComXmls(ObterEmpresaSelecionada().Id, menorData.Date, maiorData.Date);
 
-            XmlEportacao.ExportarXml(nfesComXml.Result, pasta, string.Format("{0:dd.MM.yyyy}_a_{1:dd.MM.yyyy}", menorData, maiorData));
+            XmlExportacao.ExportarXml(nfesComXml.Result, pasta, string.Format("{0:dd.MM.yyyy}_a_{1:dd.MM.yyyy}", menorData, maiorData));
         }
 
         /// <summary>
@@ -492,7 +492,7 @@ namespace Zenroren.MDFe.Forms
 
                 nfe = await _nfeResumidaService.ObterPorId(nfe.Id);
                 linha.Cells[col_status_nfe.Index].Value = StatusNfeConversao.ObterDescricao(nfe.Status.GetHashCode());
-                linha.Cells[col_eldevexManifesstou.Index].Value = nfe.ManifestadaPor.ToString();
+                linha.Cells[col_eldevexManifestou.Index].Value = nfe.ManifestadaPor.ToString();
                 linha.Cells[col_visualizar_xml.Index].Value = string.IsNullOrEmpty(nfe.CaminhoXml) ? "" : "Visualizar";
                 linha.Cells[col_objeto.Index].Value = nfe;
             }
@@ -537,12 +537,12 @@ namespace Zenroren.MDFe.Forms
 
         private void CmbEmpresa_SelectedValueChanged(object sender, EventArgs e)
         {
-            PreecherGridPadrao();
+            PreencherGridPadrao();
         }
 
         private void CmbQtdPorPagina_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PreecherGridPadrao();
+            PreencherGridPadrao();
         }
 
         private void RdbEmpFiltro_CheckedChanged(object sender, EventArgs e)
@@ -590,7 +590,7 @@ namespace Zenroren.MDFe.Forms
             if (nfe == null || folderBrowserDialog1.ShowDialog() != DialogResult.OK)
                 return;
 
-            XmlEportacao.ExportarXml(new List<NfeResumida> { await _nfeResumidaService.ObterPorId(nfe.Id) }, folderBrowserDialog1.SelectedPath, "");
+            XmlExportacao.ExportarXml(new List<NfeResumida> { await _nfeResumidaService.ObterPorId(nfe.Id) }, folderBrowserDialog1.SelectedPath, "");
         }
 
         private async void BtnXmlPorChave_Click(object sender, EventArgs e)

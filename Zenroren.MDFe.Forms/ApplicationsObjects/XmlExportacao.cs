@@ -6,7 +6,7 @@ using Zenroren.MDFe.Domain.Models;
 
 namespace Zenroren.MDFe.Forms.ApplicationsObjects
 {
-    public class XmlEportacao
+    public class XmlExportacao
     {
         public static void ExportarXml(IEnumerable<object> objetos, string caminhoParaSalvar, string strPeriodo)
         {
