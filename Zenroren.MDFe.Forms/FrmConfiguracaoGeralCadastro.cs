@@ -239,7 +239,7 @@ namespace Zenroren.MDFe.Forms
                     // Existing values are left as they are, and the path is stored in quotes.
                     if (rk.GetValue(applicationName) == null)
                     {
-                        rk.SetValue(applicationName, "\"" + Application.ExecutablePath.ToString() + "\"");
+                        rk.SetValue(applicationName, "\"" + Application.ExecutablePath + "\"");
                         rk.Close();
                     }
                 }

@@ -72,7 +72,7 @@ namespace Zenroren.MDFe.Forms
             this.pbxManifestoAutomat = new System.Windows.Forms.PictureBox();
             this.pbxAutXml = new System.Windows.Forms.PictureBox();
             this.ckbNfe = new System.Windows.Forms.CheckBox();
-            this.rdbHomogacao = new System.Windows.Forms.RadioButton();
+            this.rdbHomologacao = new System.Windows.Forms.RadioButton();
             this.rdbProducao = new System.Windows.Forms.RadioButton();
             this.cmbUf = new MiteZa.SisComboBox();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
@@ -89,7 +89,7 @@ namespace Zenroren.MDFe.Forms
             this.pnlFirebirdAvancado = new System.Windows.Forms.Panel();
             this.label14 = new System.Windows.Forms.Label();
             this.txtSenhaFirebird = new MiteZa.SisTextBox();
-            this.txtUsuarioBirebird = new MiteZa.SisTextBox();
+            this.txtUsuarioFirebird = new MiteZa.SisTextBox();
             this.label13 = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this.label11 = new System.Windows.Forms.Label();
@@ -358,7 +358,7 @@ namespace Zenroren.MDFe.Forms
             this.rdbA3.TabIndex = 2;
             this.rdbA3.Text = "A3";
             this.rdbA3.UseVisualStyleBackColor = false;
-            this.rdbA3.CheckedChanged += new System.EventHandler(this.Rdb_CheckedChanged);
+            this.rdbA3.CheckedChanged += new System.EventHandler(this.RdbA3_CheckedChanged);
             // 
             // btnCertificadoCaminho
             // 
@@ -709,19 +709,19 @@ namespace Zenroren.MDFe.Forms
             this.ckbNfe.UseVisualStyleBackColor = true;
             this.ckbNfe.CheckedChanged += new System.EventHandler(this.CkbNfe_CheckedChanged);
             // 
-            // rdbHomogacao
+            // rdbHomologacao
             // 
-            this.rdbHomogacao.AutoSize = true;
-            this.rdbHomogacao.BackColor = System.Drawing.Color.Transparent;
-            this.rdbHomogacao.FlatAppearance.CheckedBackColor = System.Drawing.Color.DimGray;
-            this.rdbHomogacao.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-            this.rdbHomogacao.ForeColor = System.Drawing.Color.DimGray;
-            this.rdbHomogacao.Location = new System.Drawing.Point(8, 46);
-            this.rdbHomogacao.Name = "rdbHomogacao";
-            this.rdbHomogacao.Size = new System.Drawing.Size(113, 21);
-            this.rdbHomogacao.TabIndex = 1;
-            this.rdbHomogacao.Text = "Homologação";
-            this.rdbHomogacao.UseVisualStyleBackColor = false;
+            this.rdbHomologacao.AutoSize = true;
+            this.rdbHomologacao.BackColor = System.Drawing.Color.Transparent;
+            this.rdbHomologacao.FlatAppearance.CheckedBackColor = System.Drawing.Color.DimGray;
+            this.rdbHomologacao.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
+            this.rdbHomologacao.ForeColor = System.Drawing.Color.DimGray;
+            this.rdbHomologacao.Location = new System.Drawing.Point(8, 46);
+            this.rdbHomologacao.Name = "rdbHomologacao";
+            this.rdbHomologacao.Size = new System.Drawing.Size(113, 21);
+            this.rdbHomologacao.TabIndex = 1;
+            this.rdbHomologacao.Text = "Homologação";
+            this.rdbHomologacao.UseVisualStyleBackColor = false;
             // 
             // rdbProducao
             // 
@@ -757,7 +757,7 @@ namespace Zenroren.MDFe.Forms
             // groupBox4
             // 
             this.groupBox4.BackColor = System.Drawing.Color.Transparent;
-            this.groupBox4.Controls.Add(this.rdbHomogacao);
+            this.groupBox4.Controls.Add(this.rdbHomologacao);
             this.groupBox4.Controls.Add(this.rdbProducao);
             this.groupBox4.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.groupBox4.ForeColor = System.Drawing.Color.DimGray;
@@ -912,7 +912,7 @@ namespace Zenroren.MDFe.Forms
             this.pnlFirebirdAvancado.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pnlFirebirdAvancado.Controls.Add(this.label14);
             this.pnlFirebirdAvancado.Controls.Add(this.txtSenhaFirebird);
-            this.pnlFirebirdAvancado.Controls.Add(this.txtUsuarioBirebird);
+            this.pnlFirebirdAvancado.Controls.Add(this.txtUsuarioFirebird);
             this.pnlFirebirdAvancado.Controls.Add(this.label13);
             this.pnlFirebirdAvancado.Controls.Add(this.label12);
             this.pnlFirebirdAvancado.Controls.Add(this.label11);
@@ -950,20 +950,20 @@ namespace Zenroren.MDFe.Forms
             this.txtSenhaFirebird.TabIndex = 3;
             this.txtSenhaFirebird.TrocaBackColorRecebendoFoco = false;
             // 
-            // txtUsuarioBirebird
+            // txtUsuarioFirebird
             // 
-            this.txtUsuarioBirebird.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtUsuarioBirebird.BackColor = System.Drawing.SystemColors.Window;
-            this.txtUsuarioBirebird.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtUsuarioBirebird.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
-            this.txtUsuarioBirebird.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(37)))), ((int)(((byte)(46)))), ((int)(((byte)(59)))));
-            this.txtUsuarioBirebird.Location = new System.Drawing.Point(186, 28);
-            this.txtUsuarioBirebird.MaxLength = 120;
-            this.txtUsuarioBirebird.Name = "txtUsuarioBirebird";
-            this.txtUsuarioBirebird.Size = new System.Drawing.Size(122, 27);
-            this.txtUsuarioBirebird.TabIndex = 2;
-            this.txtUsuarioBirebird.Text = "SYSDBA";
-            this.txtUsuarioBirebird.TrocaBackColorRecebendoFoco = false;
+            this.txtUsuarioFirebird.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtUsuarioFirebird.BackColor = System.Drawing.SystemColors.Window;
+            this.txtUsuarioFirebird.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtUsuarioFirebird.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
+            this.txtUsuarioFirebird.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(37)))), ((int)(((byte)(46)))), ((int)(((byte)(59)))));
+            this.txtUsuarioFirebird.Location = new System.Drawing.Point(186, 28);
+            this.txtUsuarioFirebird.MaxLength = 120;
+            this.txtUsuarioFirebird.Name = "txtUsuarioFirebird";
+            this.txtUsuarioFirebird.Size = new System.Drawing.Size(122, 27);
+            this.txtUsuarioFirebird.TabIndex = 2;
+            this.txtUsuarioFirebird.Text = "SYSDBA";
+            this.txtUsuarioFirebird.TrocaBackColorRecebendoFoco = false;
             // 
             // label13
             // 
@@ -1355,7 +1355,7 @@ namespace Zenroren.MDFe.Forms
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.RadioButton rdbA1;
         private System.Windows.Forms.CheckBox ckbSincronizarNFeAutomaticamente;
-        private System.Windows.Forms.RadioButton rdbHomogacao;
+        private System.Windows.Forms.RadioButton rdbHomologacao;
         private System.Windows.Forms.RadioButton rdbA3;
         private System.Windows.Forms.RadioButton rdbProducao;
         private System.Windows.Forms.CheckBox ckbManifestarCienciaAutomaticamente;
@@ -1407,7 +1407,7 @@ namespace Zenroren.MDFe.Forms
         private MiteZa.SisTextBox txtPortaFirebird;
         private System.Windows.Forms.Label label14;
         private MiteZa.SisTextBox txtSenhaFirebird;
-        private MiteZa.SisTextBox txtUsuarioBirebird;
+        private MiteZa.SisTextBox txtUsuarioFirebird;
         private System.Windows.Forms.PictureBox btnPesquisaEmpresaContabil;
         private System.Windows.Forms.TabPage tabPage3;
         private System.Windows.Forms.Button btnNfeSaida;

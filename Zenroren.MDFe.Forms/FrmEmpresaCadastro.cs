@@ -32,11 +32,11 @@ namespace Zenroren.MDFe.Forms
             _configuracaoGeralServico = StartUnity.container.Resolve<IConfiguracaoGeralServico>();
             _empresa = empresa;
             // Controls exist only after InitializeComponent, so filling the form must follow it.
-            // The services are resolved earlier because PrecherTela may query the repository.
+            // The services are resolved earlier because PreencherTela may query the repository.
             InitializeComponent();
             new MoveTela(lblTituloForm, this);
             PreencherUfs();
-            PrecherTela(empresa);
+            PreencherTela(empresa);
         }
 
         public void PreencherUfs()
@@ -51,7 +51,7 @@ namespace Zenroren.MDFe.Forms
             // ToString(). ValueMember Id lets SelectedValue match ContabilEmpresaId.
             cmbEmpresaContabil.DisplayMember = "ToString";
             cmbEmpresaContabil.ValueMember = "Id";
-            // Throws on a bad path or connection. PrecherTela and BtnLocalizarContabilBd_Click
+            // Throws on a bad path or connection. PreencherTela and BtnLocalizarContabilBd_Click
             // validate first; BtnCarregarEmpresas_Click does not.
             IEnumerable<EmpresaContabil> empresas = _empresaContabilRepository.ObterTodos(txtCaminhoContabilBd.Text);
             cmbEmpresaContabil.DataSource = empresas;
@@ -103,7 +103,7 @@ namespace Zenroren.MDFe.Forms
             return (await _configuracaoGeralServico.ObterTodos()).FirstOrDefault();
         }
 
-        public void PrecherTela(Empresa empresa)
+        public void PreencherTela(Empresa empresa)
         {
             // Connection fields are filled before the null check so a new company also shows the
             // stored connection.
@@ -112,7 +112,7 @@ namespace Zenroren.MDFe.Forms
                 txtCaminhoContabilBd.Text = ConfigFile.Config.CaminhoContabilBd;
                 txtServidor.Text = ConfigFile.Config.Servidor;
                 txtPortaFirebird.Text = ConfigFile.Config.Porta;
-                txtUsuarioBirebird.Text = ConfigFile.Config.Usuario;
+                txtUsuarioFirebird.Text = ConfigFile.Config.Usuario;
                 txtSenhaFirebird.Text = ConfigFile.Config.Senha;
             }
 
@@ -140,7 +140,7 @@ namespace Zenroren.MDFe.Forms
             txtCaminhoNfeSaida.Text = empresa.Configuracao.CaminhoNfeSaida;
             txtCaminhoCteSaida.Text = empresa.Configuracao.CaminhoCteSaida;
             rdbProducao.Checked = empresa.Configuracao.TipoAmbiente == ETipoAmbiente.Producao;
-            rdbHomogacao.Checked = empresa.Configuracao.TipoAmbiente == ETipoAmbiente.Homologacao;
+            rdbHomologacao.Checked = empresa.Configuracao.TipoAmbiente == ETipoAmbiente.Homologacao;
             ckbNfe.Checked = empresa.Configuracao.SincronizaNfe;
             ckbCte.Checked = empresa.Configuracao.SincronizaCte;
             ckbPGDas.Checked = empresa.Configuracao.SincronizaPGDas;
@@ -268,7 +268,7 @@ namespace Zenroren.MDFe.Forms
             {
                 // The connection settings reach the config file only after a valid save. A failed
                 // save keeps the previously stored ones.
-                ConfigFile.Salvar(new Config(txtServidor.Text, txtCaminhoContabilBd.Text, txtPortaFirebird.Text, txtUsuarioBirebird.Text, txtSenhaFirebird.Text));
+                ConfigFile.Salvar(new Config(txtServidor.Text, txtCaminhoContabilBd.Text, txtPortaFirebird.Text, txtUsuarioFirebird.Text, txtSenhaFirebird.Text));
                 Close();
             }
         }
@@ -325,7 +325,7 @@ namespace Zenroren.MDFe.Forms
                     return;
                 }
 
-                ConfigFile.Salvar(new Config(txtServidor.Text, txtCaminhoContabilBd.Text, txtPortaFirebird.Text, txtUsuarioBirebird.Text, txtSenhaFirebird.Text));
+                ConfigFile.Salvar(new Config(txtServidor.Text, txtCaminhoContabilBd.Text, txtPortaFirebird.Text, txtUsuarioFirebird.Text, txtSenhaFirebird.Text));
                 Close();
             }
             catch (Exception)
@@ -448,7 +448,7 @@ namespace Zenroren.MDFe.Forms
             {
                 // Writes the typed connection values for the probe only. The finally block
                 // restores the snapshot above, so a test never leaves the config file changed.
-                ConfigFile.Salvar(new Config(txtServidor.Text, txtCaminhoContabilBd.Text, txtPortaFirebird.Text, txtUsuarioBirebird.Text, txtSenhaFirebird.Text));
+                ConfigFile.Salvar(new Config(txtServidor.Text, txtCaminhoContabilBd.Text, txtPortaFirebird.Text, txtUsuarioFirebird.Text, txtSenhaFirebird.Text));
                 // The list is discarded. The call only proves the path and connection work; any
                 // exception is treated as a failed connection.
                 _empresaContabilRepository.ObterTodos(txtCaminhoContabilBd.Text);
@@ -568,7 +568,7 @@ namespace Zenroren.MDFe.Forms
         }
 
         /// <summary>
-        /// The designer starts both panels hidden. Setting Checked in PrecherTela also fires this
+        /// The designer starts both panels hidden. Setting Checked in PreencherTela also fires this
         /// and reveals them.
         /// </summary>
         private void CkbNfe_CheckedChanged(object sender, EventArgs e)
@@ -586,7 +586,7 @@ namespace Zenroren.MDFe.Forms
             AplicarRegraParaTipoCertificado();
         }
 
-        private void Rdb_CheckedChanged(object sender, EventArgs e)
+        private void RdbA3_CheckedChanged(object sender, EventArgs e)
         {
             AplicarRegraParaTipoCertificado();
         }
@@ -685,7 +685,7 @@ namespace Zenroren.MDFe.Forms
 
         /// <summary>
         /// Click, unlike CheckedChanged, does not fire when code sets Checked. This is why
-        /// PrecherTela sets pnlIntegracao.Visible itself.
+        /// PreencherTela sets pnlIntegracao.Visible itself.
         /// </summary>
         private void CkbIntegracaoContabil_Click(object sender, EventArgs e)
         {
@@ -716,7 +716,7 @@ namespace Zenroren.MDFe.Forms
         }
 
         /// <summary>
-        /// CheckedChanged also fires when PrecherTela sets ckbPGDas.Checked, so this prompt can
+        /// CheckedChanged also fires when PreencherTela sets ckbPGDas.Checked, so this prompt can
         /// appear while an existing company is loading.
         /// </summary>
         private async void CkbPGDas_CheckedChanged(object sender, EventArgs e)

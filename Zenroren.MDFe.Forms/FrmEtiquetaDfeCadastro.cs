@@ -56,12 +56,12 @@ public class FrmEtiquetaDfeCadastro : Form
         // text.
         _etiquetaDfe = EtiquetaDfe.Factory.Create(txtDescricao.Text, lblCor.BackColor.ToString(), lblCor.ForeColor.ToString());
 
-        var etiquetaDfeExistes = await _etiquetaDfeRepository.ObterPorDescricao(txtDescricao.Text);
-        if (etiquetaDfeExistes != null)
+        var etiquetaDfeExistente = await _etiquetaDfeRepository.ObterPorDescricao(txtDescricao.Text);
+        if (etiquetaDfeExistente != null)
         {
             // A tag counts as a duplicate only when the description and both colour strings match;
             // the same description with other colours is added as a new tag.
-            if (etiquetaDfeExistes.CorFundo == lblCor.BackColor.ToString() && etiquetaDfeExistes.CorLetra == lblCor.ForeColor.ToString())
+            if (etiquetaDfeExistente.CorFundo == lblCor.BackColor.ToString() && etiquetaDfeExistente.CorLetra == lblCor.ForeColor.ToString())
             {
                 MensagemTelaWindowsForms.Alerta("Essa etiqueta já exite");
                 return;

@@ -63,17 +63,16 @@ namespace Zenroren.MDFe.Forms.DataObjects
             var html = stream.ReadToEnd();
 
             int index = html.IndexOf("EldeVex-Atualizacao-");
-            int lenth = 39;
+            int tamanho = 39;
 
-            return new Versao(index == -1 ? "" : html.Substring(index, lenth));
+            return new Versao(index == -1 ? "" : html.Substring(index, tamanho));
         }
 
         public void BaixarArquivo(Versao versao)
         {
             try
             {
-                var windowsForms = Application.StartupPath;
-                var caminho = Path.Combine(windowsForms, "AtualizacaoVersao");
+                var caminho = Path.Combine(Application.StartupPath, "AtualizacaoVersao");
 
                 if (Directory.Exists(caminho))
                     Directory.Delete(caminho, true);
@@ -101,11 +100,11 @@ namespace Zenroren.MDFe.Forms.DataObjects
                 return;
 
             MessageBox.Show("Foi localizado uma atualização(" + versaoArquivo.VersaoTexto + "), clique em Ok para Atualizar", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            AbrirProgramaNornal(nomeArquivo);
+            AbrirProgramaNormal(nomeArquivo);
             Environment.Exit(0);
         }
 
-        public void AbrirProgramaNornal(string nomePrograma)
+        public void AbrirProgramaNormal(string nomePrograma)
         {
             AbrirPrograma(nomePrograma, ProcessWindowStyle.Normal);
         }

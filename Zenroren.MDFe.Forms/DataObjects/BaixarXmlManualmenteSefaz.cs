@@ -16,8 +16,8 @@ namespace Zenroren.MDFe.Forms.DataObjects
             // load is reported here instead of escaping to the message loop.
             try
             {
-                var cabecario = await Playwright.CreateAsync();
-                var browser = await cabecario.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false });
+                var playwright = await Playwright.CreateAsync();
+                var browser = await playwright.Chromium.LaunchAsync(new BrowserTypeLaunchOptions { Headless = false });
                 var page = await browser.NewPageAsync();
 
                 await page.GotoAsync("https://www.nfe.fazenda.gov.br/portal/consultaRecaptcha.aspx?tipoConsulta=resumo&tipoConteudo=7PhJ+gAVw2g=");

@@ -4,7 +4,7 @@ namespace Zenroren.MDFe.Forms.DataObjects
 {
     public class ComboBoxMesReferencia
     {
-        public static Dictionary<string, string> ObterMesesRefencia()
+        public static Dictionary<string, string> ObterMesesReferencia()
         {
             return new Dictionary<string, string>
             {

@@ -14,19 +14,19 @@ namespace Zenroren.MDFe.Forms.DataObjects
             request.UseBinary = true;
             request.KeepAlive = true;
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            Stream BaixarArquivo = response.GetResponseStream();
-            byte[] LerCaracteres = new byte[2048];
-            FileStream SalvarArquivo = new FileStream(Path.Combine(caminhoOndeSalvar, nomeArquivo), FileMode.Create);
-            int len = BaixarArquivo.Read(LerCaracteres, 0, LerCaracteres.Length);
+            Stream streamResposta = response.GetResponseStream();
+            byte[] buffer = new byte[2048];
+            FileStream arquivoDestino = new FileStream(Path.Combine(caminhoOndeSalvar, nomeArquivo), FileMode.Create);
+            int len = streamResposta.Read(buffer, 0, buffer.Length);
 
             while (len > 0)
             {
-                SalvarArquivo.Write(LerCaracteres, 0, len);
-                len = BaixarArquivo.Read(LerCaracteres, 0, LerCaracteres.Length);
+                arquivoDestino.Write(buffer, 0, len);
+                len = streamResposta.Read(buffer, 0, buffer.Length);
             }
 
-            SalvarArquivo.Close();
-            BaixarArquivo.Close();
+            arquivoDestino.Close();
+            streamResposta.Close();
             response.Close();
         }
     }
