@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using Eldevex.Gerenciador.ApplicationsObjects;
 using Eldevex.Gerenciador.Datas;
 using Eldevex.Gerenciador.Models;
-using System.Text;
 
 namespace Eldevex.Gerenciador;
 
@@ -34,14 +33,14 @@ public class FrmMain : Form
     private DataGridViewTextBoxColumn col_local;
     private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
     private DataGridViewButtonColumn col_btn_alterar;
-    private DataGridViewButtonColumn col_btn_exluir;
+    private DataGridViewButtonColumn col_btn_excluir;
     private DataGridViewTextBoxColumn col_obj;
     private DataGridViewTextBoxColumn col_id2;
     private DataGridViewTextBoxColumn col_data_loc;
     private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
     private DataGridViewTextBoxColumn col_status;
     private DataGridViewButtonColumn col_btn_alterar2;
-    private DataGridViewButtonColumn col_btn_exluir2;
+    private DataGridViewButtonColumn col_btn_excluir2;
     private DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
     private GroupBox groupBox1;
     private Label label2;
@@ -71,7 +70,7 @@ public class FrmMain : Form
             ExecutarScripts();
             atualizacaoOnline = new AtualizacaoOnline(this, _cx);
             atualizacaoOnline.PrecisaExecutarExeParaAtualizar(Path.Combine(Application.StartupPath, "AtualizacaoVersao"));
-            VisualiarVersaoApp();
+            VisualizarVersaoApp();
             PreencherGridLocais();
             PreencherGridArquivos();
 
@@ -106,11 +105,8 @@ public class FrmMain : Form
             if (scriptBds.Count == 0)
                 return;
 
-            int versao = 0;
-
             foreach (var item in scriptBds)
             {
-                versao = item.Id;
                 _cx.Database.ExecuteSqlRaw(item.Script);
                 // After the loop, versaoBd holds the Id of the last script run. That value is
                 // written back below.
@@ -216,8 +212,7 @@ public class FrmMain : Form
                 // Every XML file is read in full on each pass. Only files whose text contains
                 // "Id=" are kept.
                 var txtArq = File.ReadAllText(arq);
-                var nome = "Id=";
-                if (txtArq.IndexOf(nome) < 0)
+                if (txtArq.IndexOf("Id=") < 0)
                     continue;
 
                 arquivos.Add(arq);
@@ -262,7 +257,7 @@ public class FrmMain : Form
         PreencherGridArquivos();
     }
 
-    public void VisualiarVersaoApp()
+    public void VisualizarVersaoApp()
     {
         var versao = _cx.VersoesApp.AsNoTracking().First();
         Text += " vs " + versao.ObterVersaoFormatada();
@@ -277,8 +272,6 @@ public class FrmMain : Form
 
         using (FileStream stream = File.OpenRead(caminhoArquivo))
         {
-            UTF8Encoding utf8Encoding = new UTF8Encoding(true);
-
             var formData = new MultipartFormDataContent();
 
             formData.Add(new StringContent(fileName), "FileName");
@@ -343,7 +336,7 @@ public class FrmMain : Form
         {
             new FrmLocal(id).ShowDialog();
         }
-        else if (dgv.Columns[e.ColumnIndex].Name == col_btn_exluir.Name)
+        else if (dgv.Columns[e.ColumnIndex].Name == col_btn_excluir.Name)
         {
             var localExcluido = await _cx.ArquivosLocais.FirstOrDefaultAsync(x => x.Id == id);
             if (MensagemTelaWindowsForms.Confirmacao("Confirma exclusão de: " + localExcluido.Local))
@@ -381,7 +374,7 @@ public class FrmMain : Form
                 }
             }
         }
-        else if (dgvArquivos.Columns[e.ColumnIndex].Name == col_btn_exluir2.Name)
+        else if (dgvArquivos.Columns[e.ColumnIndex].Name == col_btn_excluir2.Name)
         {
             if (MensagemTelaWindowsForms.Confirmacao("Confirma exclusão de: " + arqLocalizado.Nome))
             {
@@ -499,7 +492,7 @@ public class FrmMain : Form
         col_local = new DataGridViewTextBoxColumn();
         dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
         col_btn_alterar = new DataGridViewButtonColumn();
-        col_btn_exluir = new DataGridViewButtonColumn();
+        col_btn_excluir = new DataGridViewButtonColumn();
         col_obj = new DataGridViewTextBoxColumn();
         dgvArquivos = new DataGridView();
         col_id2 = new DataGridViewTextBoxColumn();
@@ -507,7 +500,7 @@ public class FrmMain : Form
         dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
         col_status = new DataGridViewTextBoxColumn();
         col_btn_alterar2 = new DataGridViewButtonColumn();
-        col_btn_exluir2 = new DataGridViewButtonColumn();
+        col_btn_excluir2 = new DataGridViewButtonColumn();
         dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn();
         timer = new System.Windows.Forms.Timer(components);
         notifyIcon = new NotifyIcon(components);
@@ -707,7 +700,7 @@ public class FrmMain : Form
         dgv.ColumnHeadersDefaultCellStyle = estiloCabecalhoLocais;
         dgv.ColumnHeadersHeight = 25;
         dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-        dgv.Columns.AddRange(new DataGridViewColumn[] { col_id, col_local, dataGridViewTextBoxColumn1, col_btn_alterar, col_btn_exluir, col_obj });
+        dgv.Columns.AddRange(new DataGridViewColumn[] { col_id, col_local, dataGridViewTextBoxColumn1, col_btn_alterar, col_btn_excluir, col_obj });
         dgv.Cursor = Cursors.Hand;
         estiloCelulaLocais.Alignment = DataGridViewContentAlignment.MiddleLeft;
         estiloCelulaLocais.BackColor = SystemColors.Window;
@@ -757,12 +750,12 @@ public class FrmMain : Form
         col_btn_alterar.ReadOnly = true;
         col_btn_alterar.Resizable = DataGridViewTriState.True;
         // 
-        // col_btn_exluir
+        // col_btn_excluir
         // 
-        col_btn_exluir.HeaderText = "";
-        col_btn_exluir.Name = "col_btn_exluir";
-        col_btn_exluir.ReadOnly = true;
-        col_btn_exluir.Resizable = DataGridViewTriState.True;
+        col_btn_excluir.HeaderText = "";
+        col_btn_excluir.Name = "col_btn_excluir";
+        col_btn_excluir.ReadOnly = true;
+        col_btn_excluir.Resizable = DataGridViewTriState.True;
         // 
         // col_obj
         // 
@@ -791,7 +784,7 @@ public class FrmMain : Form
         dgvArquivos.ColumnHeadersDefaultCellStyle = estiloCabecalhoArquivos;
         dgvArquivos.ColumnHeadersHeight = 25;
         dgvArquivos.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-        dgvArquivos.Columns.AddRange(new DataGridViewColumn[] { col_id2, col_data_loc, dataGridViewTextBoxColumn2, col_status, col_btn_alterar2, col_btn_exluir2, dataGridViewTextBoxColumn3 });
+        dgvArquivos.Columns.AddRange(new DataGridViewColumn[] { col_id2, col_data_loc, dataGridViewTextBoxColumn2, col_status, col_btn_alterar2, col_btn_excluir2, dataGridViewTextBoxColumn3 });
         dgvArquivos.Cursor = Cursors.Hand;
         estiloCelulaArquivos.Alignment = DataGridViewContentAlignment.MiddleLeft;
         estiloCelulaArquivos.BackColor = SystemColors.Window;
@@ -848,12 +841,12 @@ public class FrmMain : Form
         col_btn_alterar2.ReadOnly = true;
         col_btn_alterar2.Resizable = DataGridViewTriState.True;
         // 
-        // col_btn_exluir2
+        // col_btn_excluir2
         // 
-        col_btn_exluir2.HeaderText = "";
-        col_btn_exluir2.Name = "col_btn_exluir2";
-        col_btn_exluir2.ReadOnly = true;
-        col_btn_exluir2.Resizable = DataGridViewTriState.True;
+        col_btn_excluir2.HeaderText = "";
+        col_btn_excluir2.Name = "col_btn_excluir2";
+        col_btn_excluir2.ReadOnly = true;
+        col_btn_excluir2.Resizable = DataGridViewTriState.True;
         // 
         // dataGridViewTextBoxColumn3
         // 

@@ -166,8 +166,8 @@ namespace Zenroren.Tests
             var frm = Abrir();
             var arquivo = Localizados(pasta).Single();
 
-            Clicar(frm, "dgv", "col_btn_exluir", local.Id);
-            Clicar(frm, "dgvArquivos", "col_btn_exluir2", arquivo.Id);
+            Clicar(frm, "dgv", "col_btn_excluir", local.Id);
+            Clicar(frm, "dgvArquivos", "col_btn_excluir2", arquivo.Id);
 
             using (var cx = new ContextApp())
             {
