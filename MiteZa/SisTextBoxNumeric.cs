@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace MiteZa
 {
     /// <summary>
-    /// Apenas numeros no pode ter casas decimais
+    /// Apenas numeros não pode ter casas decimais
     /// </summary>
     public class SisTextBoxNumeric : TextBox
     {

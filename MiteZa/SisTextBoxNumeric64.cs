@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace MiteZa
 {
     /// <summary>
-    /// Apenas numeros Int64 no pode ter casas decimais apenas inteiros
+    /// Apenas numeros Int64 não pode ter casas decimais apenas inteiros
     /// </summary>
     public class SisTextBoxNumeric64 : TextBox
     {

@@ -25,7 +25,7 @@ namespace MiteZa.UI.WinForms.Componentes
             {
                 _value = value;
                 // Zero clears the box, so leaving it does not parse the old time back.
-                if (_value != TimeSpan.Parse("00:00:00"))
+                if (_value != TimeSpan.Zero)
                 {
                     Text = _value.ToString();
                 }
@@ -60,12 +60,11 @@ namespace MiteZa.UI.WinForms.Componentes
                 // to zero.
                 if (this.Text.Trim().Length == 5)
                 {
-                    TimeSpan _horas = TimeSpan.Parse(this.Text);
-                    _value = _horas;
+                    _value = TimeSpan.Parse(this.Text);
                 }
                 else if (this.Text.Trim().Length <= 5)
                 {
-                    _value = TimeSpan.Parse("00:00:00");
+                    _value = TimeSpan.Zero;
                 }
 
             }
@@ -73,7 +72,7 @@ namespace MiteZa.UI.WinForms.Componentes
             {
                 // Text that does not parse as a time, such as "25:99", resets Value to zero
                 // instead of throwing.
-                _value = TimeSpan.Parse("00:00:00");
+                _value = TimeSpan.Zero;
             }
         }
         protected override void OnGotFocus(System.EventArgs e)

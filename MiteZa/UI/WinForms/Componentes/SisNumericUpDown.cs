@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace MiteZa.UI.WinForms.Componentes
 {
     /// <summary>
-    /// NumericUpDown PAdrão
+    /// NumericUpDown Padrão
     /// </summary>
     public class SisNumericUpDown : NumericUpDown
     {
