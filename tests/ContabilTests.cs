@@ -14,7 +14,7 @@ using Zenroren.MDFe.Domain.ValueObjects.Documentos;
 namespace Zenroren.Tests
 {
     /// <summary>
-    /// 001's repositories against the local Firebird 3 server (.ci/run starts it): each test makes its own
+    /// The accounting integration's repositories against the local Firebird 3 server (.ci/run starts it): each test makes its own
     /// database with the two tables, and points ConfigFile at it through its file, as the program is pointed.
     /// </summary>
     public class ContabilTests : IDisposable

@@ -64,7 +64,7 @@ namespace Zenroren.Tests
     }
 
     /// <summary>
-    /// The data layer on the SQLite files the build makes from 003's shipped SQL, through services and
+    /// The data layer on the SQLite files the build makes from the data project's shipped SQL, through services and
     /// repositories resolved from a container filled by DependencyResolver.Resolve.
     /// </summary>
     public class DataTests

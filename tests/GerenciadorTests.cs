@@ -18,7 +18,7 @@ using static Zenroren.Tests.Telas;
 namespace Zenroren.Tests
 {
     /// <summary>
-    /// The tray program (007) through FrmMain's own code, on the SQLite file of the test output folder
+    /// The tray program through FrmMain's own code, on the SQLite file of the test output folder
     /// and the local HTTPS stand-in (stubs/start.sh) for the file API.
     /// </summary>
     [CollectionDefinition("Gerenciador", DisableParallelization = true)]

@@ -15,7 +15,7 @@ using static Zenroren.Tests.Telas;
 namespace Zenroren.Tests
 {
     /// <summary>
-    /// The licence screens (006) behind the checks, on the test output folder's database as Program's start
+    /// The licence screens behind the checks, on the test output folder's database as Program's start
     /// joins it: the trial and its end, stored and typed codes that cannot be read or do not belong to the
     /// account, and the online registration the licence server's stand-in refuses. Each test sets the account
     /// in that database as it needs and Dispose puts the seeded demonstration account back.

@@ -10,7 +10,7 @@ using Zenroren.MDFe.Forms;
 namespace Zenroren.Tests
 {
     /// <summary>
-    /// The main program (006): Program's start on the SQLite files of the test output folder, FrmMain and
+    /// The main program: Program's start on the SQLite files of the test output folder, FrmMain and
     /// its licence and log rules.
     /// </summary>
     [CollectionDefinition("Programa", DisableParallelization = true)]

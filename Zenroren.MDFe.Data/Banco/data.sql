@@ -360,7 +360,7 @@ CREATE INDEX "IX_PdfPGDasControleEmail_PdfPGDasId" ON "PdfPGDasControleEmail" ("
 
 CREATE INDEX "IX_VerificacaoWebService_EmpresaId" ON "VerificacaoWebService" ("EmpresaId");
 
--- The tray program's (007, ContextApp) watched folders and found files.
+-- The tray program's (Eldevex.Gerenciador, ContextApp) watched folders and found files.
 CREATE TABLE "ArquivoLocal" (
     "Id" INTEGER NOT NULL CONSTRAINT "PK_ArquivoLocal" PRIMARY KEY AUTOINCREMENT,
     "DataCadastro" TEXT NOT NULL,
