@@ -37,7 +37,7 @@ namespace Zenroren.MDFe.Forms
             this.btnNavegarXmls = new System.Windows.Forms.Button();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.ckbSempreVisualizarNaBarraTarefas = new System.Windows.Forms.CheckBox();
-            this.pbxVerificarNovasNfeAutomat = new System.Windows.Forms.PictureBox();
+            this.pbxSempreVisualizarNaBarraTarefas = new System.Windows.Forms.PictureBox();
             this.label11 = new System.Windows.Forms.Label();
             this.txtEmails = new MiteZa.SisTextBox();
             this.ckbEmailAutomatico = new System.Windows.Forms.CheckBox();
@@ -54,7 +54,7 @@ namespace Zenroren.MDFe.Forms
             this.pbxForcarVisuzZenrorenId = new System.Windows.Forms.PictureBox();
             this.panel3.SuspendLayout();
             this.pnlTopo.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pbxVerificarNovasNfeAutomat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbxSempreVisualizarNaBarraTarefas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoEmailAutomatico)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoEmails)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoTodosDfes)).BeginInit();
@@ -297,16 +297,16 @@ namespace Zenroren.MDFe.Forms
             this.ckbSempreVisualizarNaBarraTarefas.Text = "Sempre visualizar na barra de tarefas ?";
             this.ckbSempreVisualizarNaBarraTarefas.UseVisualStyleBackColor = true;
             // 
-            // pbxVerificarNovasNfeAutomat
+            // pbxSempreVisualizarNaBarraTarefas
             // 
-            this.pbxVerificarNovasNfeAutomat.Image = ((System.Drawing.Image)(resources.GetObject("pbxVerificarNovasNfeAutomat.Image")));
-            this.pbxVerificarNovasNfeAutomat.Location = new System.Drawing.Point(300, 333);
-            this.pbxVerificarNovasNfeAutomat.Name = "pbxVerificarNovasNfeAutomat";
-            this.pbxVerificarNovasNfeAutomat.Size = new System.Drawing.Size(17, 24);
-            this.pbxVerificarNovasNfeAutomat.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.pbxVerificarNovasNfeAutomat.TabIndex = 162;
-            this.pbxVerificarNovasNfeAutomat.TabStop = false;
-            this.pbxVerificarNovasNfeAutomat.Click += new System.EventHandler(this.PbxVerificarNovasNfeAutomat_Click);
+            this.pbxSempreVisualizarNaBarraTarefas.Image = ((System.Drawing.Image)(resources.GetObject("pbxSempreVisualizarNaBarraTarefas.Image")));
+            this.pbxSempreVisualizarNaBarraTarefas.Location = new System.Drawing.Point(300, 333);
+            this.pbxSempreVisualizarNaBarraTarefas.Name = "pbxSempreVisualizarNaBarraTarefas";
+            this.pbxSempreVisualizarNaBarraTarefas.Size = new System.Drawing.Size(17, 24);
+            this.pbxSempreVisualizarNaBarraTarefas.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pbxSempreVisualizarNaBarraTarefas.TabIndex = 162;
+            this.pbxSempreVisualizarNaBarraTarefas.TabStop = false;
+            this.pbxSempreVisualizarNaBarraTarefas.Click += new System.EventHandler(this.PbxSempreVisualizarNaBarraTarefas_Click);
             // 
             // label11
             // 
@@ -503,7 +503,7 @@ namespace Zenroren.MDFe.Forms
             this.Controls.Add(this.txtEmails);
             this.Controls.Add(this.ckbEmailAutomatico);
             this.Controls.Add(this.ckbSempreVisualizarNaBarraTarefas);
-            this.Controls.Add(this.pbxVerificarNovasNfeAutomat);
+            this.Controls.Add(this.pbxSempreVisualizarNaBarraTarefas);
             this.Controls.Add(this.btnNavegarXmls);
             this.Controls.Add(this.btnNavegarSchemas);
             this.Controls.Add(this.cmbSeguranca);
@@ -522,7 +522,7 @@ namespace Zenroren.MDFe.Forms
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
             this.pnlTopo.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pbxVerificarNovasNfeAutomat)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbxSempreVisualizarNaBarraTarefas)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoEmailAutomatico)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoEmails)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.infoTodosDfes)).EndInit();
@@ -553,7 +553,7 @@ namespace Zenroren.MDFe.Forms
         private System.Windows.Forms.Button btnNavegarXmls;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
         private System.Windows.Forms.CheckBox ckbSempreVisualizarNaBarraTarefas;
-        private System.Windows.Forms.PictureBox pbxVerificarNovasNfeAutomat;
+        private System.Windows.Forms.PictureBox pbxSempreVisualizarNaBarraTarefas;
         private System.Windows.Forms.Label label11;
         private MiteZa.SisTextBox txtEmails;
         private System.Windows.Forms.CheckBox ckbEmailAutomatico;

@@ -212,7 +212,7 @@ namespace Zenroren.MDFe.Forms
             MensagemTelaWindowsForms.Informacao("Neste campo, você pode informar todos os e-mails separados por ponto e virgula [ ; ] que deseja enviar os xmls capturados de todas as empresas cadastradas, mensalmente.");
         }
 
-        private void PbxVerificarNovasNfeAutomat_Click(object sender, EventArgs e)
+        private void PbxSempreVisualizarNaBarraTarefas_Click(object sender, EventArgs e)
         {
             MensagemTelaWindowsForms.Informacao("Marcando está opção, significa que quando minimizar este app, seu ícone sempre ficara visível na barra de tarefas do Windows, caso contrário ficara visível apenas no canto inferior direto junto ao relógio do Windows.");
         }
